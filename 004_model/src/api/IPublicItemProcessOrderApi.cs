@@ -1,0 +1,9 @@
+using IO.Swagger.Model;
+
+namespace IO.Swagger.Api
+{
+    public interface IPublicItemProcessOrderApi
+    {
+        PelmeviaResultOfProcessOrderResponseModel PublicItemProcessOrderAutoBuildAssembly(AssembleRequestModel request);
+    }
+}

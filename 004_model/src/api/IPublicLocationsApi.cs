@@ -1,0 +1,9 @@
+using IO.Swagger.Model;
+
+namespace IO.Swagger.Api
+{
+    public interface IPublicLocationsApi
+    {
+        PelmeviaResultOfLocationModel PublicLocationsPost(LocationModel location);
+    }
+}

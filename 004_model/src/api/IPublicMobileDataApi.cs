@@ -1,0 +1,11 @@
+using IO.Swagger.Model;
+
+namespace IO.Swagger.Api
+{
+    public interface IPublicMobileDataApi
+    {
+        PelmeviaResultOfString PublicMobileDataGetSupportedAppVersion(string deviceType);
+        PelmeviaResultOfDeviceQueryResultModel PublicMobileDataIsDeviceNameUnique(DeviceQueryModel deviceInfo);
+        PelmeviaResultOfString PublicMobileDataIsDeviceValid(DeviceQueryModel deviceInfo);
+    }
+}

@@ -1,0 +1,10 @@
+using IO.Swagger.Model;
+
+namespace IO.Swagger.Api
+{
+    public interface IPublicSitesApi
+    {
+        PelmeviaResultOfSiteListModel PublicSitesGetExactSite(string val);
+        PelmeviaResultOfSiteListModel PublicSitesGetExactSiteMobile(SearchStringBaseModel val);
+    }
+}

@@ -1,0 +1,9 @@
+using Newtonsoft.Json;
+
+namespace IO.Swagger.Model
+{
+    public enum OrderSourceEnum
+    {
+        Manual = 1,
+    }
+}

@@ -1,0 +1,17 @@
+using Newtonsoft.Json;
+
+namespace IO.Swagger.Model
+{
+    public enum POAction
+    {
+        NoAction = 0,
+        Save = 1,
+        SaveSend,
+        SaveClose,
+        Cancel,
+        CancelVendor,
+        CloseCreateBO,
+        Delete,
+        CancelCustomer,
+    }
+}
