@@ -12,7 +12,7 @@ namespace Pelmevia.Mobile.CustomControl
 		private ContentAlignment textAlignment = ContentAlignment.MiddleLeft;
 		private FontStyle fontStyle;
 		private string fontName = "Arial";
-		private int fontSize = 8;
+		private float fontSize = 8;
 
 		private EventHandler labelClickDelegate;
 		private PaintEventHandler labelPaintDelegate;
@@ -55,7 +55,7 @@ namespace Pelmevia.Mobile.CustomControl
 			get { return this.fontName; }
 			set { this.fontName = value; }
 		}
-		public int FontSize
+		public float FontSize
 		{
 			get { return this.fontSize; }
 			set { this.fontSize = value; }

@@ -259,7 +259,7 @@ namespace Pelmevia.Mobile.Utility
             {
                 int startPos = somedata.IndexOf(option.Delimiter) + option.Delimiter.Length;
                 int length = somedata.Length;
-                int indexOfDelim = somedata.Length - 1;
+                int indexOfDelim = somedata.Length;
                 // If there's a length, let's just use it.
                 if (option.Length != null)
                 {

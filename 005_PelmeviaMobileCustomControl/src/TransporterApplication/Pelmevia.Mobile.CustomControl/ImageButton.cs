@@ -10,7 +10,7 @@ namespace Pelmevia.Mobile.CustomControl
         private bool m_bPushed = false;
         private TextBox m_txtBoxToolTip = null;
         private Bitmap m_bmpOffscreen;
-        private int m_nNotificationNumber = 0;
+        private uint m_nNotificationNumber = 0;
         private string m_toolTip = string.Empty;
 
         public string ToolTip
@@ -29,7 +29,7 @@ namespace Pelmevia.Mobile.CustomControl
             get { return m_image; }
             set { m_image = value; }
         }
-        public int NotificationNumber
+        public uint NotificationNumber
         {
             get { return m_nNotificationNumber; }
             set { m_nNotificationNumber = value; Invalidate(); }
