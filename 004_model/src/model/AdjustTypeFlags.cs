@@ -8,6 +8,9 @@ namespace IO.Swagger.Model
         RelativeDown = 1,
         RelativeUp = 2,
         AutoCancelReservedQuantities = 16,
-        AutoCheckInReservedQuantities = 32
+        AutoCheckInReservedQuantities = 32,
+        None = AdjustAbsolute,
+        Standard = 64,
+        IsCountScan = 128
     }
 }

@@ -14,6 +14,8 @@ namespace IO.Swagger.Model
         Deleted = 7,
         Rejected = 8,
         Reopen = 9,
-        NoStatus = -1
+        NoStatus = -1,
+        _2 = Open, Created = Open,
+        _3 = InProgress, Confirmed = InProgress, SHIPPED = InProgress
     }
 }

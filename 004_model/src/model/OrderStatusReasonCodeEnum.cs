@@ -46,6 +46,9 @@ namespace IO.Swagger.Model
         Duplicate = 407,
         OnHold = 408,
         AwaitingApproval = 409,
-        NoReason = -1
+        NoReason = -1,
+        _1 = OK,
+        NEWONO = ProcessPicking,
+        RESTOCK = ProcessPutaway
     }
 }

@@ -5,7 +5,7 @@ namespace IO.Swagger.Model
     /// </summary>
     public enum WtResultCode
     {
-        SUCCESS = 0,
+        SUCCESS = 0, _0 = SUCCESS,
         LEGACY_FIND_A_DEVICE = 1,
         LEGACY_FIND_INACTIVE_DEVICE = 2,
         LEGACY_FIND_DEVICE_DIFF_NAME = 3,

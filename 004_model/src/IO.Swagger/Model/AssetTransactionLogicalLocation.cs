@@ -1,0 +1,41 @@
+using System;
+using System.Text;
+using Newtonsoft.Json;
+
+namespace IO.Swagger.Model
+{
+    /// <summary>
+    /// AssetTransactionLogicalLocation
+    /// </summary>
+    public class AssetTransactionLogicalLocation
+    {
+        /// <summary>
+        /// Gets or Sets LocationId
+        /// </summary>
+        [JsonProperty(PropertyName = "LocationId")]
+        public int? LocationId { get; set; }
+
+        /// <summary>
+        /// Returns the string presentation of the object
+        /// </summary>
+        /// <returns>String presentation of the object</returns>
+        public override string ToString()
+        {
+            var sb = new StringBuilder();
+            sb.Append("class AssetTransactionLogicalLocation {\n");
+            sb.Append("  LocationId: ").Append(LocationId).Append("\n");
+            sb.Append("}\n");
+            return sb.ToString();
+        }
+
+        /// <summary>
+        /// Returns the JSON string presentation of the object
+        /// </summary>
+        /// <returns>JSON string presentation of the object</returns>
+        public string ToJson()
+        {
+            return JsonConvert.SerializeObject(this, Formatting.Indented);
+        }
+
+    }
+}

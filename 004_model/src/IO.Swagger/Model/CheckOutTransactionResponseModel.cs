@@ -1,0 +1,34 @@
+using System;
+using System.Text;
+using Newtonsoft.Json;
+
+namespace IO.Swagger.Model
+{
+    /// <summary>
+    /// CheckOutTransactionResponseModel
+    /// </summary>
+    public class CheckOutTransactionResponseModel
+    {
+        /// <summary>
+        /// Returns the string presentation of the object
+        /// </summary>
+        /// <returns>String presentation of the object</returns>
+        public override string ToString()
+        {
+            var sb = new StringBuilder();
+            sb.Append("class CheckOutTransactionResponseModel {\n");
+            sb.Append("}\n");
+            return sb.ToString();
+        }
+
+        /// <summary>
+        /// Returns the JSON string presentation of the object
+        /// </summary>
+        /// <returns>JSON string presentation of the object</returns>
+        public string ToJson()
+        {
+            return JsonConvert.SerializeObject(this, Formatting.Indented);
+        }
+
+    }
+}

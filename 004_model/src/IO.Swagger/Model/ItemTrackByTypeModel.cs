@@ -1,0 +1,41 @@
+using System;
+using System.Text;
+using Newtonsoft.Json;
+
+namespace IO.Swagger.Model
+{
+    /// <summary>
+    /// ItemTrackByTypeModel
+    /// </summary>
+    public class ItemTrackByTypeModel
+    {
+        /// <summary>
+        /// Gets or Sets TrackByTypeId
+        /// </summary>
+        [JsonProperty(PropertyName = "TrackByTypeId")]
+        public int? TrackByTypeId { get; set; }
+
+        /// <summary>
+        /// Returns the string presentation of the object
+        /// </summary>
+        /// <returns>String presentation of the object</returns>
+        public override string ToString()
+        {
+            var sb = new StringBuilder();
+            sb.Append("class ItemTrackByTypeModel {\n");
+            sb.Append("  TrackByTypeId: ").Append(TrackByTypeId).Append("\n");
+            sb.Append("}\n");
+            return sb.ToString();
+        }
+
+        /// <summary>
+        /// Returns the JSON string presentation of the object
+        /// </summary>
+        /// <returns>JSON string presentation of the object</returns>
+        public string ToJson()
+        {
+            return JsonConvert.SerializeObject(this, Formatting.Indented);
+        }
+
+    }
+}
