@@ -1,0 +1,94 @@
+using System;
+using System.Collections.Generic;
+using RestSharp;
+using IO.Swagger.Client;
+using IO.Swagger.Model;
+
+namespace IO.Swagger.Api
+{
+    /// <summary>
+    /// Represents a collection of functions to interact with the API endpoints
+    /// </summary>
+    public class PublicDCFApi
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="PublicDCFApi"/> class
+        /// using an existing API client
+        /// </summary>
+        /// <param name="apiClient">An instance of the API client</param>
+        public PublicDCFApi(IO.Swagger.Client.PelmeviaApiClient apiClient)
+        {
+            if (apiClient == null)
+            {
+                this.ApiClient = null;
+            }
+            else
+            {
+                this.ApiClient = apiClient;
+            }
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="PublicDCFApi"/> class
+        /// </summary>
+        public PublicDCFApi(String basePath)
+        {
+            this.ApiClient = new IO.Swagger.Client.PelmeviaApiClient(basePath);
+        }
+
+        /// <summary>
+        /// Sets the base path of the API client.
+        /// </summary>
+        /// <value>The base path</value>
+        public void SetBasePath(String basePath)
+        {
+            this.ApiClient.BasePath = basePath;
+        }
+
+        /// <summary>
+        /// Gets the base path of the API client.
+        /// </summary>
+        /// <value>The base path</value>
+        public String GetBasePath(String basePath)
+        {
+            return this.ApiClient.BasePath;
+        }
+
+        /// <summary>
+        /// Gets or sets the API client.
+        /// </summary>
+        /// <value>The API client</value>
+        public IO.Swagger.Client.PelmeviaApiClient ApiClient {get; set;}
+
+        /// <param name="assetTypeId">assetTypeId</param>
+        /// <returns>PelmeviaResultOfListOfMetaDataModel</returns>
+        public PelmeviaResultOfListOfMetaDataModel PublicDCFGetCustomFieldsForAssetType(int assetTypeId)
+        {
+            var path = "/mobile-api/ic/dcf/get-custom-fields-for-asset-type";
+            path = path.Replace("{format}", "json");
+            
+            var queryParams = new Dictionary<String, String>();
+            var headerParams = new Dictionary<String, String>();
+            var formParams = new Dictionary<String, String>();
+            var fileParams = new Dictionary<String, FileParameter>();
+            String postBody = null;
+
+            queryParams.Add("assetTypeId", Convert.ToString(assetTypeId)); // query parameter
+
+
+            // authentication setting, if any
+            String[] authSettings = new String[] {  };
+
+            // make the HTTP request
+            IRestResponse response = (IRestResponse) ApiClient.CallApi(path, Method.GET, queryParams, postBody, headerParams, formParams, fileParams, authSettings);
+
+            if (((int)response.StatusCode) >= 400)
+                throw new ApiException ((int)response.StatusCode, "Error calling PublicDCFGetCustomFieldsForAssetType: " + response.Content, response.Content);
+            else if (((int)response.StatusCode) == 0)
+                throw new ApiException ((int)response.StatusCode, "Error calling PublicDCFGetCustomFieldsForAssetType: " + response.ErrorMessage, response.ErrorMessage);
+
+            return (PelmeviaResultOfListOfMetaDataModel) ApiClient.Deserialize(response.Content, typeof(PelmeviaResultOfListOfMetaDataModel), response.Headers);
+        }
+
+    }
+}

@@ -1,0 +1,154 @@
+using System;
+using System.Collections.Generic;
+using RestSharp;
+using IO.Swagger.Client;
+using IO.Swagger.Model;
+
+namespace IO.Swagger.Api
+{
+    /// <summary>
+    /// Represents a collection of functions to interact with the API endpoints
+    /// </summary>
+    public class PublicNumberGeneratingApi : IPublicNumberGeneratingApi
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="PublicNumberGeneratingApi"/> class
+        /// using an existing API client
+        /// </summary>
+        /// <param name="apiClient">An instance of the API client</param>
+        public PublicNumberGeneratingApi(IO.Swagger.Client.PelmeviaApiClient apiClient)
+        {
+            if (apiClient == null)
+            {
+                this.ApiClient = null;
+            }
+            else
+            {
+                this.ApiClient = apiClient;
+            }
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="PublicNumberGeneratingApi"/> class
+        /// </summary>
+        public PublicNumberGeneratingApi(String basePath)
+        {
+            this.ApiClient = new IO.Swagger.Client.PelmeviaApiClient(basePath);
+        }
+
+        /// <summary>
+        /// Sets the base path of the API client.
+        /// </summary>
+        /// <value>The base path</value>
+        public void SetBasePath(String basePath)
+        {
+            this.ApiClient.BasePath = basePath;
+        }
+
+        /// <summary>
+        /// Gets the base path of the API client.
+        /// </summary>
+        /// <value>The base path</value>
+        public String GetBasePath(String basePath)
+        {
+            return this.ApiClient.BasePath;
+        }
+
+        /// <summary>
+        /// Gets or sets the API client.
+        /// </summary>
+        /// <value>The API client</value>
+        public IO.Swagger.Client.PelmeviaApiClient ApiClient {get; set;}
+
+        /// <param name="customerDetails">customerDetails</param>
+        /// <returns>PelmeviaResultOfString</returns>
+        public PelmeviaResultOfString PublicNumberGeneratingGetGeneratedCustomerNumber(CustomerModel customerDetails)
+        {
+            var path = "/mobile-api/ic/numbergenerating/get-generated-customer-number";
+            path = path.Replace("{format}", "json");
+            
+            var queryParams = new Dictionary<String, String>();
+            var headerParams = new Dictionary<String, String>();
+            var formParams = new Dictionary<String, String>();
+            var fileParams = new Dictionary<String, FileParameter>();
+            String postBody = null;
+
+            postBody = ApiClient.Serialize(customerDetails); // http body (model) parameter
+
+
+            // authentication setting, if any
+            String[] authSettings = new String[] {  };
+
+            // make the HTTP request
+            IRestResponse response = (IRestResponse) ApiClient.CallApi(path, Method.POST, queryParams, postBody, headerParams, formParams, fileParams, authSettings);
+
+            if (((int)response.StatusCode) >= 400)
+                throw new ApiException ((int)response.StatusCode, "Error calling PublicNumberGeneratingGetGeneratedCustomerNumber: " + response.Content, response.Content);
+            else if (((int)response.StatusCode) == 0)
+                throw new ApiException ((int)response.StatusCode, "Error calling PublicNumberGeneratingGetGeneratedCustomerNumber: " + response.ErrorMessage, response.ErrorMessage);
+
+            return (PelmeviaResultOfString) ApiClient.Deserialize(response.Content, typeof(PelmeviaResultOfString), response.Headers);
+        }
+
+        /// <param name="assetModel">assetModel</param>
+        /// <returns>PelmeviaResultOfString</returns>
+        public PelmeviaResultOfString PublicNumberGeneratingGetGeneratedItemNumber(AssetModel assetModel)
+        {
+            var path = "/mobile-api/ic/numbergenerating/get-generated-item-number";
+            path = path.Replace("{format}", "json");
+            
+            var queryParams = new Dictionary<String, String>();
+            var headerParams = new Dictionary<String, String>();
+            var formParams = new Dictionary<String, String>();
+            var fileParams = new Dictionary<String, FileParameter>();
+            String postBody = null;
+
+            postBody = ApiClient.Serialize(assetModel); // http body (model) parameter
+
+
+            // authentication setting, if any
+            String[] authSettings = new String[] {  };
+
+            // make the HTTP request
+            IRestResponse response = (IRestResponse) ApiClient.CallApi(path, Method.POST, queryParams, postBody, headerParams, formParams, fileParams, authSettings);
+
+            if (((int)response.StatusCode) >= 400)
+                throw new ApiException ((int)response.StatusCode, "Error calling PublicNumberGeneratingGetGeneratedItemNumber: " + response.Content, response.Content);
+            else if (((int)response.StatusCode) == 0)
+                throw new ApiException ((int)response.StatusCode, "Error calling PublicNumberGeneratingGetGeneratedItemNumber: " + response.ErrorMessage, response.ErrorMessage);
+
+            return (PelmeviaResultOfString) ApiClient.Deserialize(response.Content, typeof(PelmeviaResultOfString), response.Headers);
+        }
+
+        /// <param name="serialModel">serialModel</param>
+        /// <returns>PelmeviaResultOfListOfString</returns>
+        public PelmeviaResultOfListOfString PublicNumberGeneratingGetGeneratedSerialNumber(ItemSerialNumberModel serialModel)
+        {
+            var path = "/mobile-api/ic/numbergenerating/get-generated-serial-number";
+            path = path.Replace("{format}", "json");
+            
+            var queryParams = new Dictionary<String, String>();
+            var headerParams = new Dictionary<String, String>();
+            var formParams = new Dictionary<String, String>();
+            var fileParams = new Dictionary<String, FileParameter>();
+            String postBody = null;
+
+            postBody = ApiClient.Serialize(serialModel); // http body (model) parameter
+
+
+            // authentication setting, if any
+            String[] authSettings = new String[] {  };
+
+            // make the HTTP request
+            IRestResponse response = (IRestResponse) ApiClient.CallApi(path, Method.POST, queryParams, postBody, headerParams, formParams, fileParams, authSettings);
+
+            if (((int)response.StatusCode) >= 400)
+                throw new ApiException ((int)response.StatusCode, "Error calling PublicNumberGeneratingGetGeneratedSerialNumber: " + response.Content, response.Content);
+            else if (((int)response.StatusCode) == 0)
+                throw new ApiException ((int)response.StatusCode, "Error calling PublicNumberGeneratingGetGeneratedSerialNumber: " + response.ErrorMessage, response.ErrorMessage);
+
+            return (PelmeviaResultOfListOfString) ApiClient.Deserialize(response.Content, typeof(PelmeviaResultOfListOfString), response.Headers);
+        }
+
+    }
+}
