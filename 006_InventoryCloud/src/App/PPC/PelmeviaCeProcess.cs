@@ -1,0 +1,29 @@
+using System.Collections.Generic;
+using System.Diagnostics;
+
+namespace Pelmevia.Mobile.PPC
+{
+    /// <summary>
+    /// A process running on the device.
+    /// </summary>
+    public class PelmeviaCeProcess
+    {
+        /// <summary>
+        /// Gets the process's name.
+        /// </summary>
+        public string ProcessName { get; private set; }
+
+        /// <summary>
+        /// Lists the processes running on the device.
+        /// </summary>
+        public static List<PelmeviaCeProcess> GetProcesses()
+        {
+            List<PelmeviaCeProcess> listProcesses = new List<PelmeviaCeProcess>();
+            foreach (Process process in Process.GetProcesses())
+            {
+                listProcesses.Add(new PelmeviaCeProcess { ProcessName = process.ProcessName });
+            }
+            return listProcesses;
+        }
+    }
+}
