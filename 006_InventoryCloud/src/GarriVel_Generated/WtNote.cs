@@ -19,12 +19,12 @@ namespace Pelmevia.Generated
         {
             SetTableName(dbTableName);
             SetIdentity(false);
-            AddField(cnNoteId, (int) WtTableObject.ValueType.INT32, false);
-            AddField(cnNoteDate, (int) WtTableObject.ValueType.DATETIME, false);
-            AddField(cnNoteText, (int) WtTableObject.ValueType.STRING, false);
-            AddField(cnNoteUserId, (int) WtTableObject.ValueType.INT32, false);
-            AddField(cnGUID, (int)WtTableObject.ValueType.STRING, false);
-            AddField(cnSyncStatus, (int) WtTableObject.ValueType.INT32, false);
+            AddField(cnNoteId, DbIntType, false);
+            AddField(cnNoteDate, DbDateType, false);
+            AddField(cnNoteText, DbStringType, false);
+            AddField(cnNoteUserId, DbIntType, false);
+            AddField(cnGUID, DbStringType, false);
+            AddField(cnSyncStatus, DbIntType, false);
         }
 
         #region "Prop Get Set"

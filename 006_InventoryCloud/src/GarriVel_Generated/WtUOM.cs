@@ -20,11 +20,11 @@ namespace Pelmevia.Generated
         {
             SetTableName(dbTableName);
             SetIdentity(false);
-            AddField(cnUomId, (int) WtTableObject.ValueType.INT32, false);
-            AddField(cnUomName, (int) WtTableObject.ValueType.STRING, false);
-            AddField(cnUomAbbreviation, (int) WtTableObject.ValueType.STRING, false);
-            AddField(cnUomDiscrete, (int) WtTableObject.ValueType.BOOL, false);
-            AddField(cnUomTypeId, (int) WtTableObject.ValueType.INT32, false);
+            AddField(cnUomId, DbIntType, false);
+            AddField(cnUomName, DbStringType, false);
+            AddField(cnUomAbbreviation, DbStringType, false);
+            AddField(cnUomDiscrete, DbBoolType, false);
+            AddField(cnUomTypeId, DbIntType, false);
         }
 
         #region "Prop Get Set"

@@ -22,10 +22,10 @@ namespace Pelmevia.Generated
 			SetTableName(WtItemBom.dbTableName);
 			SetIdentity(false);
 			// Add columns and associated information.
-			AddField(WtItemBom.cnItemBomId, (int)FieldType.ftInteger, false);
-			AddField(WtItemBom.cnItemId, (int)FieldType.ftInteger, false);
-			AddField(WtItemBom.cnSubItemId, (int)FieldType.ftInteger, false);
-			AddField(WtItemBom.cnSubItemQty, (int)FieldType.ftDecimal, false);
+			AddField(WtItemBom.cnItemBomId, DbIntType, false);
+			AddField(WtItemBom.cnItemId, DbIntType, false);
+			AddField(WtItemBom.cnSubItemId, DbIntType, false);
+			AddField(WtItemBom.cnSubItemQty, DbDecimalType, false);
 		}
 
 		// Field accessor properties.

@@ -29,16 +29,16 @@ namespace Pelmevia.Generated
             base.SetIdentity(false);
 
             // Add Field and Key
-            base.AddField(cnDCFId, (int)ValueType.Integer, false);
-            base.AddField(cnFormId, (int)ValueType.Integer, false);
-            base.AddField(cnDCFTypeId, (int)ValueType.Integer, false);
-            base.AddField(cnDCFLabel, (int)ValueType.Char, false);
-            base.AddField(cnDCFDataType, (int)ValueType.Integer, false);
-            base.AddField(cnDCFRequired, (int)ValueType.Char, false);
-            base.AddField(cnDCFVisible, (int)ValueType.Char, false);
-            base.AddField(cnDCFDecimalPlace, (int)ValueType.Integer, false);
-            base.AddField(cnDCFFirstAsDefault, (int)ValueType.Char, false);
-            base.AddField(cnDCFAllowOtherValue, (int)ValueType.Char, false);
+            base.AddField(cnDCFId, DbIntType, false);
+            base.AddField(cnFormId, DbIntType, false);
+            base.AddField(cnDCFTypeId, DbIntType, false);
+            base.AddField(cnDCFLabel, DbStringType, false);
+            base.AddField(cnDCFDataType, DbIntType, false);
+            base.AddField(cnDCFRequired, DbStringType, false);
+            base.AddField(cnDCFVisible, DbStringType, false);
+            base.AddField(cnDCFDecimalPlace, DbIntType, false);
+            base.AddField(cnDCFFirstAsDefault, DbStringType, false);
+            base.AddField(cnDCFAllowOtherValue, DbStringType, false);
         }
 
         #endregion

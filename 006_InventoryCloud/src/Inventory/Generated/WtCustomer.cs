@@ -19,14 +19,14 @@ namespace Pelmevia.Generated
 		{
 			SetTableName(dbTableName);
             SetIdentity(false);
-			AddField(cnCustomerId, SQLCEType.INT, false);
-			AddField(cnCustomerNumber, SQLCEType.NVARCHAR, false);
-			AddField(cnCustomerFirstName, SQLCEType.NVARCHAR, false);
-			AddField(cnCustomerLastName, SQLCEType.NVARCHAR, false);
-			AddField(cnCompanyName, SQLCEType.NVARCHAR, false);
-			AddField(cnGUID, SQLCEType.NVARCHAR, false);
-			AddField(cnSyncStatus, SQLCEType.INT, false);
-			AddField(cnCreateByUserId, SQLCEType.INT, false);
+			AddField(cnCustomerId, DbIntType, false);
+			AddField(cnCustomerNumber, DbStringType, false);
+			AddField(cnCustomerFirstName, DbStringType, false);
+			AddField(cnCustomerLastName, DbStringType, false);
+			AddField(cnCompanyName, DbStringType, false);
+			AddField(cnGUID, DbStringType, false);
+			AddField(cnSyncStatus, DbIntType, false);
+			AddField(cnCreateByUserId, DbIntType, false);
 		}
 
 

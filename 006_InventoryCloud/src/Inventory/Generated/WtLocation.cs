@@ -20,15 +20,15 @@ namespace Pelmevia.Generated
 		{
 			SetTableName(dbTableName);
             SetIdentity(false);
-			AddField(cnLocationId, SQLCEType.INT, false);
-			AddField(cnLocationCode, SQLCEType.NVARCHAR, false);
-			AddField(cnSiteId, SQLCEType.INT, false);
-			AddField(cnLocationSequence, SQLCEType.NVARCHAR, false);
-			AddField(cnLocationZone, SQLCEType.NVARCHAR, false);
-			AddField(cnLocationSellable, SQLCEType.NVARCHAR, false);
-			AddField(cnGUID, SQLCEType.NVARCHAR, false);
-			AddField(cnSyncStatus, SQLCEType.INT, false);
-			AddField(cnCreateByUserId, SQLCEType.INT, false);
+			AddField(cnLocationId, DbIntType, false);
+			AddField(cnLocationCode, DbStringType, false);
+			AddField(cnSiteId, DbIntType, false);
+			AddField(cnLocationSequence, DbDecimalType, false);
+			AddField(cnLocationZone, DbDecimalType, false);
+			AddField(cnLocationSellable, DbIntType, false);
+			AddField(cnGUID, DbStringType, false);
+			AddField(cnSyncStatus, DbIntType, false);
+			AddField(cnCreateByUserId, DbIntType, false);
 		}
 
 

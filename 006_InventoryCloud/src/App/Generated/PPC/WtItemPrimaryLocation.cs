@@ -59,9 +59,9 @@ namespace Pelmevia.Generated
 			SetIdentity(false);
 
 			// Add all the table fields
-			AddField(cnItemId, (int)PelmeviaDataType.wtInt, false);
-			AddField(cnSiteId, (int)PelmeviaDataType.wtInt, false);
-			AddField(cnLocationId, (int)PelmeviaDataType.wtInt, false);
+			AddField(cnItemId, DbIntType, false);
+			AddField(cnSiteId, DbIntType, false);
+			AddField(cnLocationId, DbIntType, false);
 		}
 		#endregion
 

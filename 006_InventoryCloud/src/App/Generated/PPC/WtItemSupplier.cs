@@ -75,11 +75,11 @@ namespace Pelmevia.Generated
 			SetIdentity(false);
 
 			// Add all the table fields
-			AddField(cnItemId, (int)PelmeviaDataType.wtInt, false);
-			AddField(cnSupplierId, (int)PelmeviaDataType.wtInt, false);
-			AddField(cnSupplierSku, (int)PelmeviaDataType.wtString, false);
-			AddField(cnSupplierPrice, (int)PelmeviaDataType.wtDecimal, false);
-			AddField(cnUomId, (int)PelmeviaDataType.wtInt, false);
+			AddField(cnItemId, DbIntType, false);
+			AddField(cnSupplierId, DbIntType, false);
+			AddField(cnSupplierSku, DbStringType, false);
+			AddField(cnSupplierPrice, DbDecimalType, false);
+			AddField(cnUomId, DbIntType, false);
 		}
 		#endregion
 

@@ -67,10 +67,10 @@ namespace Pelmevia.Generated
 			SetIdentity(false);
 
 			// Add all the table fields
-			AddField(cnReasonId, (int)PelmeviaDataType.wtInt, false);
-			AddField(cnSortOrder, (int)PelmeviaDataType.wtInt, false);
-			AddField(cnAdjustCode, (int)PelmeviaDataType.wtString, false);
-			AddField(cnAdjustReason, (int)PelmeviaDataType.wtInt, false);
+			AddField(cnReasonId, DbIntType, false);
+			AddField(cnSortOrder, DbIntType, false);
+			AddField(cnAdjustCode, DbStringType, false);
+			AddField(cnAdjustReason, DbIntType, false);
 		}
 		#endregion
 

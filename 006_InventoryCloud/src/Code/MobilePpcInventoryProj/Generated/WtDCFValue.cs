@@ -24,13 +24,13 @@ namespace Pelmevia.Generated
 			SetTableName(dbTableName);
 			SetIdentity(false);
 
-			AddField(cnDCFId, WtDbFieldType.INTEGER);
-			AddField(cnDCFValueAssociationId, WtDbFieldType.INTEGER);
-			AddField(cnDCFTextValue, WtDbFieldType.STRING);
-			AddField(cnDCFNumberValue, WtDbFieldType.DEC);
-			AddField(cnDCFDateValue, WtDbFieldType.DATETIME);
-			AddField(cnSyncStatus, WtDbFieldType.INTEGER);
-			AddField(cnGUID, WtDbFieldType.STRING);
+			AddField(cnDCFId, DbIntType, false);
+			AddField(cnDCFValueAssociationId, DbIntType, false);
+			AddField(cnDCFTextValue, DbStringType, false);
+			AddField(cnDCFNumberValue, DbIntType, false);
+			AddField(cnDCFDateValue, DbDateType, false);
+			AddField(cnSyncStatus, DbIntType, false);
+			AddField(cnGUID, DbStringType, false);
 		}
 
 		public int DCFId

@@ -19,9 +19,9 @@ namespace Pelmevia.Generated
 			SetTableName(dbTableName);
 			SetIdentity(false);
 
-			AddField(cnUomId, WtDbFieldType.INTEGER);
-			AddField(cnRelatedUomId, WtDbFieldType.INTEGER);
-			AddField(cnUomConversionFactor, WtDbFieldType.DEC);
+			AddField(cnUomId, DbIntType, false);
+			AddField(cnRelatedUomId, DbIntType, false);
+			AddField(cnUomConversionFactor, DbDecimalType, false);
 		}
 
 		public int UomId

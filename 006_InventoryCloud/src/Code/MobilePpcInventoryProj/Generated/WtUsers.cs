@@ -20,10 +20,10 @@ namespace Pelmevia.Generated
 			SetTableName(dbTableName);
 			SetIdentity(false);
 
-			AddField(cnUserId, WtDbFieldType.STRING);
-			AddField(cnUserLogon, WtDbFieldType.STRING);
-			AddField(cnPassword, WtDbFieldType.STRING, true);
-			AddField(cnRoleId, WtDbFieldType.INTEGER);
+			AddField(cnUserId, DbStringType, false);
+			AddField(cnUserLogon, DbStringType, false);
+			AddField(cnPassword, DbStringType, true);
+			AddField(cnRoleId, DbIntType, false);
 		}
 
 		public string UserId

@@ -22,7 +22,7 @@ namespace Pelmevia.Generated
 		{
 			SetTableName(dbTableName);
 			SetIdentity(false);
-			AddField(cnFeatureId, FieldDataType.cInt, false);
+			AddField(cnFeatureId, DbIntType, false);
 		}
 
 		/// <summary>

@@ -37,12 +37,12 @@ namespace Pelmevia.Generated
 		{
 			SetTableName(dbTableName);
 			SetIdentity(false);
-			AddField(cnSupplierId, FieldDataType.cInt, false);
-			AddField(cnSupplierNumber, FieldDataType.cString, false);
-			AddField(cnSupplierName, FieldDataType.cString, false);
-			AddField(cnGUID, FieldDataType.cString, false);
-			AddField(cnSyncStatus, FieldDataType.cInt, false);
-			AddField(cnCreateByUserId, FieldDataType.cInt, false);
+			AddField(cnSupplierId, DbIntType, false);
+			AddField(cnSupplierNumber, DbStringType, false);
+			AddField(cnSupplierName, DbStringType, false);
+			AddField(cnGUID, DbStringType, false);
+			AddField(cnSyncStatus, DbIntType, false);
+			AddField(cnCreateByUserId, DbIntType, false);
 		}
 
 		/// <summary>

@@ -49,16 +49,16 @@ namespace Pelmevia.Generated
 		{
 			SetTableName(dbTableName);
 			SetIdentity(false);
-			AddField(cnId, FieldDataType.cInt, false);
-			AddField(cnItemNumber, FieldDataType.cString, false);
-			AddField(cnLocationCode, FieldDataType.cString, false);
-			AddField(cnSiteId, FieldDataType.cInt, false);
-			AddField(cnDateCode, FieldDataType.cString, false);
-			AddField(cnPo, FieldDataType.cString, false);
-			AddField(cnPallet, FieldDataType.cString, false);
-			AddField(cnLot, FieldDataType.cString, false);
-			AddField(cnSerialNumber, FieldDataType.cString, false);
-			AddField(cnQuantity, FieldDataType.cDecimal, false);
+			AddField(cnId, DbIntType, false);
+			AddField(cnItemNumber, DbStringType, false);
+			AddField(cnLocationCode, DbStringType, false);
+			AddField(cnSiteId, DbIntType, false);
+			AddField(cnDateCode, DbStringType, false);
+			AddField(cnPo, DbStringType, false);
+			AddField(cnPallet, DbStringType, false);
+			AddField(cnLot, DbStringType, false);
+			AddField(cnSerialNumber, DbStringType, false);
+			AddField(cnQuantity, DbDecimalType, false);
 		}
 
 		/// <summary>

@@ -19,11 +19,11 @@ namespace Pelmevia.Generated
 			SetTableName(WtCategory.dbTableName);
 			SetIdentity(false);
 			// Add columns and associated information.
-			AddField(WtCategory.cnCategoryId, (int)FieldType.ftInteger, false);
-			AddField(WtCategory.cnCategoryDescription, (int)FieldType.ftString, false);
-			AddField(WtCategory.cnGUID, (int)FieldType.ftString, false);
-			AddField(WtCategory.cnSyncStatus, (int)FieldType.ftInteger, false);
-			AddField(WtCategory.cnCreateByUserId, (int)FieldType.ftInteger, false);
+			AddField(WtCategory.cnCategoryId, DbIntType, false);
+			AddField(WtCategory.cnCategoryDescription, DbStringType, false);
+			AddField(WtCategory.cnGUID, DbStringType, false);
+			AddField(WtCategory.cnSyncStatus, DbIntType, false);
+			AddField(WtCategory.cnCreateByUserId, DbIntType, false);
 		}
 
 		// Field accessor properties.

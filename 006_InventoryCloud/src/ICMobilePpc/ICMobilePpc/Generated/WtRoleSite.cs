@@ -16,8 +16,8 @@ namespace Pelmevia.Generated
 			SetTableName(WtRoleSite.dbTableName);
 			SetIdentity(false);
 			// Add columns and associated information.
-			AddField(WtRoleSite.cnRoleId, (int)FieldType.ftInteger, false);
-			AddField(WtRoleSite.cnSiteId, (int)FieldType.ftInteger, false);
+			AddField(WtRoleSite.cnRoleId, DbIntType, false);
+			AddField(WtRoleSite.cnSiteId, DbIntType, false);
 		}
 
 		// Field accessor properties.

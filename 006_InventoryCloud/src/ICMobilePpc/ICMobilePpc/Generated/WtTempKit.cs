@@ -17,9 +17,9 @@ namespace Pelmevia.Generated
 			SetTableName(WtTempKit.dbTableName);
 			SetIdentity(false);
 			// Add columns and associated information.
-			AddField(WtTempKit.cnItemNumber, (int)FieldType.ftString, false); // The SKU number.
-			AddField(WtTempKit.cnTotalQty, (int)FieldType.ftDecimal, false);
-			AddField(WtTempKit.cnProcQty, (int)FieldType.ftDecimal, false);
+			AddField(WtTempKit.cnItemNumber, DbStringType, false); // The SKU number.
+			AddField(WtTempKit.cnTotalQty, DbDecimalType, false);
+			AddField(WtTempKit.cnProcQty, DbDecimalType, false);
 		}
 
 		// Field accessor properties.

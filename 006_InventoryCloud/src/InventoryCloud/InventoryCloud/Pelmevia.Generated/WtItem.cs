@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 using Pelmevia.DataAccess.SqlCe;
+using Pelmevia.Mobile.PPC.Utility;
 
 namespace Pelmevia.Generated
 {
@@ -63,7 +64,7 @@ namespace Pelmevia.Generated
           }
 		  public bool Inventoried
 		  {
-			   get               { return ((ItemTypeId == (int)PelmeviaLibrary.ITEM_TYPE_ID.USER) || (ItemTypeId == (int)PelmeviaLibrary.ITEM_TYPE_ID.ASSET)|| (ItemTypeId == (int)PelmeviaLibrary.ITEM_TYPE_ID.LOCATION_ITEM));  }
+			   get               { return ((ItemTypeId == (int)WtItemType.Assembly) || (ItemTypeId == (int)WtItemType.Inventory)|| (ItemTypeId == (int)WtItemType.Container));  }
 		  }
           public string ItemNumber
           {

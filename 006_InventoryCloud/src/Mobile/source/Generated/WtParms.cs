@@ -14,20 +14,20 @@ namespace Pelmevia.Generated{
 			SetTableName(dbTableName);
 			SetIdentity(false);
 			
-			AddField(cnSyncDate, WtTableObject.FieldType.DateTimeType, false);
-			AddField(cnDataVersion, WtTableObject.FieldType.NumberType, false);
-			AddField(cnDefaultSiteId, WtTableObject.FieldType.NumberType, false);
-			AddField(cnToSiteId, WtTableObject.FieldType.NumberType, false);
-			AddField(cnAuditOn, WtTableObject.FieldType.CharType, false);
-			AddField(cnAllowOverReceive, WtTableObject.FieldType.CharType, false);
-			AddField(cnAllowOverPick, WtTableObject.FieldType.CharType, false);
-			AddField(cnDecimalPlace, WtTableObject.FieldType.NumberType, false);
-			AddField(cnMoneyDecimalPlace, WtTableObject.FieldType.NumberType, false);
-			AddField(cnRequireSignature, WtTableObject.FieldType.BoolType, false);
-			AddField(cnMaxDeltaDownload, WtTableObject.FieldType.NumberType, false);
-			AddField(cnMaxQuerySize, WtTableObject.FieldType.NumberType, false);
-			AddField(cnPerformBlindAudit, WtTableObject.FieldType.CharType, false);
-			AddField(cnHideCost, WtTableObject.FieldType.CharType,false);
+			AddField(cnSyncDate, DbDateType, false);
+			AddField(cnDataVersion, DbIntType, false);
+			AddField(cnDefaultSiteId, DbIntType, false);
+			AddField(cnToSiteId, DbIntType, false);
+			AddField(cnAuditOn, DbStringType, false);
+			AddField(cnAllowOverReceive, DbStringType, false);
+			AddField(cnAllowOverPick, DbStringType, false);
+			AddField(cnDecimalPlace, DbIntType, false);
+			AddField(cnMoneyDecimalPlace, DbIntType, false);
+			AddField(cnRequireSignature, DbStringType, false);
+			AddField(cnMaxDeltaDownload, DbIntType, false);
+			AddField(cnMaxQuerySize, DbIntType, false);
+			AddField(cnPerformBlindAudit, DbBoolType, false);
+			AddField(cnHideCost, DbBoolType,false);
 		}
 		#endregion
 		

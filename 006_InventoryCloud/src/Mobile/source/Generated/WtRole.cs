@@ -12,11 +12,11 @@ namespace Pelmevia.Generated{
 			SetTableName(dbTableName);
 			SetIdentity(false);
 			
-			AddField(cnRoleId, WtTableObject.FieldType.NumberType, false);
-			AddField(cnRoleAccessAllSites, WtTableObject.FieldType.BoolType, false);
-			AddField(cnRoleAccessAllAssetTypes, WtTableObject.FieldType.BoolType, false);
-			AddField(cnRoleAccessNewSites, WtTableObject.FieldType.BoolType, false);
-			AddField(cnRoleAccessNewAssetTypes, WtTableObject.FieldType.BoolType, false);
+			AddField(cnRoleId, DbIntType, false);
+			AddField(cnRoleAccessAllSites, DbIntType, false);
+			AddField(cnRoleAccessAllAssetTypes, DbIntType, false);
+			AddField(cnRoleAccessNewSites, DbIntType, false);
+			AddField(cnRoleAccessNewAssetTypes, DbIntType, false);
 		}
 		#endregion
 		

@@ -12,9 +12,9 @@ namespace Pelmevia.Generated{
 			SetTableName(dbTableName);
 			SetIdentity(false);
 			
-			AddField(cnRoleId, WtTableObject.FieldType.NumberType, false);
-			AddField(cnFormId, WtTableObject.FieldType.NumberType, false);
-			AddField(cnPrivilegeTypeId, WtTableObject.FieldType.NumberType, false);
+			AddField(cnRoleId, DbIntType, false);
+			AddField(cnFormId, DbIntType, false);
+			AddField(cnPrivilegeTypeId, DbIntType, false);
 		}
 		#endregion
 		

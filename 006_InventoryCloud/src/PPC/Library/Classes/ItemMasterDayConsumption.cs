@@ -18,12 +18,12 @@ namespace Pelmevia.Generated
         {
             SetTableName(dbTableName);
             SetIdentity(false);
-            AddField(cnFormId, (int)WtSqlDbType.INT, false);
-            AddField(cnField, (int)WtSqlDbType.TEXT, false);
-            AddField(cnLabel, (int)WtSqlDbType.TEXT, false);
-            AddField(cnRequired, (int)WtSqlDbType.BIT, false);
-            AddField(cnVisible, (int)WtSqlDbType.BIT, false);
-            AddField(cnFieldLength, (int)WtSqlDbType.INT, false);
+            AddField(cnFormId, DbIntType, false);
+            AddField(cnField, DbStringType, false);
+            AddField(cnLabel, DbStringType, false);
+            AddField(cnRequired, DbBoolType, false);
+            AddField(cnVisible, DbBoolType, false);
+            AddField(cnFieldLength, DbIntType, false);
         }
 
         public int FormId

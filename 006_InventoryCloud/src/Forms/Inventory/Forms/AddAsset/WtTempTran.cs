@@ -39,29 +39,29 @@ namespace Pelmevia.Generated
             SetIdentity(false);
 
             // Set up fields
-            AddField(cnId, (int)WtSqlDbType.INT, false);
-            AddField(cnUserId, (int)WtSqlDbType.TEXT, false);
-            AddField(cnItemNumber, (int)WtSqlDbType.TEXT, false);
-            AddField(cnLocationId, (int)WtSqlDbType.INT, false);
-            AddField(cnContainerTrackbyId, (int)WtSqlDbType.INT, false);
-            AddField(cnTransDate, (int)WtSqlDbType.DATETIME, false);
-            AddField(cnTransType, (int)WtSqlDbType.INT, false);
+            AddField(cnId, DbIntType, false);
+            AddField(cnUserId, DbStringType, false);
+            AddField(cnItemNumber, DbStringType, false);
+            AddField(cnLocationId, DbIntType, false);
+            AddField(cnContainerTrackbyId, DbIntType, false);
+            AddField(cnTransDate, DbDateType, false);
+            AddField(cnTransType, DbIntType, false);
 
-            AddField(cnQuantity, (int)WtSqlDbType.DECIMAL, false);
-            AddField(cnTransCost, (int)WtSqlDbType.DECIMAL, false);
+            AddField(cnQuantity, DbDecimalType, false);
+            AddField(cnTransCost, DbDecimalType, false);
 
-            AddField(cnCustomerId, (int)WtSqlDbType.INT, false);
-            AddField(cnSupplierId, (int)WtSqlDbType.INT, false);
-            AddField(cnTrackbyId, (int)WtSqlDbType.INT, false);
-            AddField(cnOtherLocationId, (int)WtSqlDbType.INT, false);
-            AddField(cnOtherContainerId, (int)WtSqlDbType.INT, false);
-            AddField(cnReasonId, (int)WtSqlDbType.INT, false);
-            AddField(cnCalcMethod, (int)WtSqlDbType.INT, false);
-            AddField(cnRequestNumber, (int)WtSqlDbType.TEXT, false);
-            AddField(cnOrderId, (int)WtSqlDbType.INT, false);
-            AddField(cnSignatureId, (int)WtSqlDbType.INT, false);
-            AddField(cnDueDate, (int)WtSqlDbType.DATETIME, false);
-            AddField(cnOtherId, (int)WtSqlDbType.INT, false);
+            AddField(cnCustomerId, DbIntType, false);
+            AddField(cnSupplierId, DbIntType, false);
+            AddField(cnTrackbyId, DbIntType, false);
+            AddField(cnOtherLocationId, DbIntType, false);
+            AddField(cnOtherContainerId, DbIntType, false);
+            AddField(cnReasonId, DbIntType, false);
+            AddField(cnCalcMethod, DbIntType, false);
+            AddField(cnRequestNumber, DbStringType, false);
+            AddField(cnOrderId, DbIntType, false);
+            AddField(cnSignatureId, DbIntType, false);
+            AddField(cnDueDate, DbDateType, false);
+            AddField(cnOtherId, DbIntType, false);
         }
 
         // Public properties

@@ -10,9 +10,9 @@ namespace Pelmevia.Generated
 		{
 			SetTableName(dbTableName);
 			SetIdentity(false);
-			AddField(cnOrderPriorityId, WtDbColumn.ColumnFieldType.IntType,false);
-			AddField(cnOrderPriorityTextLabel, WtDbColumn.ColumnFieldType.StringType,false);
-			AddField(cnPrioritySequence, WtDbColumn.ColumnFieldType.IntType,false);
+			AddField(cnOrderPriorityId, DbIntType,false);
+			AddField(cnOrderPriorityTextLabel, DbStringType,false);
+			AddField(cnPrioritySequence, DbIntType,false);
 		}
 		public int OrderPriorityId
 		{

@@ -13,12 +13,12 @@ namespace Pelmevia.Generated
 	    {
 		    SetTableName(dbTableName);
 		    SetIdentity(false);
-		    AddField(cnSignature,           WtDbColumn.ColumnFieldType.ByteArray,false);
-		    AddField(cnSignedBy, WtDbColumn.ColumnFieldType.StringType,false);
-		    AddField(cnRecordStatus, WtDbColumn.ColumnFieldType.IntType,false);
-		    AddField(cnSignatureId, WtDbColumn.ColumnFieldType.IntType,false);
-		    AddField(cnGUID, WtDbColumn.ColumnFieldType.StringType,false);
-		    AddField(cnSyncStatus, WtDbColumn.ColumnFieldType.IntType,false);
+		    AddField(cnSignature,           DbByteArraryType,false);
+		    AddField(cnSignedBy, DbStringType,false);
+		    AddField(cnRecordStatus, DbIntType,false);
+		    AddField(cnSignatureId, DbIntType,false);
+		    AddField(cnGUID, DbStringType,false);
+		    AddField(cnSyncStatus, DbIntType,false);
 	    }
 	    public byte[] Signature
 	    {
