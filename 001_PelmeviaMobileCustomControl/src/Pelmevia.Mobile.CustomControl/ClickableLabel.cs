@@ -101,12 +101,14 @@ namespace Pelmevia.Mobile.CustomControl
 			
 			switch (textAlignment)
 			{
+				case ContentAlignment.TopCenter:
 				case ContentAlignment.MiddleCenter:
 					// text arrangement - center
 					SizeF textSize = gx.MeasureString(Text, textFont);
 					gx.DrawString(Text, textFont, textBrush, (Width - textSize.Width) / 2,
 						(Height - textSize.Height) / 2);
 					break;
+				case ContentAlignment.TopLeft:
 				case ContentAlignment.MiddleLeft:
 					//text arrangement - left
 					gx.DrawString(Text, textFont, textBrush, 2,

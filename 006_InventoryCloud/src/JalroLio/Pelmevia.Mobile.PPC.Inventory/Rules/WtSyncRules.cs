@@ -154,7 +154,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
               thisCategory.AddKeyField( "category_id" );
               thisCategory.CategoryId = category.CategoryId ?? 0;
 
-              if( category.SyncStatus == (int)ESyncStatus.Delete )
+              if( category.SyncStatus == (int)WtSyncStatus.Delete )
               {
                 // Delete, but check if we have it in the DB first.
                 if( thisCategory.Retrieve() )
@@ -192,7 +192,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
               thisCustomer.AddKeyField( "customer_id" );
               thisCustomer.CustomerId = customer.CustomerId ?? 0; ;
 
-              if( customer.SyncStatus == (int)ESyncStatus.Delete )
+              if( customer.SyncStatus == (int)WtSyncStatus.Delete )
               {
                 // Delete, but check if we have it in the DB first.
                 if( thisCustomer.Retrieve() )
@@ -233,7 +233,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
               thisEmployee.AddKeyField( "employee_id" );
               thisEmployee.EmployeeId = employee.EmployeeId ?? 0;
 
-              if( thisEmployee.SyncStatus == (int)ESyncStatus.Delete )
+              if( thisEmployee.SyncStatus == (int)WtSyncStatus.Delete )
               {
                 // Delete, but check if we have it in the DB first.
                 if( thisEmployee.Retrieve() )
@@ -270,7 +270,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
               thisSupplier.AddKeyField( "supplier_id" );
               thisSupplier.SupplierId = supplier.SupplierId ?? 0;
 
-              if( supplier.SyncStatus == (int)ESyncStatus.Delete )
+              if( supplier.SyncStatus == (int)WtSyncStatus.Delete )
               {
                 // Delete, but check if we have it in the DB first.
                 if( thisSupplier.Retrieve() )
@@ -309,7 +309,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
               thisManufacturer.AddKeyField( "manufacturer_id" );
               thisManufacturer.ManufacturerId = man.ManufacturerId ?? 0;
 
-              if( man.SyncStatus == (int)ESyncStatus.Delete )
+              if( man.SyncStatus == (int)WtSyncStatus.Delete )
               {
                 // Delete, but check if we have it in the DB first.
                 if( thisManufacturer.Retrieve() )
@@ -348,7 +348,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
               thisUom.AddKeyField( "uom_id" );
               thisUom.UomId = uom.UomId ?? 0; ;
 
-              if( uom.SyncStatus == (int)ESyncStatus.Delete )
+              if( uom.SyncStatus == (int)WtSyncStatus.Delete )
               {
                 // Delete, but check if we have it in the DB first.
                 if( thisUom.Retrieve() )
@@ -398,7 +398,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
               thisUomConversion.AddKeyField( "related_uom_id" );
               thisUomConversion.RelatedUomId = uomc.RelatedUomId ?? 0;
 
-              if( uomc.SyncStatus == (int)ESyncStatus.Delete )
+              if( uomc.SyncStatus == (int)WtSyncStatus.Delete )
               {
                 // Delete, but check if we have it in the DB first.
                 if( thisUomConversion.Retrieve() )
@@ -453,7 +453,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
               thisLocation.AddKeyField( "location_id" );
               thisLocation.LocationId = location.LocationId ?? 0; ;
 
-              if( location.SyncStatus == (int)ESyncStatus.Delete )
+              if( location.SyncStatus == (int)WtSyncStatus.Delete )
               {
                 // Delete, but check if we have it in the DB first.
                 if( thisLocation.Retrieve() )
@@ -492,7 +492,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
               thisRole.AddKeyField( "role_id" );
               thisRole.RoleId = role.RoleId ?? 0;
 
-              if( role.SyncStatus == (int)ESyncStatus.Delete )
+              if( role.SyncStatus == (int)WtSyncStatus.Delete )
               {
                 // Delete, but check if we have it in the DB first.
                 if( thisRole.Retrieve() )
@@ -543,7 +543,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
               newRoleSite.AddKeyField( "site_id" );
               newRoleSite.SiteId = roleSite.SiteId ?? 0;
 
-              if( roleSite.SyncStatus == (int)ESyncStatus.Delete )
+              if( roleSite.SyncStatus == (int)WtSyncStatus.Delete )
               {
                 // Delete, but check if we have it in the DB first.
                 if( newRoleSite.Retrieve() )
@@ -578,7 +578,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
               newRolePrivilege.AddKeyField( "privilege_type_id" );
               newRolePrivilege.PrivilegeTypeId = rolePrivilege.PrivilegeTypeId ?? 0;
 
-              if( rolePrivilege.SyncStatus == (int)ESyncStatus.Delete )
+              if( rolePrivilege.SyncStatus == (int)WtSyncStatus.Delete )
               {
                 // Delete, but check if we have it in the DB first.
                 if( newRolePrivilege.Retrieve() )
@@ -609,7 +609,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
               thisItem.AddKeyField( "item_id" );
               thisItem.ItemId = item.ItemId ?? 0;
 
-              if( item.SyncStatus == (int)ESyncStatus.Delete )
+              if( item.SyncStatus == (int)WtSyncStatus.Delete )
               {
                 // Delete, but check if we have it in the DB first.
                 if( thisItem.Retrieve() )
@@ -689,7 +689,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
               thisItemBOM.AddKeyField( "item_bom_id" );
               thisItemBOM.ItemBomId = itemBOM.ItemBomId ?? 0;
 
-              if( itemBOM.SyncStatus == (int)ESyncStatus.Delete )
+              if( itemBOM.SyncStatus == (int)WtSyncStatus.Delete )
               {
                 // Delete, but check if we have it in the DB first.
                 if( thisItemBOM.Retrieve() )
@@ -729,7 +729,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
               thisItemPrimaryLocation.LocationId = itemPrimaryLocation.LocationId ?? 0;
               thisItemPrimaryLocation.SiteId = itemPrimaryLocation.SiteId ?? 0;
 
-              if( itemPrimaryLocation.SyncStatus == (int)ESyncStatus.Delete )
+              if( itemPrimaryLocation.SyncStatus == (int)WtSyncStatus.Delete )
               {
                 // Delete, but check if we have it in the DB first.
                 if( thisItemPrimaryLocation.Retrieve() )
@@ -765,7 +765,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
               thisItemSupplier.AddKeyField( "uom_id" );
               thisItemSupplier.UomId = itemSupplier.UomId ?? 0;
 
-              if( itemSupplier.SyncStatus == (int)ESyncStatus.Delete )
+              if( itemSupplier.SyncStatus == (int)WtSyncStatus.Delete )
               {
                 // Delete, but check if we have it in the DB first.
                 if( thisItemSupplier.Retrieve() )
@@ -802,7 +802,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
               thisItemTrackbyType.AddKeyField( "trackby_type_id" );
               thisItemTrackbyType.TrackbyTypeId = itemTrackbyType.TrackbyTypeId ?? 0;
 
-              if( itemTrackbyType.SyncStatus == (int)ESyncStatus.Delete )
+              if( itemTrackbyType.SyncStatus == (int)WtSyncStatus.Delete )
               {
                 // Delete, but check if we have it in the DB first.
                 if( thisItemTrackbyType.Retrieve() )

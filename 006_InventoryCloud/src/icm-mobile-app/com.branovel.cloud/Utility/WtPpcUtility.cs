@@ -10,7 +10,6 @@ using IO.Swagger.Model;
 using Pelmevia.DataAccess.SqlCe;
 using Pelmevia.Generated;
 using Pelmevia.Mobile.Resources;
-using Pelmevia.Mobile.PPC.Inventory.Rules;
 using Pelmevia.Mobile.Utility;
 using Pelmevia.Utility;
 
@@ -493,7 +492,7 @@ namespace Pelmevia.Mobile.PPC.Utility
             foreach (WtControl ctl in ctrlList)
             {
                 int nTrackbyTypeId = TrackbyTypeOfField(ctl.CtlName);
-                bool bVisible = nTrackbyTypeId == 0 || WtTrackByRules.IsTrackBy(item, (WtTrackbyTypeId)nTrackbyTypeId);
+                bool bVisible = nTrackbyTypeId == 0 || (item != null && IsTrackedBy(item.ItemId, nTrackbyTypeId));
                 if (!bVisible)
                 {
                     foreach (Control c in new Control[] { ctl.ControlObj, ctl.LabelControlObj, ctl.InfoControlObj, ctl.AssociatedControlObj })
@@ -529,6 +528,17 @@ namespace Pelmevia.Mobile.PPC.Utility
                 case "DateCodeEdit":		return (int)WtTrackbyTypeId.DateCode;
                 default:					return 0;
             }
+        }
+
+        private static bool IsTrackedBy(int nItemId, int nTrackbyTypeId)
+        {
+            WtItemTrackbyType itemTrackby = new WtItemTrackbyType();
+            itemTrackby.AddKeyField(WtItemTrackbyType.cnItemId);
+            itemTrackby.AddKeyField(WtItemTrackbyType.cnTrackbyTypeId);
+            itemTrackby.ItemId = nItemId;
+            itemTrackby.TrackbyTypeId = nTrackbyTypeId;
+            itemTrackby.ShouldThrowRetrieveError = false;
+            return itemTrackby.Retrieve(cn, null);
         }
 
         #endregion
