@@ -20,13 +20,14 @@ INSERT INTO uom (uom_id, uom_name, uom_abbreviation, uom_discrete, uom_type_id) 
 INSERT INTO uom (uom_id, uom_name, uom_abbreviation, uom_discrete, uom_type_id) VALUES (2, 'Box', 'BX', 'T', 1);
 INSERT INTO uom_conversion (uom_id, related_uom_id, uom_conversion_factor) VALUES (2, 1, 12);
 
--- Category, manufacturer, suppliers, customers
+-- Category, manufacturer, suppliers, customers, an employee
 INSERT INTO category (category_id, category_description, guid, sync_status, created_by_user_id) VALUES (1, 'General', 'cat-1', 0, 0);
 INSERT INTO manufacturers (manufacturer_id, manufacturer_name, guid, sync_status, created_by_user_id) VALUES (1, 'Acme Manufacturing', 'man-1', 0, 0);
 INSERT INTO suppliers (supplier_id, supplier_number, supplier_name, guid, sync_status, created_by_user_id) VALUES (1, 'SUP-001', 'Northwind Supply', 'sup-1', 0, 0);
 INSERT INTO suppliers (supplier_id, supplier_number, supplier_name, guid, sync_status, created_by_user_id) VALUES (2, 'SUP-002', 'Contoso Parts', 'sup-2', 0, 0);
 INSERT INTO customers (customer_id, customer_number, customer_first_name, customer_last_name, company_name, guid, sync_status, created_by_user_id) VALUES (1, 'CUST-001', 'John', 'Smith', 'Smith Hardware', 'cus-1', 0, 0);
 INSERT INTO customers (customer_id, customer_number, customer_first_name, customer_last_name, company_name, guid, sync_status, created_by_user_id) VALUES (2, 'CUST-002', 'Mary', 'Jones', 'Jones Builders', 'cus-2', 0, 0);
+INSERT INTO employees (employee_id, employee_number, employee_first_name, employee_last_name, sync_status) VALUES (1, 'EMP-001', 'Pat', 'Taylor', 0);
 
 -- Items: 1 plain, 2 serial-tracked, 3 lot-tracked, 4 date-code-tracked, 5 kit, 6 assembly, 7 plain (a component), 8 service
 INSERT INTO item (item_id, item_type_id, item_number, item_alter_number, item_description, category_id, manufacturer_id, item_checkout_length, item_cost, container_type, has_picture, auto_serial_number, serial_number_format, guid, sync_status, base_uom_id) VALUES (1, 2147483635, 'WIDGET-100', 'W100', 'Widget', 1, 1, 0, 2.5, 0, 'F', 'F', '', 'itm-1', 0, 1);
