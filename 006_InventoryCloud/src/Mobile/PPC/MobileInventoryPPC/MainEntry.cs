@@ -33,9 +33,9 @@ namespace Pelmevia.Mobile.PPC.Inventory
                 if (key != 0)
                 {
                     string sDatabaseLocation = Pelmevia.Utility.PelmeviaRegistry.QueryValueString(key, "InstallDir").Replace("\0", "");
-                    if (!sDatabaseLocation.EndsWith("\\"))
+                    if (!sDatabaseLocation.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
                     {
-                        sDatabaseLocation += "\\";
+                        sDatabaseLocation += System.IO.Path.DirectorySeparatorChar;
                     }
 
                     if (!sDatabaseLocation.Equals(WtPpcUtility.AppPath))
