@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Text;
 using IO.Swagger.Model;
-using Newtonsoft.Json.Linq;
 
 namespace InventoryCloudServer
 {
@@ -128,6 +127,7 @@ namespace InventoryCloudServer
             int nItemId = item.Int("item_id");
             ItemMobileSearchModel result = new ItemMobileSearchModel
             {
+                AssetId = nItemId,
                 AssetTypeId = item.Int("item_type_id"),
                 AssetTypeNumber = ItemTypeName(item.Int("item_type_id")),
                 ItemNumber = item.Text("item_number"),
@@ -473,15 +473,14 @@ namespace InventoryCloudServer
         /// <summary>
         /// The next serial numbers of an item from its serial number format: the last run of '#' is the counter,
         /// zero-padded ("DRL-#####" gives DRL-00004); without '#' the counter is appended. Numbers already used are
-        /// skipped. The request names the item (AssetId) and how many (Quantity, default 1): ItemSerialNumberModel
-        /// has no properties in the client yet, so both are read from the JSON by name.
+        /// skipped. The request names the item (AssetId) and how many (Quantity, default 1).
         /// </summary>
         [ServerPath("numbergenerating/get-generated-serial-number")]
         object GetGeneratedSerialNumber(Call call)
         {
-            JObject request = string.IsNullOrEmpty(call.Body) ? new JObject() : JObject.Parse(call.Body);
-            int nItemId = request.Value<int?>("AssetId") ?? 0;
-            int nCount = request.Value<int?>("Quantity") ?? 1;
+            ItemSerialNumberModel request = call.Read<ItemSerialNumberModel>();
+            int nItemId = request.AssetId ?? 0;
+            int nCount = request.Quantity ?? 1;
             Row item = m_store.QueryRow("SELECT item_number, serial_number_format FROM item WHERE item_id = @p0", nItemId);
             if (item == null)
             {

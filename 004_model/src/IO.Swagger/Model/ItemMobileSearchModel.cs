@@ -10,6 +10,12 @@ namespace IO.Swagger.Model
     public class ItemMobileSearchModel
     {
         /// <summary>
+        /// Gets or Sets AssetId
+        /// </summary>
+        [JsonProperty(PropertyName = "AssetId")]
+        public int? AssetId { get; set; }
+
+        /// <summary>
         /// Gets or Sets AssetTypeId
         /// </summary>
         [JsonProperty(PropertyName = "AssetTypeId")]
@@ -77,6 +83,7 @@ namespace IO.Swagger.Model
         {
             var sb = new StringBuilder();
             sb.Append("class ItemMobileSearchModel {\n");
+            sb.Append("  AssetId: ").Append(AssetId).Append("\n");
             sb.Append("  AssetTypeId: ").Append(AssetTypeId).Append("\n");
             sb.Append("  AssetTypeNumber: ").Append(AssetTypeNumber).Append("\n");
             sb.Append("  ItemNumber: ").Append(ItemNumber).Append("\n");

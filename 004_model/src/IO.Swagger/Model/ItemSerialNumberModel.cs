@@ -10,6 +10,18 @@ namespace IO.Swagger.Model
     public class ItemSerialNumberModel
     {
         /// <summary>
+        /// Gets or Sets AssetId
+        /// </summary>
+        [JsonProperty(PropertyName = "AssetId")]
+        public int? AssetId { get; set; }
+
+        /// <summary>
+        /// Gets or Sets Quantity
+        /// </summary>
+        [JsonProperty(PropertyName = "Quantity")]
+        public int? Quantity { get; set; }
+
+        /// <summary>
         /// Returns the string presentation of the object
         /// </summary>
         /// <returns>String presentation of the object</returns>
@@ -17,6 +29,8 @@ namespace IO.Swagger.Model
         {
             var sb = new StringBuilder();
             sb.Append("class ItemSerialNumberModel {\n");
+            sb.Append("  AssetId: ").Append(AssetId).Append("\n");
+            sb.Append("  Quantity: ").Append(Quantity).Append("\n");
             sb.Append("}\n");
             return sb.ToString();
         }
