@@ -35,7 +35,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
              " LEFT OUTER JOIN uom associated_uom " +
              " ON uom_conversion.uom_id = associated_uom.uom_id");
             poSelect.AddWhereCriteria(baseUomTableName + ".uom_id", "=", baseUom);
-            WtSqlResults poUomResults = poSelect.ExecuteSql(WtPpcUtility.cn);
+            WtSqlResults poUomResults = poSelect.ExecuteSql(WtPpcUtility.cn, null);
             if (poUomResults.RowCount > 0)
             {
                 for (int liCount = 0; liCount < poUomResults.RowCount; liCount++)
@@ -76,7 +76,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
             poSelect.AddFromTable("uom", associatedUomTableName);
             poSelect.AddWhereCriteria("uom_conversion.related_uom_id", "=", associatedUomTableName + ".uom_id", false);
             poSelect.AddWhereCriteria(baseUomTableName + ".uom_id", "=", baseUom);
-            WtSqlResults poUomResults = poSelect.ExecuteSql(WtPpcUtility.cn);
+            WtSqlResults poUomResults = poSelect.ExecuteSql(WtPpcUtility.cn, null);
             if (poUomResults.RowCount > 0)
             {
                 for (int liCount = 0; liCount < poUomResults.RowCount; liCount++)
@@ -107,7 +107,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
             poSelect.AddSelectColumn("uom.uom_discrete");
             poSelect.AddFromTable("uom");
             poSelect.AddWhereCriteria("uom.uom_id", "=", uomId);
-            WtSqlResults poUomResults = poSelect.ExecuteSql(WtPpcUtility.cn);
+            WtSqlResults poUomResults = poSelect.ExecuteSql(WtPpcUtility.cn, null);
             if (poUomResults.RowCount == 1)
             {
                 UomModel poUom = new UomModel();
@@ -129,7 +129,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
                 poUom.ClearKeys();
                 poUom.AddKeyField("uom_name");
                 poUom.UomName = uomName;
-                if (poUom.Retrieve(WtPpcUtility.cn))
+                if (poUom.Retrieve(WtPpcUtility.cn, null))
                 {
                     return poUom;
                 }
@@ -139,7 +139,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
                     poUom.ClearKeys();
                     poUom.AddKeyField("uom_abbreviation");
                     poUom.UomAbbreviation = uomName;
-                    if (poUom.Retrieve(WtPpcUtility.cn))
+                    if (poUom.Retrieve(WtPpcUtility.cn, null))
                         return poUom;
                 }
             }

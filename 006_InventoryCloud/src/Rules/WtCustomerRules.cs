@@ -41,7 +41,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
                 recCustomer.ClearKeys();
                 recCustomer.AddKeyField(WtCustomer.cnCustomerNumber);
                 recCustomer.CustomerNumber = CustomerNumber;
-                if (recCustomer.Retrieve(WtPpcUtility.cn))
+                if (recCustomer.Retrieve(WtPpcUtility.cn, null))
                 {
                     return recCustomer;
                 }
@@ -104,7 +104,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
             recCust.CustomerLastName = LastName;
             recCust.CompanyName = "";
             recCust.SyncStatus = 1;
-            recCust.Insert(WtPpcUtility.cn);
+            recCust.Insert(WtPpcUtility.cn, null);
 
             return recCust;
         }
@@ -117,14 +117,14 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
                 WtCustomer recCust2 = new WtCustomer();
                 recCust2.AddKeyField(WtCustomer.cnCustomerNumber);
                 recCust2.CustomerNumber = recCust.CustomerNumber;
-                if (recCust2.Retrieve(WtPpcUtility.cn))
+                if (recCust2.Retrieve(WtPpcUtility.cn, null))
                 {
                     recCust2.CustomerNumber = recCust.CustomerNumber;
                     recCust2.CustomerFirstName = recCust.CustomerFirstName;
                     recCust2.CustomerLastName = recCust.CustomerLastName;
                     recCust2.CompanyName = recCust.CompanyName;
                     recCust2.SyncStatus = 0;
-                    recCust2.Update(WtPpcUtility.cn);
+                    recCust2.Update(WtPpcUtility.cn, null);
                     bok = true;
                 }
 

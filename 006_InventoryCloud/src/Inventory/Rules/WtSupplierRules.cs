@@ -39,7 +39,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
                 a_WtSupplier.ClearKeys();
                 a_WtSupplier.AddKeyField("supplier_number");
                 a_WtSupplier.SupplierNumber = SupplierNumber;
-                if (a_WtSupplier.Retrieve(WtPpcUtility.cn))
+                if (a_WtSupplier.Retrieve(WtPpcUtility.cn, null))
                 {
                     // Found the wt_supplier...
                     return a_WtSupplier;
@@ -96,7 +96,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
             newSupplier.SupplierNumber = SupplierNumber;
             newSupplier.SupplierName = NameEdit;
             newSupplier.SyncStatus = 1;
-            newSupplier.Insert(WtPpcUtility.cn);
+            newSupplier.Insert(WtPpcUtility.cn, null);
             return newSupplier;
         }
 
@@ -109,12 +109,12 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
                 WtSupplier a_WtSupplier = new WtSupplier();
                 a_WtSupplier.AddKeyField("supplier_number");
                 a_WtSupplier.SupplierNumber = recSup.SupplierNumber;
-                if (a_WtSupplier.Retrieve(WtPpcUtility.cn))
+                if (a_WtSupplier.Retrieve(WtPpcUtility.cn, null))
                 {
                     // Found it...
                     a_WtSupplier.SupplierNumber = recSup.SupplierNumber;
                     a_WtSupplier.SyncStatus = 0;
-                    a_WtSupplier.Update(WtPpcUtility.cn);
+                    a_WtSupplier.Update(WtPpcUtility.cn, null);
                     bResult = true;
                 }
             }

@@ -201,7 +201,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
                 {
                     throw new Exception(WtLanguageStrings.MOBILEINVENTORY_PPC_FAIL_TO_CREATE_NEW_LOC);
                 }
-                else if (get_result.Messages != null && get_result.Messages.Count > 0 && get_result.Messages[0].HttpStatusCode != System.Net.HttpStatusCode.OK)
+                else if (get_result.Messages != null && get_result.Messages.Count > 0 && get_result.Messages[0].HttpStatusCode != (int)System.Net.HttpStatusCode.OK)
                 {
                     throw new ApiException(get_result.Messages[0].Message);
                 }

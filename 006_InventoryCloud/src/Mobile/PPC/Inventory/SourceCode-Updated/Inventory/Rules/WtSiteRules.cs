@@ -27,7 +27,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
                 }
 
                 recSite = new WtSite();
-                recSite.AddKeyField(WtSite.SiteIdColumn);
+                recSite.AddKeyField(WtSite.cnSiteId);
                 recSite.SiteId = siteId;
 
                 recSite.Retrieve();
@@ -64,9 +64,9 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
             try
             {
                 WtSqlSelect opSelect = new WtSqlSelect();
-                opSelect.AddFromTable(WtSite.TableNameValue);
-                opSelect.AddSelectColumn(WtSite.SiteIdColumn.NameValue);
-                opSelect.AddWhereCriteria(WtSite.SiteNameColumn.NameValue, "=", siteName.Trim());
+                opSelect.AddFromTable(WtSite.dbTableName);
+                opSelect.AddSelectColumn(WtSite.cnSiteId);
+                opSelect.AddWhereCriteria(WtSite.cnSiteName, "=", siteName.Trim());
 
                 if (!Utility.WtPpcUtility.UserLoggedOn.CanAccessAllSite && bUseRestrictions == true)
                 {
@@ -87,7 +87,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
                     {
                         recSite = new WtSite();
                         recSite.ClearKeys();
-                        recSite.AddKeyField(WtSite.SiteNameColumn);
+                        recSite.AddKeyField(WtSite.cnSiteName);
                         recSite.SiteName = siteName.Trim();
                         recSite.Retrieve(Utility.WtPpcUtility.cn, null);
                     }

@@ -81,7 +81,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
                 opSelect.AddSelectColumn("item_id");
                 opSelect.AddWhereCriteria("item_id", "=", itemId);
                 opSelect.AddWhereCriteria("trackby_value", "=", licensePlateNumber.Trim());
-                opSelect.AddWhereCriteria("trackby_type_id", "=", (int)Utility.WtTrackbyTypeId.PalletNumber);
+                opSelect.AddWhereCriteria("trackby_type_id", "=", (int)Utility.WtTrackbyTypeId.LicensePlateNumber);
 
                 WtSqlResults srsItems = opSelect.ExecuteSql(Utility.WtPpcUtility.cn, null);
                 if (srsItems.GetRowCount() == 1)
@@ -151,12 +151,12 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
             {
                 Pelmevia.Generated.WtTrackby opTrackby = new Pelmevia.Generated.WtTrackby();
                 opTrackby.ClearKeys();
-                opTrackby.AddKeyField(Pelmevia.Generated.WtTrackby.TrackbyValueColumn);
+                opTrackby.AddKeyField(Pelmevia.Generated.WtTrackby.cnTrackbyValue);
                 opTrackby.TrackbyValue = lpn.Trim();
-                opTrackby.AddKeyField(Pelmevia.Generated.WtTrackby.TrackbyTypeIdColumn);
-                opTrackby.TrackbyTypeId = (int)(int)Utility.WtTrackbyTypeId.PalletNumber;
+                opTrackby.AddKeyField(Pelmevia.Generated.WtTrackby.cnTrackbyTypeId);
+                opTrackby.TrackbyTypeId = (int)(int)Utility.WtTrackbyTypeId.LicensePlateNumber;
 
-                if (opTrackby.Retrieve(Utility.WtPpcUtility.cn))
+                if (opTrackby.Retrieve(Utility.WtPpcUtility.cn, null))
                 {
                     return opTrackby;
                 }
@@ -208,7 +208,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
             if (item.RequiredTrackby == null)
             {
                 Pelmevia.Generated.WtItemTrackbyType opItemTrackby = new Pelmevia.Generated.WtItemTrackbyType();
-                opItemTrackby.AddKeyField(Pelmevia.Generated.WtItemTrackbyType.ItemIdColumn);
+                opItemTrackby.AddKeyField(Pelmevia.Generated.WtItemTrackbyType.cnItemId);
                 opItemTrackby.ItemId = item.AssetId.HasValue
                     ? item.AssetId.GetValueOrDefault()
                     : 0;
@@ -250,7 +250,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
             if (item.RequiredTrackby == null)
             {
                 Pelmevia.Generated.WtItemTrackbyType opItemTrackby = new Pelmevia.Generated.WtItemTrackbyType();
-                opItemTrackby.AddKeyField(Pelmevia.Generated.WtItemTrackbyType.ItemIdColumn);
+                opItemTrackby.AddKeyField(Pelmevia.Generated.WtItemTrackbyType.cnItemId);
                 opItemTrackby.ItemId = item.ItemId;
 
                 Pelmevia.Generated.WtItemTrackbyType[] opItemTrackbys = opItemTrackby.RetrieveArray();
@@ -290,7 +290,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
             if (item.RequiredTrackby == null)
             {
                 Pelmevia.Generated.WtItemTrackbyType opItemTrackby = new Pelmevia.Generated.WtItemTrackbyType();
-                opItemTrackby.AddKeyField(Pelmevia.Generated.WtItemTrackbyType.ItemIdColumn);
+                opItemTrackby.AddKeyField(Pelmevia.Generated.WtItemTrackbyType.cnItemId);
                 opItemTrackby.ItemId = item.AssetId.HasValue
                     ? item.AssetId.GetValueOrDefault()
                     : 0;
@@ -332,7 +332,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
             if (item.RequiredTrackby == null)
             {
                 Pelmevia.Generated.WtItemTrackbyType opItemTrackby = new Pelmevia.Generated.WtItemTrackbyType();
-                opItemTrackby.AddKeyField(Pelmevia.Generated.WtItemTrackbyType.ItemIdColumn);
+                opItemTrackby.AddKeyField(Pelmevia.Generated.WtItemTrackbyType.cnItemId);
                 opItemTrackby.ItemId = item.ItemId;
 
                 Pelmevia.Generated.WtItemTrackbyType[] opItemTrackbys = opItemTrackby.RetrieveArray();
@@ -634,9 +634,9 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
                 " IN ",
                 new System.Collections.ArrayList()
                     {
-                        (int)Pelmevia.Mobile.PPC.Utility.WtAssetType.Active,
-                        (int)Pelmevia.Mobile.PPC.Utility.WtAssetType.Consumable,
-                        (int)Pelmevia.Mobile.PPC.Utility.WtAssetType.Inventory
+                        (int)Pelmevia.Mobile.PPC.Utility.WtItemType.Assembly,
+                        (int)Pelmevia.Mobile.PPC.Utility.WtItemType.Container,
+                        (int)Pelmevia.Mobile.PPC.Utility.WtItemType.Inventory
                     }, true);
 
             if (!Pelmevia.Mobile.PPC.Utility.WtPpcUtility.UserLoggedOn.CanAccessAllSite)
