@@ -34,7 +34,9 @@ namespace Pelmevia.Mobile.PPC.Utility
         Kit = Int32.MaxValue - 10,
         Assembly = Int32.MaxValue - 9,
         Service = Int32.MaxValue - 8,
-        Container = Int32.MaxValue - 7
+        Container = Int32.MaxValue - 7,
+        KitComponent = Int32.MaxValue - 6,
+        RawMaterial = Int32.MaxValue - 5
     }
 
     public enum WtSyncStatus

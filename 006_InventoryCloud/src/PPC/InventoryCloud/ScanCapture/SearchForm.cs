@@ -2048,7 +2048,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                 }
 
                 wtSelect.AddWhereCriteria("order_line.order_id=" + m_nPretextValue);
-                wtSelect.AddWhereCriteria("item.item_type_id<> " + (uint)WtItemTypeId.KitItem);
+                wtSelect.AddWhereCriteria("item.item_type_id<> " + (uint)WtItemType.Kit);
                 wtSelect.SetOrderBy("item.item_number");
                 Pelmevia.DataAccess.SqlCe.WtSqlResults oWtSqlResults = wtSelect.ExecuteSql(Pelmevia.Mobile.PPC.Utility.WtPpcUtility.cn, null);
                 if (oWtSqlResults.GetRowCount() > 0)
@@ -2101,21 +2101,21 @@ namespace Pelmevia.Mobile.PPC.Inventory
             
             requestSearch.InvalidTypes = new List<int?>(); 
             if ( !IncludeKit || searchForm == WtFormType.Build )
-                requestSearch.InvalidTypes.Add((int)WtItemTypeId.KitItem);
+                requestSearch.InvalidTypes.Add((int)WtItemType.Kit);
 
-            requestSearch.InvalidTypes.Add((int)WtItemTypeId.ServiceItem);
-            requestSearch.InvalidTypes.Add((int)WtItemTypeId.NonInventoryItem);
+            requestSearch.InvalidTypes.Add((int)WtItemType.Service);
+            requestSearch.InvalidTypes.Add((int)WtItemType.NonInventory);
 
             if (searchForm == WtFormType.Add)
             {
-                requestSearch.InvalidTypes.Add((int)WtItemTypeId.KitParent);
-                requestSearch.InvalidTypes.Add((int)WtItemTypeId.ServiceItem);
-                requestSearch.InvalidTypes.Add((int)WtItemTypeId.NonInventoryItem);
+                requestSearch.InvalidTypes.Add((int)WtItemType.Kit);
+                requestSearch.InvalidTypes.Add((int)WtItemType.Service);
+                requestSearch.InvalidTypes.Add((int)WtItemType.NonInventory);
             }
             if (searchForm == WtFormType.Build)
             {
-                requestSearch.InvalidTypes.Add((int)WtItemTypeId.KitComponent);
-                requestSearch.InvalidTypes.Add((int)WtItemTypeId.RawMaterial);
+                requestSearch.InvalidTypes.Add((int)WtItemType.KitComponent);
+                requestSearch.InvalidTypes.Add((int)WtItemType.RawMaterial);
             }
 
             requestSearch.WorkingSites = WtPpcUtility.UserLoggedOn.WorkingSites;
@@ -2139,7 +2139,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 
                         for (int i = 0; i < result.Data.Count; i++)
                         {
-                            if (result.Data[i].AssetTypeId == (int?)WtItemTypeId.KitComponent && string.IsNullOrEmpty(result.Data[i].LPN))
+                            if (result.Data[i].AssetTypeId == (int?)WtItemType.KitComponent && string.IsNullOrEmpty(result.Data[i].LPN))
                                 continue;  //to hide the kit components 
                             item = new ListViewItem();
                             item.Text = result.Data[i].ItemNumber;

@@ -1,0 +1,7 @@
+// ICMobileApi: SearchForm imports this namespace and uses nothing from it, so it only needs to exist.
+namespace ICMobileApi
+{
+    internal static class NamespaceHome
+    {
+    }
+}
