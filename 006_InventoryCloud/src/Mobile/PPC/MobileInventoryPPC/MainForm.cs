@@ -62,6 +62,8 @@ namespace Pelmevia.Mobile.PPC.Inventory
             this.MainMenuBar.MenuItems.Add(this.LogOutMenuItem);
             this.MainMenuBar.MenuItems.Add(this.AboutMenuItem);
             this.ToolsMenuItem.Text = WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_MENU_TOOL;
+            this.ToolsMenuItem.MenuItems.Add(new MenuItem(WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_MENU_WORKINGSITES, delegate { ShowScreen(new WorkingSitesForm()); }));
+            this.ToolsMenuItem.MenuItems.Add(new MenuItem(WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_MENU_REFRESHCACHE, delegate { Rules.WtSyncRules.GetConsumeDelta(true, true); }));
             this.LogOutMenuItem.Text = WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_MENU_LOGOUT;
             this.LogOutMenuItem.Click += new EventHandler(this.LogOutMenuItem_Click);
             this.AboutMenuItem.Text = WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_MENU_ABOUT;
