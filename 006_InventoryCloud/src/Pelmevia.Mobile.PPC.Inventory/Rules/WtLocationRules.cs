@@ -59,7 +59,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
                 {
                     if (get_result.Data != null || get_result.Messages != null)
                     {
-                        if (get_result.Data[0].LocationId.HasValue && get_result.Data[0].LocationId.Value > 0)
+                        if (get_result.Data[0].LocationId.HasValue && get_result.Data[0].LocationId.Value > 0 && (siteId <= 0 || get_result.Data[0].SiteId == siteId))
                         {
                             loc = new WtLocation();
                             loc.SiteId = get_result.Data[0].SiteId.HasValue ? get_result.Data[0].SiteId.Value : 0;
