@@ -59,7 +59,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
                 {
                     if (get_result.Data != null || get_result.Messages != null)
                     {
-                        if (get_result.Data[0].LocationId.HasValue && get_result.Data[0].LocationId.Value > 0)
+                        if (get_result.Data[0].LocationId.HasValue && get_result.Data[0].LocationId.Value > 0 && (siteId <= 0 || get_result.Data[0].SiteId == siteId))
                         {
                             loc = new WtLocation();
                             loc.SiteId = get_result.Data[0].SiteId.HasValue ? get_result.Data[0].SiteId.Value : 0;
@@ -201,7 +201,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
                 {
                     throw new Exception(WtLanguageStrings.MOBILEINVENTORY_PPC_FAIL_TO_CREATE_NEW_LOC);
                 }
-                else if (get_result.Messages != null && get_result.Messages.Count > 0 && get_result.Messages[0].HttpStatusCode != System.Net.HttpStatusCode.OK)
+                else if (get_result.Messages != null && get_result.Messages.Count > 0 && get_result.Messages[0].HttpStatusCode != (int)System.Net.HttpStatusCode.OK)
                 {
                     throw new ApiException(get_result.Messages[0].Message);
                 }
