@@ -229,6 +229,15 @@ namespace InventoryCloudServer
             }
         }
 
+        /// <summary>Runs a query on the server's store (tests read quantities and transaction rows with it).</summary>
+        public List<Row> Query(string sSql, params object[] args)
+        {
+            lock (m_store)
+            {
+                return m_store.Query(sSql, args);
+            }
+        }
+
         /// <summary>The number of tokens handed out so far (log-ons and refreshes).</summary>
         public int TokensIssued
         {

@@ -60,6 +60,12 @@ namespace InventoryCloud.Tests
         /// <summary>The program's folder (WtPpcUtility.AppPath): AppConfig.xml and Database\InventoryCloud.sdf.</summary>
         public string AppFolder { get; private set; }
 
+        /// <summary>The server's quantity on hand of an item at a location (all track-by values).</summary>
+        public double OnHand(int nItemId, int nLocationId)
+        {
+            return Server.Query("SELECT TOTAL(total_qty) AS qty FROM item_inventory WHERE item_id = @p0 AND location_id = @p1", nItemId, nLocationId)[0].Double("qty");
+        }
+
         public void Dispose()
         {
             WtPpcUtility.CloseDatabaseConnection();
