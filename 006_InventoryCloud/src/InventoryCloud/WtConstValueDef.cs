@@ -36,7 +36,10 @@ namespace Pelmevia.Mobile.PPC.Utility
         Service = Int32.MaxValue - 8,
         Container = Int32.MaxValue - 7,
         KitComponent = Int32.MaxValue - 6,
-        RawMaterial = Int32.MaxValue - 5
+        RawMaterial = Int32.MaxValue - 5,
+        Rir = Int32.MaxValue - 4,
+        Rma = Int32.MaxValue - 3,
+        FieldReturn = Int32.MaxValue - 2
     }
 
     public enum WtSyncStatus

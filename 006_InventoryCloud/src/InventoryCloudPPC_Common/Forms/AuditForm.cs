@@ -871,7 +871,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
         }
 
         TrackByRules twRule = new TrackByRules();
-        TrackByRules.ValidationException failure = TrackByRules.ValidationException.None;
+        TrackByRules.ValidationException failure = 0;
         try
         {
           twRule.ProcessTrackBys(WtFormType.Audit, m_Item, null, DateCodeEdit.Text.Trim(), SerialNumberEdit.Text.Trim(), LotEdit.Text.Trim(), "", "", "", ref m_TrackbyValueList, m_Tran, ref failure);
@@ -1431,9 +1431,9 @@ namespace Pelmevia.Mobile.PPC.Inventory
       {
         if (m_Item != null)
         {
-            if (m_Item.ItemTypeId == (int)WtItemTypeId.Rir ||
-                m_Item.ItemTypeId == (int)WtItemTypeId.Rma ||
-                m_Item.ItemTypeId == (int)WtItemTypeId.FieldReturn)
+            if (m_Item.ItemTypeId == (int)WtItemType.Rir ||
+                m_Item.ItemTypeId == (int)WtItemType.Rma ||
+                m_Item.ItemTypeId == (int)WtItemType.FieldReturn)
             {
               value = false;
             }
@@ -1669,7 +1669,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
         string barcodeText = this.ItemEdit.Text;
         //*** Clear text to allow for scanning ***
         ItemEdit.Text = "";
-        scan.ProcessRules(barcodeText, ControlList, InputFields.Item);
+        scan.ProcessRules(barcodeText, ControlList, InputFields.ItemNumber);
       }
 
       OnItemRefresh(e);

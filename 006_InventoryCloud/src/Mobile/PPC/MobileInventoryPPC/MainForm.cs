@@ -95,6 +95,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
             ExpandableMenuItem items = new ExpandableMenuItem(WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_ITEMS_TITLE);
             ExpandableMenuItem transactions = new ExpandableMenuItem(WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_TRANSACTIONS_TITLE);
             ExpandableMenuItem audit = new ExpandableMenuItem(WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_AUDIT_TITLE);
+            AddEntry(audit, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_AUDIT_INVENTORY, WtImage.Audit, user.CanAudit, delegate { return new AuditForm(); });
 
             MainMenuList.ClearItems();
             foreach (ExpandableMenuItem group in new ExpandableMenuItem[] { items, transactions, audit })
