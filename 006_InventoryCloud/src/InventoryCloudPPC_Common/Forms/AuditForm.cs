@@ -1149,6 +1149,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 
               if ((m_Item = irule.SearchForItemSimple(ItemEdit.Text.Trim(), true, true, out bExists, out itemTrackBy, out selectedTrackby, out minQtyLocation)) != null)
               {
+                  m_Tran.TrackbyId = selectedTrackby.TrackbyId;
                   if (selectedTrackby.TrackbyId == 0)
                   {
                       ItemEdit.Text = m_Item.ItemNumber;
