@@ -475,7 +475,8 @@ namespace Pelmevia.Mobile.PPC.Utility
 
         /// <summary>
         /// Shows the serial number, lot and date code fields only when the item is tracked by them, and lays
-        /// the visible fields out one row after another from the anchor (the first field's place).
+        /// the visible fields out one row after another from the anchor (the place of the field found there, or of
+        /// the first field); the fields before that one keep their places.
         /// </summary>
         public static void SetTrackByFieldVisAndLoc(Point anchor, List<WtControl> ctrlList, int nFormType, WtItem item)
         {
@@ -489,8 +490,10 @@ namespace Pelmevia.Mobile.PPC.Utility
                 nRowHeight = ctrlList[0].ControlObj.Height + 2;
             }
             Point anchorLabel = new Point(0, anchor.Y);
+            bool bBeforeAnchor = ctrlList.Exists(c => c.ControlObj.Location == anchor);
             foreach (WtControl ctl in ctrlList)
             {
+                bBeforeAnchor = bBeforeAnchor && ctl.ControlObj.Location != anchor;
                 int nTrackbyTypeId = TrackbyTypeOfField(ctl.CtlName);
                 bool bVisible = nTrackbyTypeId == 0 || (item != null && IsTrackedBy(item.ItemId, nTrackbyTypeId));
                 if (!bVisible)
@@ -505,7 +508,7 @@ namespace Pelmevia.Mobile.PPC.Utility
                     ctl.CtlEnabled = false;
                     continue;
                 }
-                if (!ctl.CtlEnabled && nTrackbyTypeId == 0)
+                if (bBeforeAnchor || (!ctl.CtlEnabled && nTrackbyTypeId == 0))
                 {
                     continue;
                 }
