@@ -150,6 +150,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
         protected bool m_bCanNew		= false;
         protected bool m_bRefreshed		= false;
         private bool m_bFocusLocked		= false;
+        private bool bCancelled			= false;
         private bool m_bHideCost		= false;
         private string m_wtRefNumber = WtReceiveRules.NextRefNumber();
 
@@ -1193,7 +1194,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
             if (scan != null)
             {
                 string sInput = LotEdit.Text;
-                scan.ProcessRules(sInput, ControlList, InputFields.LotNumber);
+                scan.ProcessRules(sInput, ControlList, InputFields.Lot);
 
                 if (OnItemRefresh(e))
                 {
@@ -1439,7 +1440,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
             }
 
             SearchForm frm = new SearchForm((m_Site == null) ? 0 : m_Site.SiteId, LocationEdit.Text.Trim(),
-                (m_Item != null && m_Item.ItemId > 0) ? WtObjectType.LocationQty : WtObjectType.Location,
+                (m_Item != null && m_Item.ItemId > 0) ? WtObjectType.LocationInventory : WtObjectType.Location,
                 searchParms, true);
             
             if (frm.ShowDialog() == DialogResult.OK)
@@ -1678,7 +1679,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                 }
 
                 WtTrackByRules trackrules = new WtTrackByRules();
-                WtTrackByRules.ValidationException exTrigger = WtTrackByRules.ValidationException.Nothing;
+                WtTrackByRules.ValidationException exTrigger = 0;
                 try
                 {
                     trackrules.ProcessTrackBys(WtFormType.Receive, m_Item, POEdit.Text.Trim(), DateCodeEdit.Text.Trim(), SerialNumberEdit.Text.Trim(), LotEdit.Text.Trim(), "", "", "", ref dTrackBys, m_Tran, ref exTrigger);
@@ -2143,8 +2144,8 @@ namespace Pelmevia.Mobile.PPC.Inventory
 
                                     case "TextBox":
                                         TextBox tb = (TextBox)wtControl.ControlObj;
-                                        ImageButton i = (ImageButton)wtControl.InfoControlObj;
-                                        ToggleLabel(lbl, tb, i);
+                                        ImageButton ib = (ImageButton)wtControl.InfoControlObj;
+                                        ToggleLabel(lbl, tb, ib);
                                         break;
 
                                     default:
