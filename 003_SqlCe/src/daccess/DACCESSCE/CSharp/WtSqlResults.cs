@@ -148,7 +148,7 @@ namespace Pelmevia.DataAccess.SqlCe
 			{
 				return 0.0M;
 			}
-			return (decimal)obj;
+			return Convert.ToDecimal(obj);
 		}
 
 		public int GetValueAsInt(int nCol, int nRow)
