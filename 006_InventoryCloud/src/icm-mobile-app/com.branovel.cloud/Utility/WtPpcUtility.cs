@@ -475,7 +475,8 @@ namespace Pelmevia.Mobile.PPC.Utility
 
         /// <summary>
         /// Shows the serial number, lot and date code fields only when the item is tracked by them, and lays
-        /// the visible fields out one row after another from the anchor (the first field's place).
+        /// the visible fields below the anchor out one row after another from the row after the anchor (the
+        /// fields at or above the anchor stay where they are).
         /// </summary>
         public static void SetTrackByFieldVisAndLoc(Point anchor, List<WtControl> ctrlList, int nFormType, WtItem item)
         {
@@ -489,6 +490,7 @@ namespace Pelmevia.Mobile.PPC.Utility
                 nRowHeight = ctrlList[0].ControlObj.Height + 2;
             }
             Point anchorLabel = new Point(0, anchor.Y);
+            int nAnchorTop = anchor.Y;
             foreach (WtControl ctl in ctrlList)
             {
                 int nTrackbyTypeId = TrackbyTypeOfField(ctl.CtlName);
@@ -505,17 +507,17 @@ namespace Pelmevia.Mobile.PPC.Utility
                     ctl.CtlEnabled = false;
                     continue;
                 }
-                if (!ctl.CtlEnabled && nTrackbyTypeId == 0)
+                if (!ctl.CtlEnabled && nTrackbyTypeId == 0 || ctl.ControlObj.Top <= nAnchorTop)
                 {
                     continue;
                 }
+                anchor.Y += nRowHeight;
+                anchorLabel.Y += nRowHeight;
                 if (ctl.LabelControlObj != null)
                 {
                     anchorLabel.X = ctl.LabelControlObj.Left;
                 }
                 AnchorControl(ctl, new Point(ctl.ControlObj.Left, anchor.Y), anchorLabel);
-                anchor.Y += nRowHeight;
-                anchorLabel.Y += nRowHeight;
             }
         }
 
