@@ -31,9 +31,9 @@ namespace System.Data.SqlServerCe
         SharedConnection(string sKey, string sFile)
         {
             m_sKey = sKey;
-            Sqlite = new SqliteConnection("Data Source=" + sFile + ";Version=3;");
+            Sqlite = new SqliteConnection("Data Source=" + sFile + ";Version=3;Journal Mode=WAL;");
             Sqlite.Open();
-            Execute("PRAGMA busy_timeout=30000; PRAGMA journal_mode=WAL;");
+            Execute("PRAGMA busy_timeout=30000;");
         }
 
         internal static SharedConnection Acquire(string sFile)

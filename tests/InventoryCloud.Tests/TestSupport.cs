@@ -24,8 +24,8 @@ namespace InventoryCloud.Tests
     /// </summary>
     public sealed class LoggedOnProgram : IDisposable
     {
-        /// <summary>Starts the server and logs on as sUser.</summary>
-        public LoggedOnProgram(string sUser = "admin", string sPassword = "admin")
+        /// <summary>Starts the server and, unless bLogOn is false, logs on as sUser.</summary>
+        public LoggedOnProgram(string sUser = "admin", string sPassword = "admin", bool bLogOn = true)
         {
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
@@ -38,6 +38,10 @@ namespace InventoryCloud.Tests
             Directory.CreateDirectory(AppFolder);
             WtPpcUtility.AppPath = AppFolder + Path.DirectorySeparatorChar;
             WtConfigData.CreateAppConfigFileIfNeeded();
+            if (!bLogOn)
+            {
+                return;
+            }
 
             MobileApi.ServerUrl = Server.Url;
             Assert.True(MobileApi.Login(sUser, sPassword));
