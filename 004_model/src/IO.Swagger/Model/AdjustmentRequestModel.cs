@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using System.Collections.Generic;
 using Newtonsoft.Json;
 
 namespace IO.Swagger.Model
@@ -10,6 +11,66 @@ namespace IO.Swagger.Model
     public class AdjustmentRequestModel
     {
         /// <summary>
+        /// Gets or Sets AssetId
+        /// </summary>
+        [JsonProperty(PropertyName = "AssetId")]
+        public int? AssetId { get; set; }
+
+        /// <summary>
+        /// Gets or Sets AssetTransDate
+        /// </summary>
+        [JsonProperty(PropertyName = "AssetTransDate")]
+        public DateTime? AssetTransDate { get; set; }
+
+        /// <summary>
+        /// Gets or Sets LocationId
+        /// </summary>
+        [JsonProperty(PropertyName = "LocationId")]
+        public int? LocationId { get; set; }
+
+        /// <summary>
+        /// Gets or Sets TransactionQuantity
+        /// </summary>
+        [JsonProperty(PropertyName = "TransactionQuantity")]
+        public double? TransactionQuantity { get; set; }
+
+        /// <summary>
+        /// Gets or Sets AdjustType
+        /// </summary>
+        [JsonProperty(PropertyName = "AdjustType")]
+        public AdjustTypeFlags? AdjustType { get; set; }
+
+        /// <summary>
+        /// Gets or Sets ReasonId
+        /// </summary>
+        [JsonProperty(PropertyName = "ReasonId")]
+        public int? ReasonId { get; set; }
+
+        /// <summary>
+        /// Gets or Sets TransCode
+        /// </summary>
+        [JsonProperty(PropertyName = "TransCode")]
+        public string TransCode { get; set; }
+
+        /// <summary>
+        /// Gets or Sets UserId
+        /// </summary>
+        [JsonProperty(PropertyName = "UserId")]
+        public string UserId { get; set; }
+
+        /// <summary>
+        /// Gets or Sets TrackByParameters
+        /// </summary>
+        [JsonProperty(PropertyName = "TrackByParameters")]
+        public Dictionary<string, string> TrackByParameters { get; set; }
+
+        /// <summary>
+        /// Gets or Sets TransactionRecordSource
+        /// </summary>
+        [JsonProperty(PropertyName = "TransactionRecordSource")]
+        public string TransactionRecordSource { get; set; }
+
+        /// <summary>
         /// Returns the string presentation of the object
         /// </summary>
         /// <returns>String presentation of the object</returns>
@@ -17,6 +78,16 @@ namespace IO.Swagger.Model
         {
             var sb = new StringBuilder();
             sb.Append("class AdjustmentRequestModel {\n");
+            sb.Append("  AssetId: ").Append(AssetId).Append("\n");
+            sb.Append("  AssetTransDate: ").Append(AssetTransDate).Append("\n");
+            sb.Append("  LocationId: ").Append(LocationId).Append("\n");
+            sb.Append("  TransactionQuantity: ").Append(TransactionQuantity).Append("\n");
+            sb.Append("  AdjustType: ").Append(AdjustType).Append("\n");
+            sb.Append("  ReasonId: ").Append(ReasonId).Append("\n");
+            sb.Append("  TransCode: ").Append(TransCode).Append("\n");
+            sb.Append("  UserId: ").Append(UserId).Append("\n");
+            sb.Append("  TrackByParameters: ").Append(TrackByParameters).Append("\n");
+            sb.Append("  TransactionRecordSource: ").Append(TransactionRecordSource).Append("\n");
             sb.Append("}\n");
             return sb.ToString();
         }
