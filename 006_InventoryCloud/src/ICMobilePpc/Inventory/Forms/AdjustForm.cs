@@ -1501,7 +1501,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 				if (scan != null)
 				{
 					string s = ItemEdit.Text;
-					scan.ProcessRules(s, ControlList, InputFields.Item);
+					scan.ProcessRules(s, ControlList, InputFields.ItemNumber);
 				}
 
 				if (ItemEdit.Text.Trim().Length > 0 && OnItemRefresh(e))
@@ -1559,7 +1559,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 
 			if(DateCodeEdit.Text.Length == 0)
 			{
-				m_TrackbyValueList.Remove(WtTrackByList.DATECODE);
+				m_TrackbyValueList.Remove((int)WtTrackbyTypeId.DateCode);
 			}
 		}
 
@@ -1582,7 +1582,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 
 			if(LotEdit.Text.Length == 0)
 			{
-				m_TrackbyValueList.Remove(WtTrackByList.LOT);
+				m_TrackbyValueList.Remove((int)WtTrackbyTypeId.Lot);
 			}
 		}
 
@@ -1605,7 +1605,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 
 			if(SerialNumberEdit.Text.Length == 0)
 			{
-				m_TrackbyValueList.Remove(WtTrackByList.SERIAL_NUMBER);
+				m_TrackbyValueList.Remove((int)WtTrackbyTypeId.SerialNumber);
 			}
 		}
 	 
@@ -1947,13 +1947,13 @@ namespace Pelmevia.Mobile.PPC.Inventory
 			{
 				//Set selection back to serial number
 				SerialNumberEdit.Text = frmSearch.SelectedValue;
-				if(m_TrackbyValueList.ContainsKey(WtTrackByList.SERIAL_NUMBER))
+				if(m_TrackbyValueList.ContainsKey((int)WtTrackbyTypeId.SerialNumber))
 				{
-					m_TrackbyValueList[WtTrackByList.SERIAL_NUMBER] = frmSearch.SelectedValue;
+					m_TrackbyValueList[(int)WtTrackbyTypeId.SerialNumber] = frmSearch.SelectedValue;
 				}
 				else
 				{
-					m_TrackbyValueList.Add(WtTrackByList.SERIAL_NUMBER, frmSearch.SelectedValue);
+					m_TrackbyValueList.Add((int)WtTrackbyTypeId.SerialNumber, frmSearch.SelectedValue);
 				}
 			}
 			SerialNumberEdit.Focus();
@@ -1994,13 +1994,13 @@ namespace Pelmevia.Mobile.PPC.Inventory
 					strDateCode = frmSearch.SelectedValue;
 				}
 
-				if(m_TrackbyValueList.ContainsKey(WtTrackByList.DATECODE))
+				if(m_TrackbyValueList.ContainsKey((int)WtTrackbyTypeId.DateCode))
 				{
-					m_TrackbyValueList[WtTrackByList.DATECODE] = strDateCode;
+					m_TrackbyValueList[(int)WtTrackbyTypeId.DateCode] = strDateCode;
 				}
 				else
 				{
-					m_TrackbyValueList.Add(WtTrackByList.DATECODE, strDateCode);
+					m_TrackbyValueList.Add((int)WtTrackbyTypeId.DateCode, strDateCode);
 				}
 			}
 			DateCodeEdit.Focus();
@@ -2024,13 +2024,13 @@ namespace Pelmevia.Mobile.PPC.Inventory
 			{
 				//Set selection back to lot
 				LotEdit.Text = frmSearch.SelectedValue;
-				if(m_TrackbyValueList.ContainsKey(WtTrackByList.LOT))
+				if(m_TrackbyValueList.ContainsKey((int)WtTrackbyTypeId.Lot))
 				{
-					m_TrackbyValueList[WtTrackByList.LOT] = frmSearch.SelectedValue;
+					m_TrackbyValueList[(int)WtTrackbyTypeId.Lot] = frmSearch.SelectedValue;
 				}
 				else
 				{
-					m_TrackbyValueList.Add(WtTrackByList.LOT, frmSearch.SelectedValue);
+					m_TrackbyValueList.Add((int)WtTrackbyTypeId.Lot, frmSearch.SelectedValue);
 				}
 			}
 			LotEdit.Focus();
@@ -2156,7 +2156,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 				if(m_Item != null)
 				{
 					//Condition for each type
-					if(m_Item.ItemTypeId == StaticItemTypes.Kit)
+					if(m_Item.ItemTypeId == (int)WtItemType.Kit)
 					{
 						switch(form)
 						{
@@ -2169,7 +2169,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 								break;
 						}
 					}
-					else if ((m_Item.ItemTypeId == StaticItemTypes.Labor) || (m_Item.ItemTypeId == StaticItemTypes.Miscellaneous))
+					else if ((m_Item.ItemTypeId == (int)WtItemType.Service) || (m_Item.ItemTypeId == (int)WtItemType.NonInventory))
 					{
 						switch (form)
 						{
