@@ -61,7 +61,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
                 throw new Exception(WtLanguageStrings.MOBILEINVENTORY_PPC_MOVE_TRANS_ERROR);
             }
 
-            if (result.Messages != null && result.Messages.Count > 0 && result.Messages[0].HttpStatusCode != System.Net.HttpStatusCode.OK)
+            if (result.Messages != null && result.Messages.Count > 0 && result.Messages[0].HttpStatusCode != (int)System.Net.HttpStatusCode.OK)
             {
                 throw new ApiException(result.Messages[0].Message);
             }

@@ -784,7 +784,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 
 				// process TrackBys
 				WtTrackByRules _trRules = new WtTrackByRules();
-				WtTrackByRules.ValidationException _ve = WtTrackByRules.ValidationException.None;
+				WtTrackByRules.ValidationException _ve = 0;
 				try
 				{
 					_trRules.ProcessTrackBys(WtFormType.Move, m_Item, null, DateCodeEdit.Text.Trim(), SerialNumberEdit.Text.Trim(),
@@ -1365,7 +1365,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 			}
 
 			SearchForm _sf = new SearchForm(this.FromSiteEdit.Text.Trim(), (this.m_Item != null && this.m_Item.ItemId > 0 ?
-				WtObjectType.SiteWithInventory : WtObjectType.Site), _search);
+				WtObjectType.SiteInventory : WtObjectType.Site), _search);
 			if (_sf.ShowDialog() == DialogResult.OK)
 			{
 				this.FromSiteEdit.Text = _sf.SelectedValue;
@@ -1423,7 +1423,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 			}
 
 			SearchForm _sf = new SearchForm(this.m_Site.SiteId, this.FromLocationEdit.Text.Trim(), (this.m_Item != null && this.m_Item.ItemId > 0 ?
-				WtObjectType.LocationWithInventory : WtObjectType.Location), _search, false);
+				WtObjectType.LocationInventory : WtObjectType.Location), _search, false);
 			if (_sf.ShowDialog() == DialogResult.OK)
 			{
 				// if no site entered yet
@@ -1473,7 +1473,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 			}
 
 			SearchForm _sf = new SearchForm(this.m_ToSite.SiteId, this.ToLocationEdit.Text.Trim(), (this.m_Item != null && this.m_Item.ItemId > 0 ?
-				WtObjectType.LocationWithInventory : WtObjectType.Location), _search, true);
+				WtObjectType.LocationInventory : WtObjectType.Location), _search, true);
 			if (_sf.ShowDialog() == DialogResult.OK)
 			{
 				// if no site entered yet
@@ -1562,7 +1562,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 			if (scan != null)
 			{
 				string s = this.ItemEdit.Text;
-				scan.ProcessRules(s, this.ControlList, InputFields.Item);
+				scan.ProcessRules(s, this.ControlList, InputFields.ItemNumber);
 			}
 			if(OnItemRefresh(e))
 			{
