@@ -254,13 +254,13 @@ namespace Pelmevia.Mobile.PPC.Utility
         }
 
         /// <summary>
-        /// Reads the single row of the parms table.
+        /// Reads the single row of the parms table, on a connection of its own (the background sync reads it too).
         /// </summary>
         public static WtParms RetriveParmsRecord()
         {
             WtParms parms = new WtParms();
             parms.ShouldThrowRetrieveError = false;
-            parms.Retrieve(cn, null);
+            parms.Retrieve();
             return parms;
         }
 
