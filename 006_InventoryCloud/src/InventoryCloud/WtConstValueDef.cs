@@ -179,6 +179,7 @@ namespace Pelmevia.Mobile.PPC.Utility
         Date = 6,
         Time = 7,
         PickList = 8,
+        GL = 9,
         Operator = 10,
         ExtendedText = 11
     }

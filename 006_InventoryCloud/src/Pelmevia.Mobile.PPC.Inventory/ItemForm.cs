@@ -13,7 +13,7 @@ using IO.Swagger.Model;
 using Pelmevia.Mobile.CustomControl;
 using Pelmevia.Mobile.PPC.Inventory.Rules;
 using Pelmevia.Mobile.PPC.Utility;
-using Pelmevia.Mobile.PPC.ExpandableMenu;
+using Pelmevia.Mobile.CustomControl;
 using Pelmevia.Utility;
 using System.Data.SqlServerCe;
 using Pelmevia.DataAccess.SqlCe;
@@ -165,6 +165,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
         #region Add Item variables
         // Advence Info
         protected bool bUomInfoClicked = false;
+        protected bool bLabelInfoClicked = false;
         #endregion
         private int m_nDecimalPlaceNumber = 4;
         private int m_nMoneyDecimalPlaceNumber = 4;
@@ -212,7 +213,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
             {
                 ObjLabel.Field = sFieldCode;
 
-                if (ObjLabel.Retrieve(WtPpcUtility.cn))
+                if (ObjLabel.Retrieve(WtPpcUtility.cn, null))
                 {
                     SetObjText(ObjLabel.Label, ref ctrl, ObjLabel.Required);
                 }
@@ -257,7 +258,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                 }
                 else
                 {
-                    DynamicFields((int)WtAssetType.AT_FIXED_ASSET);
+                    DynamicFields((int)WtItemType.Inventory);
                 }
 
                 if (m_bHideCost)
@@ -1034,48 +1035,48 @@ namespace Pelmevia.Mobile.PPC.Inventory
                 item.BaseUomId = m_Uom.UomId;
                 item.SellUomId = m_Uom.UomId;
                 item.OrderUomId = m_Uom.UomId;
-                item.AssetTypeId = (int)WtAssetType.AT_FIXED_ASSET;
+                item.AssetTypeId = (int)WtItemType.Inventory;
 
                 if (ItemSN.Checked)
                 {
                     item.TrackBys.Add(new ItemTrackByTypeModel()
                     {
-                        TrackByTypeId = (int)WtAssetType.ATT_SCANNED_SERIAL_NUMBERS
+                        TrackByTypeId = (int)WtTrackbyTypeId.SerialNumber
                     });
                 }
                 if (ItemLot.Checked)
                 {
                     item.TrackBys.Add(new ItemTrackByTypeModel()
                     {
-                        TrackByTypeId = (int)WtAssetType.ATT_SCANNED_LOT_NUMBERS
+                        TrackByTypeId = (int)WtTrackbyTypeId.Lot
                     });
                 }
                 if (ItemDateCode.Checked)
                 {
                     item.TrackBys.Add(new ItemTrackByTypeModel()
                     {
-                        TrackByTypeId = (int)WtAssetType.ATT_SCANNED_DATA_CODE_NUMBERS
+                        TrackByTypeId = (int)WtTrackbyTypeId.DateCode
                     });
                 }
                 if (ItemCustomer.Checked)
                 {
                     item.TrackBys.Add(new ItemTrackByTypeModel()
                     {
-                        TrackByTypeId = (int)WtAssetType.ATT_REQUIRE_CUSTOMER
+                        TrackByTypeId = (int)WtTrackbyTypeId.Customer
                     });
                 }
                 if (RefNumber.Checked)
                 {
                     item.TrackBys.Add(new ItemTrackByTypeModel()
                     {
-                        TrackByTypeId = (int)WtAssetType.ATT_REQUIRE_REFERENCE_NUMBER
+                        TrackByTypeId = (int)WtTrackbyTypeId.RefNumber
                     });
                 }
                 if (ItemSupplier.Checked)
                 {
                     item.TrackBys.Add(new ItemTrackByTypeModel()
                     {
-                        TrackByTypeId = (int)WtAssetType.ATT_REQUIRE_SUPPLIER
+                        TrackByTypeId = (int)WtTrackbyTypeId.Supplier
                     });
                 }
                 item.CustomFields = newItemCustomField; ;
@@ -1368,7 +1369,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                                 WtItemRules.GetItemFull(m_EditItem.AssetId ?? 0);
 
                                 // Only fixed asset items are editable
-                                if (m_EditItem.AssetTypeId == (int)WtAssetType.AT_FIXED_ASSET)
+                                if (m_EditItem.AssetTypeId == (int)WtItemType.Inventory)
                                 {
                                     OnReset();
                                     DisplayItem(m_EditItem);
@@ -1485,22 +1486,22 @@ namespace Pelmevia.Mobile.PPC.Inventory
             {
                 switch (trackBy.TrackByTypeId)
                 {
-                    case (int)WtAssetType.ATT_REQUIRE_REFERENCE_NUMBER:
+                    case (int)WtTrackbyTypeId.RefNumber:
                         RefNumber.Checked = true;
                         break;
-                    case (int)WtAssetType.ATT_REQUIRE_SUPPLIER:
+                    case (int)WtTrackbyTypeId.Supplier:
                         ItemSupplier.Checked = true;
                         break;
-                    case (int)WtAssetType.ATT_REQUIRE_CUSTOMER:
+                    case (int)WtTrackbyTypeId.Customer:
                         ItemCustomer.Checked = true;
                         break;
-                    case (int)WtAssetType.ATT_SCANNED_DATA_CODE_NUMBERS:
+                    case (int)WtTrackbyTypeId.DateCode:
                         ItemDateCode.Checked = true;
                         break;
-                    case (int)WtAssetType.ATT_SCANNED_LOT_NUMBERS:
+                    case (int)WtTrackbyTypeId.Lot:
                         ItemLot.Checked = true;
                         break;
-                    case (int)WtAssetType.ATT_SCANNED_SERIAL_NUMBERS:
+                    case (int)WtTrackbyTypeId.SerialNumber:
                         ItemSN.Checked = true;
                         break;
                     default:
@@ -1781,7 +1782,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                     {
                         DcfId = refItem.DCFId,
                         DcfTextValue = ((TextBox)sender).Text,
-                        DcfValueRecordStatus = (int)WtValueRecordStatus.NEW_RECORD
+                        DcfValueRecordStatus = (int)WtChangeType.Add
                     });
                 }
 
@@ -1800,7 +1801,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                     {
                         DcfId = refItem.DCFId,
                         DcfTextValue = ((TextBox)sender).Text,
-                        DcfValueRecordStatus = (int)WtValueRecordStatus.NEW_RECORD
+                        DcfValueRecordStatus = (int)WtChangeType.Add
                     });
                 }
             }
@@ -1841,7 +1842,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                     {
                         DcfId = refItem.DCFId,
                         DcfNumberValue = Convert.ToDouble(((TextBox)sender).Text),
-                        DcfValueRecordStatus = (int)WtValueRecordStatus.NEW_RECORD
+                        DcfValueRecordStatus = (int)WtChangeType.Add
                     });
                 }
                 m_bDirty = true;
@@ -1859,7 +1860,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                     {
                         DcfId = refItem.DCFId,
                         DcfNumberValue = Convert.ToDouble(((TextBox)sender).Text),
-                        DcfValueRecordStatus = (int)WtValueRecordStatus.NEW_RECORD
+                        DcfValueRecordStatus = (int)WtChangeType.Add
                     });
                 }
             }
@@ -1886,7 +1887,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                     {
                         DcfId = refItem.DCFId,
                         DcfDateValue = ((DateTimePicker)sender).Value,
-                        DcfValueRecordStatus = (int)WtValueRecordStatus.NEW_RECORD
+                        DcfValueRecordStatus = (int)WtChangeType.Add
                     });
                 }
                 m_bDirty = true;
@@ -1904,7 +1905,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                     {
                         DcfId = refItem.DCFId,
                         DcfDateValue = ((DateTimePicker)sender).Value,
-                        DcfValueRecordStatus = (int)WtValueRecordStatus.NEW_RECORD
+                        DcfValueRecordStatus = (int)WtChangeType.Add
                     });
                 }
             }
@@ -1987,7 +1988,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                             m_RequiredDynamicFields.Add(tag.DCFId);
                         }
 
-                        if (lstControl[i].DcfType == (int)WtDCFType.DCF_GLOBAL_TYPE)
+                        if (lstControl[i].DcfType == (int)DCFType.Global)
                         {
                             m_GlobalFields.Add(tag.DCFId);
                         }
@@ -2023,9 +2024,9 @@ namespace Pelmevia.Mobile.PPC.Inventory
 
                         switch (tag.DCFDataType)
                         {
-                            case (int)WtDCFDataType.DCF_STRING:
-                            case (int)WtDCFDataType.DCF_LIST:
-                            case (int)WtDCFDataType.LOOKUP_LIST:
+                            case (int)DataType.Text:
+                            case (int)DataType.PickList:
+                            case (int)DataType.ExtendedText:
                                 DynamicText = new TextBox();
                                 DynamicText.Tag = tag;
                                 DynamicText.Location = new Point(nFieldLeft, nFieldTop);
@@ -2035,7 +2036,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                                 DynamicText.Validating += new CancelEventHandler(DynamicText_Validating);
                                 DynamicText.KeyPress += new KeyPressEventHandler(ProcessKeyPress);
                                 DynamicText.GotFocus += new EventHandler(DynamicField_GotFocus);
-                                if (tag.DCFDataType == (int)WtDCFDataType.DCF_LIST && WtMobileUtility.ConvertToBoolean(tag.DCFFirstAsDefault))
+                                if (tag.DCFDataType == (int)DataType.PickList && WtMobileUtility.ConvertToBoolean(tag.DCFFirstAsDefault))
                                 {
                                     DynamicText.Text = dcfRules.GetDefaultValueForPickList(tag.DCFId);
                                 }
@@ -2067,7 +2068,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                                 ctrltxt.CtlName = tag.DCFId.ToString();
                                 this.ControlList.Add(ctrltxt);
                                 break;
-                            case (int)WtDCFDataType.DCF_DATE:
+                            case (int)DataType.DateTime:
                                 DynamicDate = new DateTimePicker();
                                 DynamicDate.Tag = tag;
                                 DynamicDate.Location = new Point(nFieldLeft, nFieldTop);
@@ -2107,7 +2108,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                                 this.ControlList.Add(ctldate);
 
                                 break;
-                            case (int)WtDCFDataType.DCF_NUMBER:
+                            case (int)DataType.Number:
                                 DynamicNumeric = new TextBox();
                                 DynamicNumeric.Tag = tag;
                                 DynamicNumeric.Location = new Point(nFieldLeft, nFieldTop);
@@ -2149,9 +2150,9 @@ namespace Pelmevia.Mobile.PPC.Inventory
                                 ctlnum.CtlName = tag.DCFId.ToString();
                                 this.ControlList.Add(ctlnum);
                                 break;
-                            case (int)WtDCFDataType.DCF_BOOLEAN:
+                            case (int)DataType.Bool:
                                 break;
-                            case (int)WtDCFDataType.DCF_GL:
+                            case (int)DataType.GL:
                                 break;
 
                         }
@@ -2201,7 +2202,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 
                             return false;
                         }
-                        else if (((WtDCF)item.Tag).DCFDataType == (int)WtDCFDataType.DCF_STRING || ((WtDCF)item.Tag).DCFDataType == (int)WtDCFDataType.DCF_LIST || ((WtDCF)item.Tag).DCFDataType == (int)WtDCFDataType.LOOKUP_LIST)
+                        else if (((WtDCF)item.Tag).DCFDataType == (int)DataType.Text || ((WtDCF)item.Tag).DCFDataType == (int)DataType.PickList || ((WtDCF)item.Tag).DCFDataType == (int)DataType.ExtendedText)
                         {
                             if (((TextBox)item).Text.Trim().Equals("") && m_RequiredDynamicFields.Contains(((WtDCF)item.Tag).DCFId))
                             {
@@ -2211,7 +2212,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 
                                 return false;
                             }
-                            else if (((WtDCF)item.Tag).DCFDataType == (int)WtDCFDataType.DCF_LIST && !((TextBox)item).Text.Trim().Equals("") && !WtMobileUtility.ConvertToBoolean(((WtDCF)item.Tag).DCFAllowOtherValue) && !WtDCFRules.CustomValuesContains(((WtDCF)item.Tag).DCFId, ((TextBox)item).Text.Trim()))
+                            else if (((WtDCF)item.Tag).DCFDataType == (int)DataType.PickList && !((TextBox)item).Text.Trim().Equals("") && !WtMobileUtility.ConvertToBoolean(((WtDCF)item.Tag).DCFAllowOtherValue) && !WtDCFRules.CustomValuesContains(((WtDCF)item.Tag).DCFId, ((TextBox)item).Text.Trim()))
                             {
                                 tcItem.SelectedIndex = tcItem.Controls.Count - 1;
                                 item.Focus();
@@ -2220,7 +2221,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                                 return false;
                             }
                         }
-                        else if (((WtDCF)item.Tag).DCFDataType == (int)WtDCFDataType.DCF_NUMBER)
+                        else if (((WtDCF)item.Tag).DCFDataType == (int)DataType.Number)
                         {
                             try
                             {
@@ -2342,7 +2343,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                 if (!(item is ClickableLabel) && !(item is ImageButton))
                 {
                     int dcfId = Convert.ToInt32(((WtDCF)item.Tag).DCFId);
-                    if (((WtDCF)item.Tag).DCFDataType == (int)WtDCFDataType.DCF_STRING || ((WtDCF)item.Tag).DCFDataType == (int)WtDCFDataType.LOOKUP_LIST)
+                    if (((WtDCF)item.Tag).DCFDataType == (int)DataType.Text || ((WtDCF)item.Tag).DCFDataType == (int)DataType.ExtendedText)
                     {
                         values.Add(new DcfValueModel()
                         {
@@ -2351,7 +2352,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                             DcfValueAssociationId = asset_id
                         });
                     }
-                    else if (((WtDCF)item.Tag).DCFDataType == (int)WtDCFDataType.DCF_LIST)
+                    else if (((WtDCF)item.Tag).DCFDataType == (int)DataType.PickList)
                     {
                         values.Add(new DcfValueModel()
                         {
@@ -2360,7 +2361,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                             DcfValueAssociationId = asset_id
                         });
                     }
-                    else if (((WtDCF)item.Tag).DCFDataType == (int)WtDCFDataType.DCF_NUMBER)
+                    else if (((WtDCF)item.Tag).DCFDataType == (int)DataType.Number)
                     {
                         values.Add(new DcfValueModel()
                         {
@@ -2370,7 +2371,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                         });
 
                     }
-                    else if (((WtDCF)item.Tag).DCFDataType == (int)WtDCFDataType.DCF_DATE)
+                    else if (((WtDCF)item.Tag).DCFDataType == (int)DataType.DateTime)
                     {
                         values.Add(new DcfValueModel()
                         {
@@ -2426,11 +2427,11 @@ namespace Pelmevia.Mobile.PPC.Inventory
             {
                 if (!(item is ClickableLabel) && !(item is ImageButton))
                 {
-                    if (((WtDCF)item.Tag).DCFDataType == (int)WtDCFDataType.DCF_STRING || ((WtDCF)item.Tag).DCFDataType == (int)WtDCFDataType.DCF_LIST || ((WtDCF)item.Tag).DCFDataType == (int)WtDCFDataType.LOOKUP_LIST)
+                    if (((WtDCF)item.Tag).DCFDataType == (int)DataType.Text || ((WtDCF)item.Tag).DCFDataType == (int)DataType.PickList || ((WtDCF)item.Tag).DCFDataType == (int)DataType.ExtendedText)
                     {
                         if (!((TextBox)item).ReadOnly)
                         {
-                            if (((WtDCF)item.Tag).DCFDataType == (int)WtDCFDataType.DCF_LIST && WtMobileUtility.ConvertToBoolean(((WtDCF)item.Tag).DCFFirstAsDefault))
+                            if (((WtDCF)item.Tag).DCFDataType == (int)DataType.PickList && WtMobileUtility.ConvertToBoolean(((WtDCF)item.Tag).DCFFirstAsDefault))
                             {
                                 ((TextBox)item).Text = dcfRules.GetDefaultValueForPickList(((WtDCF)item.Tag).DCFId);
                             }
@@ -2440,14 +2441,14 @@ namespace Pelmevia.Mobile.PPC.Inventory
                             }
                         }
                     }
-                    else if (((WtDCF)item.Tag).DCFDataType == (int)WtDCFDataType.DCF_NUMBER)
+                    else if (((WtDCF)item.Tag).DCFDataType == (int)DataType.Number)
                     {
                         if (!((TextBox)item).ReadOnly)
                         {
                             ((TextBox)item).Text = "0";
                         }
                     }
-                    else if (((WtDCF)item.Tag).DCFDataType == (int)WtDCFDataType.DCF_DATE)
+                    else if (((WtDCF)item.Tag).DCFDataType == (int)DataType.DateTime)
                     {
                         if (((DateTimePicker)item).Enabled)
                         {

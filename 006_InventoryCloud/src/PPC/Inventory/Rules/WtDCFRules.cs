@@ -63,8 +63,8 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
                             sqlInsert.SetTableName(WtDCFPickListValue.dbTableName);
                             sqlInsert.AddColumnValue(WtDCFPickListValue.cnDCFId, dcfPickListValue.DCFId ?? 0);
                             sqlInsert.AddColumnValue(WtDCFPickListValue.cnDCFplvDisplayOrder, dcfPickListValue.DCFplvDisplayOrder ?? 0);
-                            sqlInsert.AddColumnValue(WtDCFPickListValue.cnDCFPlvId, dcfPickListValue.DCFPLVId ?? 0);
-                            sqlInsert.AddColumnValue(WtDCFPickListValue.cnDCFPlvValue, dcfPickListValue.DCFplvValue);
+                            sqlInsert.AddColumnValue(WtDCFPickListValue.cnDCFplvId, dcfPickListValue.DCFPLVId ?? 0);
+                            sqlInsert.AddColumnValue(WtDCFPickListValue.cnDCFplvValue, dcfPickListValue.DCFplvValue);
                             sqlInsert.ExecuteSql();
                         }
                     }
@@ -82,7 +82,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
                 WtSqlSelect sqlSelect = new WtSqlSelect();
                 sqlSelect.AddFromTable(WtDCFPickListValue.dbTableName);
                 sqlSelect.MaxRows = 1;
-                sqlSelect.AddSelectColumn(WtDCFPickListValue.cnDCFPlvValue);
+                sqlSelect.AddSelectColumn(WtDCFPickListValue.cnDCFplvValue);
                 sqlSelect.AddWhereCriteria(WtDCFPickListValue.cnDCFId, "=", DCFId);
                 sqlSelect.SetOrderBy(WtDCFPickListValue.cnDCFplvDisplayOrder + " ASC");
                 WtSqlResults results = sqlSelect.ExecuteSql();
@@ -168,7 +168,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
                             updateValue.AddColumnValue(WtDCFValue.cnDCFDateValue, dtValue);
                         }
                     }
-                    updateValue.AddColumnValue(WtDCFValue.cnSyncStatus, (int)SyncStatus.processing);
+                    updateValue.AddColumnValue(WtDCFValue.cnSyncStatus, (int)WtSyncStatus.Update);
                     updateValue.AddWhereCriteria(WtDCFValue.cnDCFId, "=", selectValueResult.GetValueAsInt(WtDCFValue.cnDCFId, 0));
                     updateValue.AddWhereCriteria(WtDCFValue.cnDCFValueAssociationId, "=", selectValueResult.GetValueAsInt(WtDCFValue.cnDCFValueAssociationId, 0));
                     updateValue.ExecuteSql(WtPpcUtility.cn, sqlTrans);
@@ -191,7 +191,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
                             insertValue.AddColumnValue(WtDCFValue.cnDCFDateValue, dtValue);
                         }
                     }
-                    insertValue.AddColumnValue(WtDCFValue.cnSyncStatus, (int)SyncStatus.processing);
+                    insertValue.AddColumnValue(WtDCFValue.cnSyncStatus, (int)WtSyncStatus.Insert);
                     insertValue.ExecuteSql(WtPpcUtility.cn, sqlTrans);
                     return true;
                 }
@@ -230,9 +230,9 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
                     foreach (KeyValuePair<string, int> entry in dcfDescBasedSortedList)
                     {
                         WtSqlInsert sqlInsert = new WtSqlInsert();
-                        sqlInsert.SetTableName(WtDCFAssetTypes.dbTableName);
-                        sqlInsert.AddColumnValue(WtDCFAssetTypes.cnDCFId, entry.Value);
-                        sqlInsert.AddColumnValue(WtDCFAssetTypes.cnAssetTypeId, nItemId);
+                        sqlInsert.SetTableName(WtDCFAssetType.dbTableName);
+                        sqlInsert.AddColumnValue(WtDCFAssetType.cnDCFId, entry.Value);
+                        sqlInsert.AddColumnValue(WtDCFAssetType.cnAssetTypeId, nItemId);
                         sqlInsert.ExecuteSql();
                         nDisplayOrder = nDisplayOrder + 1;
                     }
@@ -257,8 +257,8 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
             {
                 WtSqlSelect sqlSelect = new WtSqlSelect();
                 sqlSelect.AddFromTable(WtDCFPickListValue.dbTableName);
-                sqlSelect.AddSelectColumn(WtDCFPickListValue.cnDCFPlvId);
-                sqlSelect.AddWhereCriteria(WtDCFPickListValue.cnDCFPlvValue, "=", textValue);
+                sqlSelect.AddSelectColumn(WtDCFPickListValue.cnDCFplvId);
+                sqlSelect.AddWhereCriteria(WtDCFPickListValue.cnDCFplvValue, "=", textValue);
                 sqlSelect.AddWhereCriteria(WtDCFPickListValue.cnDCFId, "=", DCF_id);
                 WtSqlResults results = sqlSelect.ExecuteSql();
                 if (results.RowCount == 1)
@@ -281,14 +281,14 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
             {
                 WtSqlSelect sqlSelect = new WtSqlSelect();
                 sqlSelect.AddFromTable(WtDCFPickListValue.dbTableName);
-                sqlSelect.AddSelectColumn(WtDCFPickListValue.cnDCFPlvValue);
+                sqlSelect.AddSelectColumn(WtDCFPickListValue.cnDCFplvValue);
                 sqlSelect.AddWhereCriteria(WtDCFPickListValue.cnDCFId, "=", DCFID);
                 sqlSelect.SetOrderBy(WtDCFPickListValue.cnDCFplvDisplayOrder);
 
                 WtSqlResults results = sqlSelect.ExecuteSql();
                 for (int i = 0; i < results.RowCount; i++)
                 {
-                    string sValue = results.GetValueAsString(WtDCFPickListValue.cnDCFPlvValue, i);
+                    string sValue = results.GetValueAsString(WtDCFPickListValue.cnDCFplvValue, i);
                     retVal.Add(sValue);
                 }
             }
