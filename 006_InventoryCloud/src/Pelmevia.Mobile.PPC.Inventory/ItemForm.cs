@@ -1767,7 +1767,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
         {
             WtDCF refItem = (WtDCF)((TextBox)sender).Tag;
 
-            string sOldValue = dcfRules.GetSavedValues(m_EditItem.AssetId ?? 0, refItem.DCFId, refItem.DCFDataType);
+            string sOldValue = dcfRules.GetSavedValues(m_EditItem?.AssetId ?? 0, refItem.DCFId, refItem.DCFDataType);
 
             if (!m_bLoading && !sOldValue.Equals(((TextBox)sender).Text) && m_InventoryFormType == WtFormType.EditItem)
             {
@@ -1824,7 +1824,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 
             WtDCF refItem = (WtDCF)((TextBox)sender).Tag;
 
-            string sOldValue = dcfRules.GetSavedValues(m_EditItem.AssetId ?? 0, refItem.DCFId, refItem.DCFDataType);
+            string sOldValue = dcfRules.GetSavedValues(m_EditItem?.AssetId ?? 0, refItem.DCFId, refItem.DCFDataType);
 
             if (String.IsNullOrEmpty(sOldValue))
                 sOldValue = "0";
@@ -1870,7 +1870,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
         {
             WtDCF refItem = (WtDCF)((DateTimePicker)sender).Tag;
 
-            string sOldValue = dcfRules.GetSavedValues(m_EditItem.AssetId ?? 0, refItem.DCFId, refItem.DCFDataType);
+            string sOldValue = dcfRules.GetSavedValues(m_EditItem?.AssetId ?? 0, refItem.DCFId, refItem.DCFDataType);
             if (String.IsNullOrEmpty(sOldValue))
                 sOldValue = DateTime.MinValue.ToString();
 
