@@ -97,6 +97,8 @@ namespace Pelmevia.Mobile.PPC.Inventory
             ExpandableMenuItem audit = new ExpandableMenuItem(WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_AUDIT_TITLE);
             AddEntry(transactions, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_ADJUST_INVENTORY, WtImage.Adjust, user.CanAdjust, delegate { return new AdjustForm(); });
             AddEntry(transactions, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_MOVE_INVENTORY, WtImage.Move, user.CanMove, delegate { return new MoveForm(); });
+            AddEntry(items, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_NEW_ITEM_INVENTORY, WtImage.NewItem, user.CanNewItem, delegate { return new ItemForm((int)WtFormType.NewItem, 0); });
+            AddEntry(items, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_EDIT_ITEM_INVENTORY, WtImage.EditAsset, user.CanEditItem, delegate { using (SearchForm sf = new SearchForm("", WtObjectType.Item, WtFormType.EditItem)) { return sf.ShowDialog() == DialogResult.OK ? new ItemForm((int)WtFormType.EditItem, ((IO.Swagger.Model.ItemMobileSearchModel)sf.SelectedTag).AssetId ?? 0) : null; } });
 
             MainMenuList.ClearItems();
             foreach (ExpandableMenuItem group in new ExpandableMenuItem[] { items, transactions, audit })
@@ -130,9 +132,10 @@ namespace Pelmevia.Mobile.PPC.Inventory
         {
             ExpandableMenuBaseItem entry = MainMenuList.GetSelectedItem();
             Func<Form> openScreen = entry == null ? null : entry.Tag as Func<Form>;
-            if (openScreen != null)
+            Form screen = openScreen == null ? null : openScreen();
+            if (screen != null)
             {
-                ShowScreen(openScreen());
+                ShowScreen(screen);
             }
         }
 
