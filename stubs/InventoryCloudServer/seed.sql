@@ -91,11 +91,13 @@ INSERT INTO audit_window (audit_window_id, audit_window_name, audit_window_desc,
 INSERT INTO audit_window_site (audit_window_id, site_id) VALUES (1, 1);
 INSERT INTO audit_window_site (audit_window_id, site_id) VALUES (1, 2);
 
--- A custom field on items: a pick list
+-- Custom fields on items: a pick list, and a required text
 INSERT INTO DCF (DCF_id, form_id, DCF_type_id, DCF_label, DCF_data_type, DCF_required, DCF_visible, DCF_decimal_place, DCF_first_as_default, DCF_allow_other_value) VALUES (1, 10201, 1, 'Color', 8, '0', '1', 0, '0', '0');
+INSERT INTO DCF (DCF_id, form_id, DCF_type_id, DCF_label, DCF_data_type, DCF_required, DCF_visible, DCF_decimal_place, DCF_first_as_default, DCF_allow_other_value) VALUES (2, 10201, 1, 'Shelf', 1, '1', '1', 0, '0', '1');
 INSERT INTO DCF_pick_list_value (DCFplv_id, DCF_id, DCF_plv_value, DCFplv_display_order) VALUES (1, 1, 'Red', 1);
 INSERT INTO DCF_pick_list_value (DCFplv_id, DCF_id, DCF_plv_value, DCFplv_display_order) VALUES (2, 1, 'Blue', 2);
 INSERT INTO DCF_value (DCF_id, DCF_value_association_id, DCF_text_value, sync_status, guid) VALUES (1, 1, 'Red', 0, 'dcv-1');
+INSERT INTO DCF_value (DCF_id, DCF_value_association_id, DCF_text_value, sync_status, guid) VALUES (2, 1, 'S-12', 0, 'dcv-2');
 
 -- Parameters (one row)
 INSERT INTO parms (sync_date, data_version, default_site_id, to_site_id, audit_on, allow_over_receive, allow_over_pick, decimal_place, cost_decimal_place, require_signature, max_delta_download_windows, max_query_size, perform_blind_audit, hide_cost) VALUES ('2026-01-01 00:00:00', 0, 1, 0, '1', '0', '0', 2, 2, 'no', 250, 500, 'F', 'F');
