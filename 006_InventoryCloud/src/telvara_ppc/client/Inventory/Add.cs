@@ -193,7 +193,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
             wtCtrl.CtlEnabled = true;
             wtCtrl.CtlPinned = false;
             wtCtrl.CtlName = "ItemEdit";
-            wtCtrl.Tag = InputFields.Item;
+            wtCtrl.Tag = InputFields.ItemNumber;
             ControlList.Add(wtCtrl);
 
             wtCtrl = new WtControl();
@@ -947,7 +947,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 
                 //  Process trackbys: DateCode, LotNo, SerialNo, PONo, Supplier/Customer
                 WtTrackByRules rules = new WtTrackByRules();
-                WtTrackByRules.ValidationException valException = WtTrackByRules.ValidationException.None;
+                WtTrackByRules.ValidationException valException = 0;
                 try
                 {
                     rules.ProcessTrackBys(WtFormType.Add, m_Item, POEdit.Text.Trim(), DateCodeEdit.Text.Trim(),
@@ -1708,7 +1708,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                 if (scan != null)
                 {
                     String strBuffer = ItemEdit.Text;
-                    scan.ProcessRules(strBuffer, ControlList, InputFields.Item);
+                    scan.ProcessRules(strBuffer, ControlList, InputFields.ItemNumber);
                 }
 
                 if (OnItemRefresh(e))
@@ -1888,7 +1888,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
             }
 
             SearchForm searchForm = new SearchForm(m_Site.SiteId, LocationEdit.Text.Trim(),
-                (m_Item != null && m_Item.ItemId > 0) ? WtObjectType.RepackDestination : WtObjectType.Location,
+                (m_Item != null && m_Item.ItemId > 0) ? WtObjectType.LocationInventory : WtObjectType.Location,
                 model, true);
 
             if (searchForm.ShowDialog() == DialogResult.OK)
@@ -2083,7 +2083,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
             {
                 if (m_Item != null)
                 {
-                    if (m_Item.ItemTypeId == (int)ItemType.Service)
+                    if (m_Item.ItemTypeId == (int)WtItemType.Service)
                     {
                         //  Validate Service Items
                         if (form == WtFormType.Ship || form == WtFormType.Remove)
@@ -2095,7 +2095,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                             bSuccess = false;
                         }
                     }
-                    else if (m_Item.ItemTypeId == (int)ItemType.Kit || m_Item.ItemTypeId == (int)ItemType.Component)
+                    else if (m_Item.ItemTypeId == (int)WtItemType.Kit || m_Item.ItemTypeId == (int)WtItemType.KitComponent)
                     {
                         //  Validate Kit and Component Items
                         if (form == WtFormType.Receive || form == WtFormType.Ship) 
