@@ -1,31 +1,29 @@
 namespace Pelmevia.Mobile.PPC
 {
     /// <summary>
-    /// The label printer the screens print to. No printer is connected: ConnectPrinter answers 0, as
-    /// WtPrinterCommandNoPrinter does, so a screen shows its connect-failure message.
+    /// The mobile printer the screens print labels on, through the printer driver in use
+    /// (WtPrinterCommandNoPrinter: no printer attached).
     /// </summary>
     public static class WtPrinterCommand
     {
+        private static IWtPrinterCommand m_Printer = new WtPrinterCommandNoPrinter();
+
         /// <summary>
-        /// Connects to the printer; above 0 when connected.
+        /// Connects to the printer; the printer id, 0 when none could be connected.
         /// </summary>
         public static int ConnectPrinter()
         {
-            return 0;
+            return m_Printer.ConnectPrinter();
         }
 
-        /// <summary>
-        /// Disconnects from the printer.
-        /// </summary>
         public static void DisconnectPrinter()
         {
+            m_Printer.DisconnectPrinter();
         }
 
-        /// <summary>
-        /// Sends the first nLen characters of sData to the printer.
-        /// </summary>
         public static void PrintWString(string sData, int nLen)
         {
+            m_Printer.PrintWString(sData, nLen);
         }
     }
 }
