@@ -1993,7 +1993,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 
         private void CostEdit_GotFocus(object sender, EventArgs e)
         {
-            Set_gnCurrentControl(10);
+            Set_gnCurrentControl(12);
         }
 
         protected void SetupPrimaryLocation()
