@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 
@@ -21,7 +22,14 @@ namespace Pelmevia.Mobile.PPC
             List<PelmeviaCeProcess> listProcesses = new List<PelmeviaCeProcess>();
             foreach (Process process in Process.GetProcesses())
             {
-                listProcesses.Add(new PelmeviaCeProcess { ProcessName = process.ProcessName });
+                try
+                {
+                    listProcesses.Add(new PelmeviaCeProcess { ProcessName = process.ProcessName });
+                }
+                catch (InvalidOperationException)
+                {
+                    // the process ended while the list was read
+                }
             }
             return listProcesses;
         }
