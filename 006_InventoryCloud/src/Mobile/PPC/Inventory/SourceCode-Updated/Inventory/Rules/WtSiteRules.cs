@@ -202,17 +202,17 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
 
             if (siteName.Trim().Equals(string.Empty))
             {
-                throw new Exception(Resources.WtLanguageStrings.MOBILEINVENTORY_PPC_SITE_BLANK);
+                throw new Exception(Mobile.Resources.WtLanguageStrings.MOBILEINVENTORY_PPC_SITE_BLANK);
             }
 
             if (!SiteValid(siteName))
             {
-                throw new Exception(Resources.WtLanguageStrings.MOBILEINVENTORY_PPC_SITE_NOTVALID);
+                throw new Exception(Mobile.Resources.WtLanguageStrings.MOBILEINVENTORY_PPC_SITE_NOTVALID);
             }
 
             if ((recSite = WtSiteRules.SiteExists(siteName, true)) == null)
             {
-                throw new Exception(Resources.WtLanguageStrings.MOBILEINVENTORY_PPC_SITE_NOTEXISTS);
+                throw new Exception(Mobile.Resources.WtLanguageStrings.MOBILEINVENTORY_PPC_SITE_NOTEXISTS);
             }
 
             return recSite;

@@ -106,7 +106,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
         {
             if (!WtTrackByRules.TrackLengthValid(sReason))
             {
-                throw new Exception(Resources.WtLanguageStrings.MOBILEINVENTORY_PPC_REASON_NOTVALID);
+                throw new Exception(Mobile.Resources.WtLanguageStrings.MOBILEINVENTORY_PPC_REASON_NOTVALID);
             }
 
             return WtAdjustRules.ProcessAdjustReason(nSelection);
@@ -122,7 +122,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
                     {
                         if (sTranCode.Length > 25)
                         {
-                            throw new Exception(Resources.WtLanguageStrings.MOBILEINVENTORY_PPC_TRANCODE_NOTVALID);
+                            throw new Exception(Mobile.Resources.WtLanguageStrings.MOBILEINVENTORY_PPC_TRANCODE_NOTVALID);
                         }
                     }
                 }
@@ -377,7 +377,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
                         {
                             nFailedCtrl = ValidationException.PO;
 
-                            throw new Exception(Resources.WtLanguageStrings.MOBILEINVENTORY_PPC_PO_NOTVALID);
+                            throw new Exception(Mobile.Resources.WtLanguageStrings.MOBILEINVENTORY_PPC_PO_NOTVALID);
                         }
                     }
 
@@ -409,7 +409,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
                         if (!WtTrackByRules.TrackLengthValid(sSupplier))
                         {
                             nFailedCtrl = ValidationException.Supplier;
-                            throw new Exception(Resources.WtLanguageStrings.MOBILEINVENTORY_PPC_SUPPLIER_NOTVALID);
+                            throw new Exception(Mobile.Resources.WtLanguageStrings.MOBILEINVENTORY_PPC_SUPPLIER_NOTVALID);
                         }
                     }
 
@@ -434,7 +434,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
                     if (!WtTrackByRules.TrackLengthValid(sPO))
                     {
                         nFailedCtrl = ValidationException.PO;
-                        throw new Exception(Resources.WtLanguageStrings.MOBILEINVENTORY_PPC_PO_NOTVALID);
+                        throw new Exception(Mobile.Resources.WtLanguageStrings.MOBILEINVENTORY_PPC_PO_NOTVALID);
                     }
 
                     if (tb.ContainsKey((int)Utility.WtTrackbyTypeId.RefNumber))
@@ -459,7 +459,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
                         {
                             nFailedCtrl = ValidationException.DateCode;
 
-                            throw new Exception(Resources.WtLanguageStrings.MOBILEINVENTORY_PPC_DATECODE_NOTVALID);
+                            throw new Exception(Mobile.Resources.WtLanguageStrings.MOBILEINVENTORY_PPC_DATECODE_NOTVALID);
                         }
                     }
 
@@ -505,7 +505,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
                             {
                                 nFailedCtrl = ValidationException.SerialNumber;
 
-                                throw new Exception(Resources.WtLanguageStrings.MOBILEINVENTORY_PPC_SERIALNO_NOTVALID);
+                                throw new Exception(Mobile.Resources.WtLanguageStrings.MOBILEINVENTORY_PPC_SERIALNO_NOTVALID);
                             }
                         }
                         int trackbyId = 0;
@@ -517,7 +517,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
                             {
                                 nFailedCtrl = ValidationException.SerialNumber;
 
-                                throw new Exception(Resources.WtLanguageStrings.MOBILEINVENTORY_PPC_SERIALNO_EXISTS);
+                                throw new Exception(Mobile.Resources.WtLanguageStrings.MOBILEINVENTORY_PPC_SERIALNO_EXISTS);
                             }
                         }
 
@@ -544,7 +544,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
                             {
                                 nFailedCtrl = ValidationException.SerialNumber;
 
-                                throw new Exception(Resources.WtLanguageStrings.MOBILEINVENTORY_PPC_SERIALNO_NOTVALID);
+                                throw new Exception(Mobile.Resources.WtLanguageStrings.MOBILEINVENTORY_PPC_SERIALNO_NOTVALID);
                             }
                         }
 
@@ -569,7 +569,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
                         {
                             nFailedCtrl = ValidationException.Lot;
 
-                            throw new Exception(Resources.WtLanguageStrings.MOBILEINVENTORY_PPC_LOT_NOTVALID);
+                            throw new Exception(Mobile.Resources.WtLanguageStrings.MOBILEINVENTORY_PPC_LOT_NOTVALID);
                         }
                     }
 
