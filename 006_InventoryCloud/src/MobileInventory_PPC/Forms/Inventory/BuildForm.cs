@@ -91,7 +91,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 			wtCtl.CtlEnabled = true;
 			wtCtl.CtlPinned = false;
 			wtCtl.CtlName = "ItemEdit";
-			wtCtl.Tag = InputFields.Item;
+			wtCtl.Tag = InputFields.ItemNumber;
 			ControlList.Add(wtCtl);
 
 			// site edit
@@ -141,7 +141,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 			wtCtl.CtlEnabled = true;
 			wtCtl.CtlPinned = false;
 			wtCtl.CtlName = "SerialNumberEdit";
-			wtCtl.Tag = InputFields.SN;
+			wtCtl.Tag = InputFields.SerialNumber;
 			ControlList.Add(wtCtl);
 
 			// lot
@@ -613,7 +613,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 
 				//Track By validation
 				var rule = new WtTrackByRules();
-				var valexp = WtTrackByRules.ValidationException.NoException;
+				WtTrackByRules.ValidationException valexp = 0;
 				try
 				{
 					rule.ProcessTrackBys(WtFormType.Build, m_Item, POEdit.Text.Trim(), DateCodeEdit.Text.Trim(), SerialNumberEdit.Text.Trim(),
