@@ -26,16 +26,20 @@ namespace InventoryCloud.Tests
             {
                 List<string> messages = null;
                 string sItemAfter = null;
+                int nLocationTop = 0, nLocationTopAfter = 0;
                 TestSupport.WhenShown<BuildForm>(form =>
                 {
+                    nLocationTop = TestSupport.Field<TextBox>(form, "LocationEdit").Top;
                     FillIn(form, "ASSY-600", "A-01", "2");
                     messages = TestSupport.CloseMessageBoxes(() => TestSupport.Click(form, "OKButton_Click"));
                     sItemAfter = TestSupport.Field<TextBox>(form, "ItemEdit").Text;
+                    nLocationTopAfter = TestSupport.Field<TextBox>(form, "LocationEdit").Top;
                     TestSupport.Click(form, "CloseButton_Click");
                 }, () => new BuildForm().ShowDialog());
 
                 Assert.Empty(messages);
                 Assert.Equal("", sItemAfter);
+                Assert.Equal(nLocationTop, nLocationTopAfter);   // the fields are laid out again from the location on, in place
                 Assert.Equal(100 - 4 * 2, program.OnHand(Widget, A01));
                 Assert.Equal(500 - 2 * 2, program.OnHand(Bolt, A01));
                 Assert.Equal(5 + 2, program.OnHand(Assembly, A01));

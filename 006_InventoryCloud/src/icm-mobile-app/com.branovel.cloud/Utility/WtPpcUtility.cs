@@ -475,7 +475,8 @@ namespace Pelmevia.Mobile.PPC.Utility
 
         /// <summary>
         /// Shows the serial number, lot and date code fields only when the item is tracked by them, and lays
-        /// the visible fields out one row after another from the anchor (the first field's place).
+        /// the visible fields out one row after another from the anchor (the place of the first field laid out;
+        /// the fields above it stay where they are).
         /// </summary>
         public static void SetTrackByFieldVisAndLoc(Point anchor, List<WtControl> ctrlList, int nFormType, WtItem item)
         {
@@ -489,6 +490,7 @@ namespace Pelmevia.Mobile.PPC.Utility
                 nRowHeight = ctrlList[0].ControlObj.Height + 2;
             }
             Point anchorLabel = new Point(0, anchor.Y);
+            int nAnchorTop = anchor.Y;
             foreach (WtControl ctl in ctrlList)
             {
                 int nTrackbyTypeId = TrackbyTypeOfField(ctl.CtlName);
@@ -506,6 +508,10 @@ namespace Pelmevia.Mobile.PPC.Utility
                     continue;
                 }
                 if (!ctl.CtlEnabled && nTrackbyTypeId == 0)
+                {
+                    continue;
+                }
+                if (ctl.ControlObj.Top < nAnchorTop)
                 {
                     continue;
                 }
