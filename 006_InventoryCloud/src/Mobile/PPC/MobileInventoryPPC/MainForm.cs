@@ -95,6 +95,10 @@ namespace Pelmevia.Mobile.PPC.Inventory
             ExpandableMenuItem items = new ExpandableMenuItem(WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_ITEMS_TITLE);
             ExpandableMenuItem transactions = new ExpandableMenuItem(WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_TRANSACTIONS_TITLE);
             ExpandableMenuItem audit = new ExpandableMenuItem(WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_AUDIT_TITLE);
+            AddEntry(transactions, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_ADJUST_INVENTORY, WtImage.Adjust, user.CanAdjust, delegate { return new AdjustForm(); });
+            AddEntry(transactions, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_MOVE_INVENTORY, WtImage.Move, user.CanMove, delegate { return new MoveForm(); });
+            AddEntry(items, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_NEW_ITEM_INVENTORY, WtImage.NewItem, user.CanNewItem, delegate { return new ItemForm((int)WtFormType.NewItem, 0); });
+            AddEntry(items, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_EDIT_ITEM_INVENTORY, WtImage.EditAsset, user.CanEditItem, delegate { using (SearchForm sf = new SearchForm("", WtObjectType.Item, WtFormType.EditItem)) { return sf.ShowDialog() == DialogResult.OK ? new ItemForm((int)WtFormType.EditItem, ((IO.Swagger.Model.ItemMobileSearchModel)sf.SelectedTag).AssetId ?? 0) : null; } });
             AddEntry(transactions, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_BUILD_INVENTORY, WtImage.Assemble, user.CanBuild, delegate { return new BuildForm(); });
 
             MainMenuList.ClearItems();
@@ -129,9 +133,10 @@ namespace Pelmevia.Mobile.PPC.Inventory
         {
             ExpandableMenuBaseItem entry = MainMenuList.GetSelectedItem();
             Func<Form> openScreen = entry == null ? null : entry.Tag as Func<Form>;
-            if (openScreen != null)
+            Form screen = openScreen == null ? null : openScreen();
+            if (screen != null)
             {
-                ShowScreen(openScreen());
+                ShowScreen(screen);
             }
         }
 
