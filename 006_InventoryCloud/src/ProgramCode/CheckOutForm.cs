@@ -1864,7 +1864,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                         {
                             int nInitialControl = gnCurrentControl;
                             // Setup trackby fields visibility
-                            WtPpcUtility.SetTrackByFieldVisAndLoc(this.AssigneeEdit.Location, ControlList, (int)WtTransactionRuleTypeId.CheckOut, m_Item);
+                            WtPpcUtility.SetTrackByFieldVisAndLoc(this.AssigneeEdit.Location, ControlList, (int)WtFormType.CheckOut, m_Item);
                             if (!string.IsNullOrEmpty(trckSerial.TrackbyValue))
                             {
                                 if (this.SerialNumberEdit.Visible)
@@ -2183,8 +2183,8 @@ namespace Pelmevia.Mobile.PPC.Inventory
             {
                 if (null != this.m_Item)
                 {
-                    if (m_Item.ItemTypeId == (int)WtItemType.Supply ||
-                        m_Item.ItemTypeId == (int)WtItemType.Asset ||
+                    if (m_Item.ItemTypeId == (int)WtItemType.Kit ||
+                        m_Item.ItemTypeId == (int)WtItemType.NonInventory ||
                         m_Item.ItemTypeId == (int)WtItemType.Service)
                         bSuccess = false;
                     else
@@ -2424,7 +2424,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
             this.DueDatePicker.Value = DateTime.Today;
             dtpDueTime.Value = System.DateTime.Now;
             // Setup Trackby fields
-            WtPpcUtility.SetTrackByFieldVisAndLoc(this.AssigneeEdit.Location, ControlList, (int)WtTransactionRuleTypeId.CheckOut, itemTrack);
+            WtPpcUtility.SetTrackByFieldVisAndLoc(this.AssigneeEdit.Location, ControlList, (int)WtFormType.CheckOut, itemTrack);
 
             this.SelectorButton.Enabled = true;
             this.LabelSelectionCombo.Enabled = true;
@@ -2516,7 +2516,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                         }
                         if (frmSelectFromLoc.ShowDialog() == DialogResult.OK)
                         {
-                            this.PendingTrans[exc.RowNumber] = frmSelectFromLoc.CurrentCheckOut;
+                            this.PendingTrans[string.IsNullOrEmpty(excRow.FieldName) ? 0 : Convert.ToInt32(excRow.FieldName)] = frmSelectFromLoc.CurrentCheckOut;
                             bRetry = true;
                         }
                     }
@@ -2588,7 +2588,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                     {
                         string cipherSerialNum = ItemEdit.Text;
                         this.ItemEdit.Text = "";
-                        scan.ProcessRules(cipherSerialNum, ControlList, InputFields.Item);
+                        scan.ProcessRules(cipherSerialNum, ControlList, InputFields.ItemNumber);
                     }
 
                     if (OnItemRefresh(e))
@@ -2679,7 +2679,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
             if (scan != null)
             {
                 string cipherSerialNum = SerialNumberEdit.Text;
-                scan.ProcessRules(cipherSerialNum, ControlList, InputFields.Serial);
+                scan.ProcessRules(cipherSerialNum, ControlList, InputFields.SerialNumber);
                 if (OnItemRefresh(e))
                     SetupPrimaryLocation();
             }
@@ -2912,7 +2912,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 
             SearchForm searchForm = new SearchForm(
                 this.m_Site.SiteId, LocationEdit.Text.Trim(),
-                (null != m_Item && m_Item.ItemId > 0) ? WtObjectType.Inventory : WtObjectType.Location,
+                (null != m_Item && m_Item.ItemId > 0) ? WtObjectType.LocationInventory : WtObjectType.Location,
                 invObj, false);
             if (searchForm.ShowDialog() == DialogResult.OK)
             {

@@ -10,6 +10,12 @@ namespace IO.Swagger.Model
     public class CheckOutTransactionResponseModel
     {
         /// <summary>
+        /// Gets or Sets AssetTransactionId
+        /// </summary>
+        [JsonProperty(PropertyName = "AssetTransactionId")]
+        public int? AssetTransactionId { get; set; }
+
+        /// <summary>
         /// Returns the string presentation of the object
         /// </summary>
         /// <returns>String presentation of the object</returns>
@@ -17,6 +23,7 @@ namespace IO.Swagger.Model
         {
             var sb = new StringBuilder();
             sb.Append("class CheckOutTransactionResponseModel {\n");
+            sb.Append("  AssetTransactionId: ").Append(AssetTransactionId).Append("\n");
             sb.Append("}\n");
             return sb.ToString();
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using System.Collections.Generic;
 using Newtonsoft.Json;
 
 namespace IO.Swagger.Model
@@ -10,6 +11,18 @@ namespace IO.Swagger.Model
     public class CheckOutWithSignatureRequestModel
     {
         /// <summary>
+        /// Gets or Sets Signature
+        /// </summary>
+        [JsonProperty(PropertyName = "Signature")]
+        public string Signature { get; set; }
+
+        /// <summary>
+        /// Gets or Sets CheckOutRequestModelList
+        /// </summary>
+        [JsonProperty(PropertyName = "CheckOutRequestModelList")]
+        public List<CheckOutTransactionRequestModel> CheckOutRequestModelList { get; set; }
+
+        /// <summary>
         /// Returns the string presentation of the object
         /// </summary>
         /// <returns>String presentation of the object</returns>
@@ -17,6 +30,8 @@ namespace IO.Swagger.Model
         {
             var sb = new StringBuilder();
             sb.Append("class CheckOutWithSignatureRequestModel {\n");
+            sb.Append("  Signature: ").Append(Signature).Append("\n");
+            sb.Append("  CheckOutRequestModelList: ").Append(CheckOutRequestModelList).Append("\n");
             sb.Append("}\n");
             return sb.ToString();
         }

@@ -18,6 +18,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
     {
         protected WtSite m_Site = new WtSite();
         protected WtLocation m_Location = new WtLocation();
+        private bool bPickerReturned = false;
 
         private WtTran m_Trans;
         public WtTran CurrentTrans

@@ -95,6 +95,10 @@ namespace Pelmevia.Mobile.PPC.Inventory
             ExpandableMenuItem items = new ExpandableMenuItem(WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_ITEMS_TITLE);
             ExpandableMenuItem transactions = new ExpandableMenuItem(WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_TRANSACTIONS_TITLE);
             ExpandableMenuItem audit = new ExpandableMenuItem(WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_AUDIT_TITLE);
+            AddEntry(transactions, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_CHECKIN_INVENTORY, WtImage.CheckIn, user.CanCheckIn, delegate { return new CheckInForm(); });
+            AddEntry(transactions, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_QUICK_CHECKIN_INVENTORY, WtImage.QuickCheckIn, user.CanCheckIn, delegate { return new CheckInForm { Quick = true }; });
+            AddEntry(transactions, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_CHECKOUT_INVENTORY, WtImage.CheckOut, user.CanCheckOut, delegate { return new CheckOutForm(); });
+            AddEntry(transactions, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_QUICK_CHECKOUT_INVENTORY, WtImage.QuickCheckOut, user.CanCheckOut, delegate { return new CheckOutForm { Quick = true }; });
 
             MainMenuList.ClearItems();
             foreach (ExpandableMenuItem group in new ExpandableMenuItem[] { items, transactions, audit })

@@ -300,7 +300,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
             try
             {
                 rec.Field = sFieldCode;
-                if (rec.Retrieve(Pelmevia.Mobile.PPC.Utility.WtPpcUtility.cn))
+                if (rec.Retrieve(Pelmevia.Mobile.PPC.Utility.WtPpcUtility.cn, null))
                 {
                     SetObjText(rec.Label, ref ctrl, rec.Required);
                 }
@@ -1495,7 +1495,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                                 fromLoc.CurrentCheckIn = (WtCheckinRules)PendingTrans[Convert.ToInt32(error.FieldName) - 1];
                                 if (fromLoc.ShowDialog() == DialogResult.OK)
                                 {
-                                    PendingTrans[ae.RowNumber] = fromLoc.CurrentCheckIn;
+                                    PendingTrans[Convert.ToInt32(error.FieldName) - 1] = fromLoc.CurrentCheckIn;
                                     bUpdated = true;
                                 }
                             }
@@ -1802,15 +1802,15 @@ namespace Pelmevia.Mobile.PPC.Inventory
                     DataAccess.SqlCe.WtSqlResults rst = WtTrackByRules.GetTrackByDetails(item.ItemId, trackbyId);
                     if (rst.GetRowCount() == 1)
                     {
-                        SiteEdit.Text = rst.GetValueAsString("site_name");
-                        LocationEdit.Text = rst.GetValueAsString("location_code");
+                        SiteEdit.Text = rst.GetValueAsString("site_name", 0);
+                        LocationEdit.Text = rst.GetValueAsString("location_code", 0);
                         if (WtTrackByRules.IsTrackBy(item, WtTrackbyTypeId.DateCode) && DateCodeEdit != null && DateCodeEdit.Visible && !DateCodeEdit.ReadOnly)
                         {
-                            DateCodeEdit.Text = rst.GetValueAsString("trackby_value");
+                            DateCodeEdit.Text = rst.GetValueAsString("trackby_value", 0);
                         }
                         if (WtTrackByRules.IsTrackBy(item, WtTrackbyTypeId.Lot) && LotEdit != null && LotEdit.Visible && !LotEdit.ReadOnly)
                         {
-                            LotEdit.Text = rst.GetValueAsString("trackby_value");
+                            LotEdit.Text = rst.GetValueAsString("trackby_value", 0);
                         }
                     }
                 }
@@ -2005,7 +2005,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                 {
                     string itemNo = ItemEdit.Text;
                     ItemEdit.Text = "";
-                    scan.ProcessRules(itemNo, ControlList, InputFields.ItemEdit);
+                    scan.ProcessRules(itemNo, ControlList, InputFields.ItemNumber);
                 }
                 if (OnItemRefresh(e))
                 {
@@ -2065,7 +2065,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
             if (scan != null)
             {
                 string lotNo = LotEdit.Text;
-                scan.ProcessRules(lotNo, ControlList, InputFields.LotEdit);
+                scan.ProcessRules(lotNo, ControlList, InputFields.Lot);
                 if (OnItemRefresh(e))
                 {
                     SetupPrimaryLocation();
@@ -2082,7 +2082,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
             if (scan != null)
             {
                 string serialNum = SerialNumberEdit.Text;
-                scan.ProcessRules(serialNum, ControlList, InputFields.SerialNumberEdit);
+                scan.ProcessRules(serialNum, ControlList, InputFields.SerialNumber);
                 if (OnItemRefresh(e))
                 {
                     SetupPrimaryLocation();
@@ -2216,7 +2216,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 
         protected void LocationInfoLabel_Click(object sender, EventArgs e)
         {
-            isLocationInfoClicked = true;
+            bLocInfoClicked = true;
             IO.Swagger.Model.InventorySearch search = new IO.Swagger.Model.InventorySearch();
             search.Trackby = new Dictionary<string, string>();
             if (m_Item != null)
@@ -2245,7 +2245,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                     search.Trackby.Add(((int)WtTrackbyTypeId.SerialNumber).ToString(), SerialNumberEdit.Text.Trim());
                 }
             }
-            SearchForm searchForm = new SearchForm(m_Site.SiteId, LocationEdit.Text.Trim(), (m_Item == null || m_Item.ItemId <= 0) ? WtObjectType.Location : WtObjectType.LocationInventorySingle, search, true);
+            SearchForm searchForm = new SearchForm(m_Site.SiteId, LocationEdit.Text.Trim(), (m_Item == null || m_Item.ItemId <= 0) ? WtObjectType.Location : WtObjectType.LocationInventory, search, true);
             if (searchForm.ShowDialog() == DialogResult.OK)
             {
                 if (SiteEdit.Text.Length == 0)
@@ -2254,11 +2254,11 @@ namespace Pelmevia.Mobile.PPC.Inventory
                     SiteEdit.Text = ((WtSite)searchForm.SelectedTag).SiteName;
                 }
                 LocationEdit.Text = searchForm.SelectedValue;
-                isLocationInfoClicked = false;
+                bLocInfoClicked = false;
                 LocationEdit_Validating(null, null);
             }
             LocationEdit.Focus();
-            isLocationInfoClicked = false;
+            bLocInfoClicked = false;
         }
 
         protected void ItemInfoLabel_Click(object sender, EventArgs e)
@@ -2296,12 +2296,12 @@ namespace Pelmevia.Mobile.PPC.Inventory
             if (m_Customer != null && m_Customer.CustomerId > 0)
             {
                 nObjectId = m_Customer.CustomerId;
-                nObjectTypeId = (int)WtObjectTypeId.Customer;
+                nObjectTypeId = (int)WtObjectType.Customer;
             }
             else if (m_Supplier != null && m_Supplier.SupplierId > 0)
             {
                 nObjectId = m_Supplier.SupplierId;
-                nObjectTypeId = (int)WtObjectTypeId.Supplier;
+                nObjectTypeId = (int)WtObjectType.Supplier;
             }
 
             SearchForm searchForm = new SearchForm(
@@ -2342,12 +2342,12 @@ namespace Pelmevia.Mobile.PPC.Inventory
             if (m_Customer != null && m_Customer.CustomerId > 0)
             {
                 nObjectId = m_Customer.CustomerId;
-                nObjectTypeId = (int)WtObjectTypeId.Customer;
+                nObjectTypeId = (int)WtObjectType.Customer;
             }
             else if (m_Supplier != null && m_Supplier.SupplierId > 0)
             {
                 nObjectId = m_Supplier.SupplierId;
-                nObjectTypeId = (int)WtObjectTypeId.Supplier;
+                nObjectTypeId = (int)WtObjectType.Supplier;
             }
 
             SearchForm searchForm = new SearchForm(
@@ -2399,12 +2399,12 @@ namespace Pelmevia.Mobile.PPC.Inventory
             if (m_Customer != null && m_Customer.CustomerId > 0)
             {
                 nObjectId = m_Customer.CustomerId;
-                nObjectTypeId = (int)WtObjectTypeId.Customer;
+                nObjectTypeId = (int)WtObjectType.Customer;
             }
             else if (m_Supplier != null && m_Supplier.SupplierId > 0)
             {
                 nObjectId = m_Supplier.SupplierId;
-                nObjectTypeId = (int)WtObjectTypeId.Supplier;
+                nObjectTypeId = (int)WtObjectType.Supplier;
             }
 
             SearchForm searchForm = new SearchForm(
@@ -2656,15 +2656,15 @@ namespace Pelmevia.Mobile.PPC.Inventory
                 bmp = sigCap.RemoveBaseLineFromCapture(bmp);
 
                 OpenNETCF.Drawing.RotationAngle angle;
-                if (sigCap.SigLayout == SignatureCapture.SignatureLayout.Portrait)
+                if (sigCap.SigLayout == SignatureCapture.SignatureLayout.portrait)
                 {
                     angle = OpenNETCF.Drawing.RotationAngle.Clockwise270;
                 }
-                else if (sigCap.SigLayout == SignatureCapture.SignatureLayout.Landscape_Right)
+                else if (sigCap.SigLayout == SignatureCapture.SignatureLayout.reverselandscape)
                 {
                     angle = OpenNETCF.Drawing.RotationAngle.Clockwise90;
                 }
-                else if (sigCap.SigLayout == SignatureCapture.SignatureLayout.Landscape_Left)
+                else if (sigCap.SigLayout == SignatureCapture.SignatureLayout.landscape)
                 {
                     angle = OpenNETCF.Drawing.RotationAngle.Clockwise180;
                 }

@@ -87,7 +87,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
             //we must be logged in if not, it should raise an error
               if(apiResults == null || (apiResults.Data == null && apiResults.Messages == null))
                 throw new Exception(WtLanguageStrings.MOBILEINVENTORY_PPC_CHECKIN_TRANS_ERROR);
-            else if (apiResults.Messages != null && apiResults.Messages.Count > 0 && apiResults.Messages[0].HttpStatusCode != System.Net.HttpStatusCode.OK)
+            else if (apiResults.Messages != null && apiResults.Messages.Count > 0 && apiResults.Messages[0].HttpStatusCode != (int)System.Net.HttpStatusCode.OK)
                 throw new ApiException(apiResults.Messages[0].Message, apiResults.Messages[0].ResultCode); 
             
             return true;
@@ -110,9 +110,9 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
                 throw new Exception(WtLanguageStrings.MOBILEINVENTORY_PPC_CHECKIN_TRANS_ERROR);
             if (apiResults.Messages != null && apiResults.Messages.Count > 0 )
             {
-                if (apiResults.Messages.Any(x => x.HttpStatusCode != System.Net.HttpStatusCode.OK))
+                if (apiResults.Messages.Any(x => x.HttpStatusCode != (int)System.Net.HttpStatusCode.OK))
                 {
-                    throw new ApiException(apiResults.Messages.Where(x => x.HttpStatusCode != System.Net.HttpStatusCode.OK).ToList());
+                    throw new ApiException(apiResults.Messages.Where(x => x.HttpStatusCode != (int)System.Net.HttpStatusCode.OK).ToList());
                 }
                 
             }
