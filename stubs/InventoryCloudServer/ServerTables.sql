@@ -22,3 +22,7 @@ CREATE TABLE server_order_lines (order_line_id int NOT NULL PRIMARY KEY, order_i
 
 -- The last serial number generated for an item with automatic serial numbers.
 CREATE TABLE serial_counters (item_id int NOT NULL PRIMARY KEY, last_number int NOT NULL);
+
+-- What is checked out to a customer or supplier: one row per check-out, the item, the location and stock trackby_id
+-- it left, the quantity still out, the due date and the signature of the check-out (0: none).
+CREATE TABLE checkouts (checkout_id int NOT NULL PRIMARY KEY, item_id int NOT NULL, location_id int NOT NULL, trackby_id int NOT NULL, customer_id int NOT NULL, supplier_id int NOT NULL, quantity float NOT NULL, due_date datetime, signature_id int NOT NULL);
