@@ -64,6 +64,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
             this.ToolsMenuItem.Text = WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_MENU_TOOL;
             this.ToolsMenuItem.MenuItems.Add(new MenuItem(WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_MENU_WORKINGSITES, delegate { ShowScreen(new WorkingSitesForm()); }));
             this.ToolsMenuItem.MenuItems.Add(new MenuItem(WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_MENU_REFRESHCACHE, delegate { Rules.WtSyncRules.GetConsumeDelta(true, true); }));
+            this.ToolsMenuItem.MenuItems.Add(new MenuItem(WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_MENU_DEVICE_INFO, delegate { ShowScreen(new DeviceInfo()); }));
             this.LogOutMenuItem.Text = WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_MENU_LOGOUT;
             this.LogOutMenuItem.Click += new EventHandler(this.LogOutMenuItem_Click);
             this.AboutMenuItem.Text = WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_MENU_ABOUT;
@@ -95,16 +96,17 @@ namespace Pelmevia.Mobile.PPC.Inventory
             ExpandableMenuItem items = new ExpandableMenuItem(WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_ITEMS_TITLE);
             ExpandableMenuItem transactions = new ExpandableMenuItem(WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_TRANSACTIONS_TITLE);
             ExpandableMenuItem audit = new ExpandableMenuItem(WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_AUDIT_TITLE);
-            AddEntry(transactions, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_ADJUST_INVENTORY, WtImage.Adjust, user.CanAdjust, delegate { return new AdjustForm(); });
-            AddEntry(transactions, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_MOVE_INVENTORY, WtImage.Move, user.CanMove, delegate { return new MoveForm(); });
             AddEntry(items, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_NEW_ITEM_INVENTORY, WtImage.NewItem, user.CanNewItem, delegate { return new ItemForm((int)WtFormType.NewItem, 0); });
             AddEntry(items, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_EDIT_ITEM_INVENTORY, WtImage.EditAsset, user.CanEditItem, delegate { using (SearchForm sf = new SearchForm("", WtObjectType.Item, WtFormType.EditItem)) { return sf.ShowDialog() == DialogResult.OK ? new ItemForm((int)WtFormType.EditItem, ((IO.Swagger.Model.ItemMobileSearchModel)sf.SelectedTag).AssetId ?? 0) : null; } });
             AddEntry(transactions, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_ADD_INVENTORY, WtImage.AddQuantity, user.CanAddInventory, delegate { return new AddForm(); });
             AddEntry(transactions, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_BUILD_INVENTORY, WtImage.Assemble, user.CanBuild, delegate { return new BuildForm(); });
+            AddEntry(transactions, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_MOVE_INVENTORY, WtImage.Move, user.CanMove, delegate { return new MoveForm(); });
+            AddEntry(transactions, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_ADJUST_INVENTORY, WtImage.Adjust, user.CanAdjust, delegate { return new AdjustForm(); });
             AddEntry(transactions, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_CHECKIN_INVENTORY, WtImage.CheckIn, user.CanCheckIn, delegate { return new CheckInForm(); });
             AddEntry(transactions, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_QUICK_CHECKIN_INVENTORY, WtImage.QuickCheckIn, user.CanCheckIn, delegate { return new CheckInForm { Quick = true }; });
             AddEntry(transactions, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_CHECKOUT_INVENTORY, WtImage.CheckOut, user.CanCheckOut, delegate { return new CheckOutForm(); });
             AddEntry(transactions, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_QUICK_CHECKOUT_INVENTORY, WtImage.QuickCheckOut, user.CanCheckOut, delegate { return new CheckOutForm { Quick = true }; });
+            AddEntry(transactions, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_STAGE, null, user.CanStage, delegate { return new StageForm(); });
 
             MainMenuList.ClearItems();
             foreach (ExpandableMenuItem group in new ExpandableMenuItem[] { items, transactions, audit })
