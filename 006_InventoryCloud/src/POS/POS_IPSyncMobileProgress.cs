@@ -163,15 +163,15 @@ namespace Pelmevia.Mobile.PPC.Inventory
 
         private void InitialSetupUI()
         {
-            this.Invoke(new EventHandler(UpdateTitleUI), Title);
+            this.Invoke(new EventHandler(UpdateTitleUI), Title, EventArgs.Empty);
         }
 
         public void UpdateProgress()
         {
-            this.progressPercent.Invoke(new EventHandler(UpdateProgressUI), ProgressPercent);
-            this.lblStatus.Invoke(new EventHandler(UpdateLblStatusUI), ProgressText);
-            this.lblConnected.Invoke(new EventHandler(UpdateLblConnectedUI), ConnectionStatus);
-            this.lblOperationName.Invoke(new EventHandler(UpdateLblOperationNameUI), OperationProgressName);
+            this.progressPercent.Invoke(new EventHandler(UpdateProgressUI), ProgressPercent, EventArgs.Empty);
+            this.lblStatus.Invoke(new EventHandler(UpdateLblStatusUI), ProgressText, EventArgs.Empty);
+            this.lblConnected.Invoke(new EventHandler(UpdateLblConnectedUI), ConnectionStatus, EventArgs.Empty);
+            this.lblOperationName.Invoke(new EventHandler(UpdateLblOperationNameUI), OperationProgressName, EventArgs.Empty);
         }
 
         private void UpdateProgressUI(Object sender, EventArgs args)
@@ -201,7 +201,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 
         public void ShowRetry(bool bShow)
         {
-            this.btnRetry.Invoke(new EventHandler(MakeRetryVisible), bShow);
+            this.btnRetry.Invoke(new EventHandler(MakeRetryVisible), bShow, EventArgs.Empty);
         }
 
         private void MakeRetryVisible(Object sender, EventArgs  args)
@@ -211,7 +211,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 
         public void ShowClose(bool bShow)
         {
-            this.btnRetry.Invoke(new EventHandler(MakeCloseVisible), bShow);
+            this.btnRetry.Invoke(new EventHandler(MakeCloseVisible), bShow, EventArgs.Empty);
         }
 
         private void MakeCloseVisible(Object sender, EventArgs args)
@@ -221,7 +221,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 
         public void ShowCancel(bool bShow)
         {
-            this.btnCancel.Invoke(new EventHandler(MakeCancelVisible), bShow);
+            this.btnCancel.Invoke(new EventHandler(MakeCancelVisible), bShow, EventArgs.Empty);
         }
 
         private void MakeCancelVisible(Object sender, EventArgs args)
@@ -231,7 +231,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 
         public void CloseDialog(DialogResult dialogRes)
         {
-            this.Invoke(new EventHandler(DoCloseDialog), dialogRes);
+            this.Invoke(new EventHandler(DoCloseDialog), dialogRes, EventArgs.Empty);
         }
 
         private void DoCloseDialog(Object sender, EventArgs args)
