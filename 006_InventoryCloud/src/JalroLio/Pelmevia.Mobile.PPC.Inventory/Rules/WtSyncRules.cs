@@ -49,6 +49,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
       m_dlgProgress.m_OnCancel = new Action<object>( OnProgressCancel );
       m_updateProgressInfo = new UpdateProgress();
       actionUpdateProgress = new Action<UpdateProgress>( OnProgressUpdate );
+      actionCloseProgress = new Action( OnProgressClose );
     }
 
     #endregion
@@ -935,6 +936,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
               if( dlgResult == DialogResult.Yes )
               {
                 bUpgradeSelected = true;
+                WtPpcUtility.UpgradeDownloaded = new WtSyncRules().DownloadCABFile();
               }
             }
             else if( bShowUpToDateMessage )
@@ -960,7 +962,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
       {
         m_bDownloadDataSuccess = false;
         m_bCancelProgress = false;
-        ThreadPool.QueueUserWorkItem( DownloadCABFileFromServer );
+        m_dlgProgress.Load += delegate { ThreadPool.QueueUserWorkItem( DownloadCABFileFromServer ); };
         m_dlgProgress.ShowDialog();
       }
       catch( Exception ex )
@@ -1070,7 +1072,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
         {
             ShowCancelledStatusOnDialog();
         }
-        else if( actionCloseProgress != null )
+        else if( m_bDownloadDataSuccess && actionCloseProgress != null )
         {
           actionCloseProgress.Invoke();
         }

@@ -85,6 +85,19 @@ namespace Pelmevia.Mobile.PPC.Inventory
         {
             WtMobileUtility.InitializeForm(this);
             BuildMenu();
+            CloseIfUpgradeDownloaded();
+        }
+
+        /// <summary>
+        /// Ends the program with the upgrade result once an app update was downloaded (after a log-on or from a screen).
+        /// </summary>
+        private void CloseIfUpgradeDownloaded()
+        {
+            if (WtPpcUtility.UpgradeDownloaded)
+            {
+                Result = MainFormResult.UpgradeApp;
+                Close();
+            }
         }
 
         /// <summary>
@@ -144,6 +157,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
             if (screen != null)
             {
                 ShowScreen(screen);
+                CloseIfUpgradeDownloaded();
             }
         }
 
@@ -178,6 +192,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                 }
             }
             BuildMenu();
+            CloseIfUpgradeDownloaded();
         }
 
         private void AboutMenuItem_Click(object sender, EventArgs e)

@@ -75,6 +75,12 @@ namespace Pelmevia.Mobile.PPC.Utility
         public static bool PendingTemp { get; set; }
 
         /// <summary>
+        /// Gets or sets whether an app update (the CAB file) was downloaded: the main menu then ends the program with
+        /// the upgrade result.
+        /// </summary>
+        public static bool UpgradeDownloaded { get; set; }
+
+        /// <summary>
         /// Gets or sets the layout of the signature capture.
         /// </summary>
         public static string SignatureLayout { get; set; }
