@@ -153,6 +153,40 @@ namespace InventoryCloud.Tests
             return texts;
         }
 
+        /// <summary>
+        /// Runs action on this thread, answering every message box it shows with the button whose text is sButton
+        /// (e.g. "Yes"); returns the texts of those message boxes in order.
+        /// </summary>
+        public static List<string> AnswerMessageBoxes(string sButton, Action action)
+        {
+            List<string> texts = new List<string>();
+            Timer timer = new Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                foreach (Form form in OpenForms())
+                {
+                    FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                    Button button = form.Controls.OfType<Button>().FirstOrDefault(b => b.Text == sButton);
+                    if (text != null && form.Visible && button != null)
+                    {
+                        texts.Add((string)text.GetValue(form));
+                        button.PerformClick();
+                    }
+                }
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+            return texts;
+        }
+
         /// <summary>Calls a method of target by name, private ones too (e.g. a form's "OKButton_Click").</summary>
         public static object Call(object target, string sMethod, params object[] args)
         {
