@@ -120,10 +120,17 @@ namespace InventoryCloudServer
             get { return Path.Combine(DataFolder, "InventoryCloud.cab"); }
         }
 
-        /// <summary>Size and MD5 (lower-case hex) of the app update file InventoryCloud.cab in the data folder.</summary>
+        /// <summary>
+        /// Size and MD5 (lower-case hex) of the app update file InventoryCloud.cab in the data folder; size 0 when
+        /// there is none (the client reads a bare PelmeviaFileMeta and takes a size of 0 as no update information).
+        /// </summary>
         [ServerPath("batch/get-windows-mobile-app-cab-file-meta-info")]
         object GetCabFileMetaInfo(Call call)
         {
+            if (!File.Exists(CabFile))
+            {
+                return new PelmeviaFileMeta { FileSize = 0, FileCheckSum = "" };
+            }
             byte[] content = ReadCabFile();
             StringBuilder sbChecksum = new StringBuilder();
             using (MD5 md5 = MD5.Create())
