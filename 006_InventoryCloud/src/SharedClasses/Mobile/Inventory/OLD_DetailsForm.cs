@@ -661,7 +661,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                     WtTran trans = new WtTran();
 
                     WtTrackByRules trackbyRules = new WtTrackByRules();
-                    WtTrackByRules.ValidationException valException = WtTrackByRules.ValidationException.None;
+                    WtTrackByRules.ValidationException valException = 0;
                     try
                     {
                         trackbyRules.ProcessTrackBys(WtFormType.Details, m_Item, null, DateCodeEdit.Text.Trim(), SerialNumberEdit.Text.Trim(), LotEdit.Text.Trim(), "", "", "", ref m_TrackbyValueList, trans, ref valException);
@@ -737,7 +737,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                     WtTran trans = new WtTran();
 
                     WtTrackByRules trackbyRules = new WtTrackByRules();
-                    WtTrackByRules.ValidationException valException = WtTrackByRules.ValidationException.None;
+                    WtTrackByRules.ValidationException valException = 0;
                     try
                     {
                         trackbyRules.ProcessTrackBys(WtFormType.Details, m_Item, null, DateCodeEdit.Text.Trim(), SerialNumberEdit.Text.Trim(), LotEdit.Text.Trim(), CustomerEdit.Text.Trim(), SupplierEdit.Text.Trim(), "", ref _TrackbyValueList, m_Trans, ref valException);
