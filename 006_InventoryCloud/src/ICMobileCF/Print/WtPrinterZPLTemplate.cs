@@ -101,10 +101,10 @@ public class WtPrinterZPLTemplate
 
     public void LoadTemplate()
     {
-        string sPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
-        if (!sPath.EndsWith("\\"))
+        string sPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+        if (!sPath.EndsWith(Path.DirectorySeparatorChar.ToString()))
         {
-            sPath += "\\";
+            sPath += Path.DirectorySeparatorChar;
         }
         sPath += m_PrintTemplateFile;
         LoadTemplate(sPath);
