@@ -241,6 +241,8 @@ namespace Pelmevia.Mobile.PPC.Inventory
                 OKButton.Text = WtLanguageStrings.INVENTORY_BUTTON;
                 OK2Button.Text = WtLanguageStrings.TRANS_BUTTON;
                 PrintLabelButton.Text = WtLanguageStrings.MOBILEINVENTORY_PPC_PRINT_LABEL_BTN_CAPTION;
+                foreach (string sColumn in new string[] { WtLanguageStrings.MOBILEINVENTORY_PPC_SEARCH_COLUMNHEADER_ITEM_NUMBER, WtLanguageStrings.MOBILEINVENTORY_PPC_SEARCH_COLUMNHEADER_DESCRIPTION, WtLanguageStrings.MOBILEINVENTORY_PPC_SEARCH_COLUMNHEADER_SITE, WtLanguageStrings.MOBILEINVENTORY_PPC_SEARCH_COLUMNHEADER_LOC, WtLanguageStrings.MOBILEINVENTORY_PPC_SEARCH_COLUMNHEADER_LOT, WtLanguageStrings.MOBILEINVENTORY_PPC_SEARCH_COLUMNHEADER_LICENSE_PLATE_NUMBER, WtLanguageStrings.MOBILEINVENTORY_PPC_SEARCH_COLUMNHEADER_DATE_CODE, WtLanguageStrings.MOBILEINVENTORY_PPC_SEARCH_COLUMNHEADER_SERIAL_NUMBER })
+                    SearchListView.Columns.Add(sColumn, 60, HorizontalAlignment.Left);
             }
             #endregion
 
@@ -610,7 +612,8 @@ namespace Pelmevia.Mobile.PPC.Inventory
                 // 
                 // PrintLabelButton
                 // 
-                this.PrintLabelButton.Location = new System.Drawing.Point(0, 0);
+                this.PrintLabelButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+                this.PrintLabelButton.Location = new System.Drawing.Point(3, 261);
                 this.PrintLabelButton.Name = "PrintLabelButton";
                 this.PrintLabelButton.Size = new System.Drawing.Size(72, 20);
                 this.PrintLabelButton.TabIndex = 3;
@@ -711,6 +714,15 @@ namespace Pelmevia.Mobile.PPC.Inventory
                     {
                         trans.LocationId = loc.LocationId;
                     }
+
+                    // list the item chosen where the filter finds it, and show the results
+                    SearchListView.Items.Clear();
+                    if (m_Item != null && m_Item.ItemId > 0)
+                        SearchListView.Items.Add(new ListViewItem(new string[] { m_Item.ItemNumber, m_Item.ItemDescription, site.SiteName, LocationEdit.Text.Trim(), LotEdit.Text.Trim(), "", DateCodeEdit.Text.Trim(), SerialNumberEdit.Text.Trim() }));
+                    wtFilterCollapse.Collapse();
+                    wtResultsCollapse.Expand();
+                    FilterButton.Visible = true;
+                    PrintLabelButton.Visible = WtPrinterCommand.AllowMobilePrinting;
                 }
                 catch (Exception ex)
                 {
@@ -838,6 +850,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                 zplPrintTemp.SetValue("#ALTERITEMNUMBER#", sAltItemNum);
                 zplPrintTemp.SetValue("#SERIALNO#", sSerialNum);
                 zplPrintTemp.SetValue("#SITE#", sSite);
+                zplPrintTemp.SetValue("#LOCATION#", sLocation);
                 zplPrintTemp.SetValue("#LOT#", sLot);
                 zplPrintTemp.SetValue("#PALLET#", sPallet);
                 zplPrintTemp.SetValue("#DATECODE#", sDateCode);
