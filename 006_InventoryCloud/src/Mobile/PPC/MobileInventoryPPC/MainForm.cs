@@ -106,6 +106,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
             AddEntry(transactions, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_CHECKOUT_INVENTORY, WtImage.CheckOut, user.CanCheckOut, delegate { return new CheckOutForm(); });
             AddEntry(transactions, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_QUICK_CHECKOUT_INVENTORY, WtImage.QuickCheckOut, user.CanCheckOut, delegate { return new CheckOutForm { Quick = true }; });
             AddEntry(transactions, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_RECEIVE_INVENTORY, WtImage.Receive, user.CanReceive, delegate { return new ReceiveForm(); });
+            AddEntry(items, WtLanguageStrings.MOBILEINVENTORY_PPC_PRINT_LABEL_BTN_CAPTION, WtImage.Printer, user.CanDetails && WtPrinterCommand.AllowMobilePrinting, delegate { return new OLD_DetailsForm(); });
 
             MainMenuList.ClearItems();
             foreach (ExpandableMenuItem group in new ExpandableMenuItem[] { items, transactions, audit })
