@@ -29,6 +29,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
         protected WtSite m_ToSite = new WtSite();
 
         bool m_bRendering = false;
+        bool m_processing = false;
         protected WtFormType m_InventoryFormType;
 
         protected Dictionary<int, string> m_TrackbyValueList = new Dictionary<int, string>();
@@ -2684,7 +2685,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                 }
             }
 
-            SearchForm frmSearch = new SearchForm(this.SiteEdit.Text.Trim(), (m_Item != null && m_Item.ItemId > 0 ? WtObjectType.SiteByItem : WtObjectType.Site), Query);
+            SearchForm frmSearch = new SearchForm(this.SiteEdit.Text.Trim(), (m_Item != null && m_Item.ItemId > 0 ? WtObjectType.SiteInventory : WtObjectType.Site), Query);
             if (frmSearch.ShowDialog() == DialogResult.OK)
             {
                 this.SiteEdit.Text = frmSearch.SelectedValue;
@@ -2727,7 +2728,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                 }
             }
 
-            SearchForm frmSearch = new SearchForm(m_Site.SiteId, this.LocationEdit.Text.Trim(), (m_Item != null && m_Item.ItemId > 0 ? WtObjectType.LocationByItem : WtObjectType.Location), Query, false);
+            SearchForm frmSearch = new SearchForm(m_Site.SiteId, this.LocationEdit.Text.Trim(), (m_Item != null && m_Item.ItemId > 0 ? WtObjectType.LocationInventory : WtObjectType.Location), Query, false);
             if (frmSearch.ShowDialog() == DialogResult.OK)
             {
                 if (this.SiteEdit.Text.Length == 0)
