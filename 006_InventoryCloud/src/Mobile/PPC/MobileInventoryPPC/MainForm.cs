@@ -95,6 +95,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
             ExpandableMenuItem items = new ExpandableMenuItem(WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_ITEMS_TITLE);
             ExpandableMenuItem transactions = new ExpandableMenuItem(WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_TRANSACTIONS_TITLE);
             ExpandableMenuItem audit = new ExpandableMenuItem(WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_AUDIT_TITLE);
+            AddEntry(transactions, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_REMOVE_INVENTORY, WtImage.Dispose, user.CanRemove, delegate { return new RemoveForm(); });
 
             MainMenuList.ClearItems();
             foreach (ExpandableMenuItem group in new ExpandableMenuItem[] { items, transactions, audit })
