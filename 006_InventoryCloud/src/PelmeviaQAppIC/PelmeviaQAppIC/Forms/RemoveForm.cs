@@ -1189,7 +1189,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 
                             // build temp kit table
                             WtKitRules.BuildTempKit(sqlTrans,
-                                this.m_Item.ItemId,
+                                this.m_Kit.ItemId,
                                 iNumOfKit.ToString());
 
                             List<string> sNewSerialNumberList = new List<string>();                            
