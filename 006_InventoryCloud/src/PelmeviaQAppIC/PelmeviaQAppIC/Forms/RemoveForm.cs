@@ -1292,6 +1292,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                         }
                     }
 
+                    remRule = new WtRemoveRules();
                     remRule.AddPendingRemove(this.m_Item.ItemId,
                            new Dictionary<int, string>(), // record list
                            iCustomerDetailId,
