@@ -107,6 +107,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
             AddEntry(transactions, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_QUICK_CHECKOUT_INVENTORY, WtImage.QuickCheckOut, user.CanCheckOut, delegate { return new CheckOutForm { Quick = true }; });
             AddEntry(transactions, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_RECEIVE_INVENTORY, WtImage.Receive, user.CanReceive, delegate { return new ReceiveForm(); });
             AddEntry(items, WtLanguageStrings.MOBILEINVENTORY_PPC_PRINT_LABEL_BTN_CAPTION, WtImage.Printer, user.CanDetails && WtPrinterCommand.AllowMobilePrinting, delegate { return new OLD_DetailsForm(); });
+            AddEntry(transactions, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_REMOVE_INVENTORY, WtImage.Dispose, user.CanRemove, delegate { return new RemoveForm(); });
 
             MainMenuList.ClearItems();
             foreach (ExpandableMenuItem group in new ExpandableMenuItem[] { items, transactions, audit })

@@ -29,6 +29,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
         protected WtSite m_ToSite = new WtSite();
 
         bool m_bRendering = false;
+        bool m_processing = false;
         protected WtFormType m_InventoryFormType;
 
         protected Dictionary<int, string> m_TrackbyValueList = new Dictionary<int, string>();
@@ -1188,7 +1189,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 
                             // build temp kit table
                             WtKitRules.BuildTempKit(sqlTrans,
-                                this.m_Item.ItemId,
+                                this.m_Kit.ItemId,
                                 iNumOfKit.ToString());
 
                             List<string> sNewSerialNumberList = new List<string>();                            
@@ -1291,6 +1292,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                         }
                     }
 
+                    remRule = new WtRemoveRules();
                     remRule.AddPendingRemove(this.m_Item.ItemId,
                            new Dictionary<int, string>(), // record list
                            iCustomerDetailId,
@@ -2684,7 +2686,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                 }
             }
 
-            SearchForm frmSearch = new SearchForm(this.SiteEdit.Text.Trim(), (m_Item != null && m_Item.ItemId > 0 ? WtObjectType.SiteByItem : WtObjectType.Site), Query);
+            SearchForm frmSearch = new SearchForm(this.SiteEdit.Text.Trim(), (m_Item != null && m_Item.ItemId > 0 ? WtObjectType.SiteInventory : WtObjectType.Site), Query);
             if (frmSearch.ShowDialog() == DialogResult.OK)
             {
                 this.SiteEdit.Text = frmSearch.SelectedValue;
@@ -2727,7 +2729,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                 }
             }
 
-            SearchForm frmSearch = new SearchForm(m_Site.SiteId, this.LocationEdit.Text.Trim(), (m_Item != null && m_Item.ItemId > 0 ? WtObjectType.LocationByItem : WtObjectType.Location), Query, false);
+            SearchForm frmSearch = new SearchForm(m_Site.SiteId, this.LocationEdit.Text.Trim(), (m_Item != null && m_Item.ItemId > 0 ? WtObjectType.LocationInventory : WtObjectType.Location), Query, false);
             if (frmSearch.ShowDialog() == DialogResult.OK)
             {
                 if (this.SiteEdit.Text.Length == 0)
