@@ -185,7 +185,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
             try
             {
                 tLabel.Field = sFieldCode;
-                if (tLabel.Retrieve(WtPpcUtility.cn))
+                if (tLabel.Retrieve(WtPpcUtility.cn, null))
                 {
                     SetObjText(tLabel.Label, ref ctrl, tLabel.Required);
                 }
@@ -748,7 +748,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                     }
 
                     //disable inventory button if kit item
-                    if (m_Item.ItemTypeId == (int)WtItemTypeId.Kit)
+                    if (m_Item.ItemTypeId == (int)WtItemType.Kit)
                     {
                         InventoryButton.Visible = false;
                     }
