@@ -100,6 +100,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
             AddEntry(items, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_NEW_ITEM_INVENTORY, WtImage.NewItem, user.CanNewItem, delegate { return new ItemForm((int)WtFormType.NewItem, 0); });
             AddEntry(items, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_EDIT_ITEM_INVENTORY, WtImage.EditAsset, user.CanEditItem, delegate { using (SearchForm sf = new SearchForm("", WtObjectType.Item, WtFormType.EditItem)) { return sf.ShowDialog() == DialogResult.OK ? new ItemForm((int)WtFormType.EditItem, ((IO.Swagger.Model.ItemMobileSearchModel)sf.SelectedTag).AssetId ?? 0) : null; } });
             AddEntry(transactions, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_ADD_INVENTORY, WtImage.AddQuantity, user.CanAddInventory, delegate { return new AddForm(); });
+            AddEntry(items, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_DETAILS_INVENTORY, WtImage.Details, user.CanDetails, delegate { return new DetailsForm_Filter(); });
 
             MainMenuList.ClearItems();
             foreach (ExpandableMenuItem group in new ExpandableMenuItem[] { items, transactions, audit })
