@@ -235,7 +235,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                 m_searchResults = WtTranRules.SearchTransactions(m_Search);
                 PopulateListView();
 
-                if (m_searchResults.Count > 0)
+                if (m_searchResults.Count >= WtPpcUtility.MaxQuerySize)
                 {
                     NextButton.Enabled = true;
                     NextButton.Visible = true;
