@@ -100,6 +100,12 @@ namespace Pelmevia.Mobile.PPC.Inventory
             AddEntry(items, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_NEW_ITEM_INVENTORY, WtImage.NewItem, user.CanNewItem, delegate { return new ItemForm((int)WtFormType.NewItem, 0); });
             AddEntry(items, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_EDIT_ITEM_INVENTORY, WtImage.EditAsset, user.CanEditItem, delegate { using (SearchForm sf = new SearchForm("", WtObjectType.Item, WtFormType.EditItem)) { return sf.ShowDialog() == DialogResult.OK ? new ItemForm((int)WtFormType.EditItem, ((IO.Swagger.Model.ItemMobileSearchModel)sf.SelectedTag).AssetId ?? 0) : null; } });
             AddEntry(transactions, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_ADD_INVENTORY, WtImage.AddQuantity, user.CanAddInventory, delegate { return new AddForm(); });
+            AddEntry(transactions, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_BUILD_INVENTORY, WtImage.Assemble, user.CanBuild, delegate { return new BuildForm(); });
+            AddEntry(transactions, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_CHECKIN_INVENTORY, WtImage.CheckIn, user.CanCheckIn, delegate { return new CheckInForm(); });
+            AddEntry(transactions, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_QUICK_CHECKIN_INVENTORY, WtImage.QuickCheckIn, user.CanCheckIn, delegate { return new CheckInForm { Quick = true }; });
+            AddEntry(transactions, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_CHECKOUT_INVENTORY, WtImage.CheckOut, user.CanCheckOut, delegate { return new CheckOutForm(); });
+            AddEntry(transactions, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_QUICK_CHECKOUT_INVENTORY, WtImage.QuickCheckOut, user.CanCheckOut, delegate { return new CheckOutForm { Quick = true }; });
+            AddEntry(transactions, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_REMOVE_INVENTORY, WtImage.Dispose, user.CanRemove, delegate { return new RemoveForm(); });
             AddEntry(items, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_DETAILS_INVENTORY, WtImage.Details, user.CanDetails, delegate { return new DetailsForm_Filter(); });
 
             MainMenuList.ClearItems();
