@@ -115,7 +115,7 @@ namespace InventoryCloud.Tests
             using (LoggedOnProgram program = new LoggedOnProgram())
             {
                 List<string> done = AddWidgets(5);
-                done.AddRange(AdjustWidgetsDown(2));
+                done.AddRange(RemoveWidgets(2));
                 Assert.Empty(done);
                 List<string> rows = null;
                 bool bNext = true;
@@ -133,7 +133,7 @@ namespace InventoryCloud.Tests
                 });
 
                 Assert.Empty(messages);
-                Assert.Equal(new[] { "Adjust Out 2 Main Warehouse A-01", "Add 5 Main Warehouse A-02" }, rows);
+                Assert.Equal(new[] { "Remove 2 Main Warehouse A-01", "Add 5 Main Warehouse A-02" }, rows);
                 Assert.False(bNext);
                 Assert.False(bBack);
             }
@@ -293,26 +293,22 @@ namespace InventoryCloud.Tests
             return messages;
         }
 
-        /// <summary>Takes WIDGET-100 away at Main Warehouse / A-01 through AdjustForm (adjust down, DAMAGED); the messages shown.</summary>
-        static List<string> AdjustWidgetsDown(int nQuantity)
+        /// <summary>Removes WIDGET-100 at its primary location, Main Warehouse / A-01, through RemoveForm; the messages shown.</summary>
+        static List<string> RemoveWidgets(int nQuantity)
         {
             List<string> messages = null;
-            AdjustForm adjust = new AdjustForm();
-            TestSupport.WhenShown<AdjustForm>(form =>
+            RemoveForm remove = new RemoveForm();
+            TestSupport.WhenShown<RemoveForm>(form =>
             {
                 messages = TestSupport.CloseMessageBoxes(() =>
                 {
                     Enter(form, "ItemEdit", "WIDGET-100");
-                    Enter(form, "SiteEdit", "Main Warehouse");
-                    Enter(form, "LocationEdit", "A-01");
-                    TestSupport.Field<ComboBox>(form, "ComputationInfoLabel").SelectedIndex = 1;
-                    Enter(form, "ReasonEdit", "DAMAGED");
                     Enter(form, "QuantityEdit", nQuantity.ToString());
                     TestSupport.Click(form, "OKButton_Click");
                 });
                 TestSupport.Click(form, "CloseButton_Click");
-            }, () => adjust.ShowDialog());
-            adjust.Dispose();
+            }, () => remove.ShowDialog());
+            remove.Dispose();
             return messages;
         }
     }
