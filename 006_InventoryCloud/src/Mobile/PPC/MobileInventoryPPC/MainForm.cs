@@ -111,10 +111,14 @@ namespace Pelmevia.Mobile.PPC.Inventory
             ExpandableMenuItem audit = new ExpandableMenuItem(WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_AUDIT_TITLE);
             AddEntry(items, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_NEW_ITEM_INVENTORY, WtImage.NewItem, user.CanNewItem, delegate { return new ItemForm((int)WtFormType.NewItem, 0); });
             AddEntry(items, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_EDIT_ITEM_INVENTORY, WtImage.EditAsset, user.CanEditItem, delegate { using (SearchForm sf = new SearchForm("", WtObjectType.Item, WtFormType.EditItem)) { return sf.ShowDialog() == DialogResult.OK ? new ItemForm((int)WtFormType.EditItem, ((IO.Swagger.Model.ItemMobileSearchModel)sf.SelectedTag).AssetId ?? 0) : null; } });
+            AddEntry(items, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_DETAILS_INVENTORY, WtImage.Details, user.CanDetails, delegate { return new DetailsForm_Filter(); });
+            AddEntry(items, WtLanguageStrings.MOBILEINVENTORY_PPC_PRINT_LABEL_BTN_CAPTION, WtImage.Printer, user.CanDetails && WtPrinterCommand.AllowMobilePrinting, delegate { return new OLD_DetailsForm(); });
             AddEntry(transactions, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_ADD_INVENTORY, WtImage.AddQuantity, user.CanAddInventory, delegate { return new AddForm(); });
+            AddEntry(transactions, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_REMOVE_INVENTORY, WtImage.Dispose, user.CanRemove, delegate { return new RemoveForm(); });
             AddEntry(transactions, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_BUILD_INVENTORY, WtImage.Assemble, user.CanBuild, delegate { return new BuildForm(); });
             AddEntry(transactions, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_MOVE_INVENTORY, WtImage.Move, user.CanMove, delegate { return new MoveForm(); });
             AddEntry(transactions, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_ADJUST_INVENTORY, WtImage.Adjust, user.CanAdjust, delegate { return new AdjustForm(); });
+            AddEntry(transactions, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_RECEIVE_INVENTORY, WtImage.Receive, user.CanReceive, delegate { return new ReceiveForm(); });
             AddEntry(transactions, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_CHECKIN_INVENTORY, WtImage.CheckIn, user.CanCheckIn, delegate { return new CheckInForm(); });
             AddEntry(transactions, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_QUICK_CHECKIN_INVENTORY, WtImage.QuickCheckIn, user.CanCheckIn, delegate { return new CheckInForm { Quick = true }; });
             AddEntry(transactions, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_CHECKOUT_INVENTORY, WtImage.CheckOut, user.CanCheckOut, delegate { return new CheckOutForm(); });
