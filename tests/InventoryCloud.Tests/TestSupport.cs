@@ -24,8 +24,8 @@ namespace InventoryCloud.Tests
     /// </summary>
     public sealed class LoggedOnProgram : IDisposable
     {
-        /// <summary>Starts the server and logs on as sUser.</summary>
-        public LoggedOnProgram(string sUser = "admin", string sPassword = "admin")
+        /// <summary>Starts the server and, unless bLogOn is false, logs on as sUser.</summary>
+        public LoggedOnProgram(string sUser = "admin", string sPassword = "admin", bool bLogOn = true)
         {
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
@@ -38,6 +38,10 @@ namespace InventoryCloud.Tests
             Directory.CreateDirectory(AppFolder);
             WtPpcUtility.AppPath = AppFolder + Path.DirectorySeparatorChar;
             WtConfigData.CreateAppConfigFileIfNeeded();
+            if (!bLogOn)
+            {
+                return;
+            }
 
             MobileApi.ServerUrl = Server.Url;
             Assert.True(MobileApi.Login(sUser, sPassword));
@@ -134,6 +138,40 @@ namespace InventoryCloud.Tests
                     {
                         texts.Add((string)text.GetValue(form));
                         form.Close();
+                    }
+                }
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+            return texts;
+        }
+
+        /// <summary>
+        /// Runs action on this thread, answering every message box it shows with the button whose text is sButton
+        /// (e.g. "Yes"); returns the texts of those message boxes in order.
+        /// </summary>
+        public static List<string> AnswerMessageBoxes(string sButton, Action action)
+        {
+            List<string> texts = new List<string>();
+            Timer timer = new Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                foreach (Form form in OpenForms())
+                {
+                    FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                    Button button = form.Controls.OfType<Button>().FirstOrDefault(b => b.Text == sButton);
+                    if (text != null && form.Visible && button != null)
+                    {
+                        texts.Add((string)text.GetValue(form));
+                        button.PerformClick();
                     }
                 }
             };

@@ -117,6 +117,10 @@ namespace Pelmevia.Mobile.PPC.Utility
         Stage = 10206,
         Move = 10207,
         SendMobileData = 10208,
+        TransferPallet = 10209,
+        ReceivePallet = 10210,
+        ShipPallet = 10211,
+        TransferReceivable = 10212,
         Receive = 10213,
         Ship = 10214,
         Details = 10215,
@@ -179,6 +183,7 @@ namespace Pelmevia.Mobile.PPC.Utility
         Date = 6,
         Time = 7,
         PickList = 8,
+        GL = 9,
         Operator = 10,
         ExtendedText = 11
     }

@@ -1,28 +1,55 @@
+using System;
+using System.IO;
+using System.Text;
+
 namespace Pelmevia.Mobile.PPC
 {
     /// <summary>
-    /// The mobile label printer as the screens reach it: whether mobile printing is allowed, and the printer
-    /// driver's connect, print and disconnect (the driver without a printer, WtPrinterCommandNoPrinter).
+    /// The mobile printer the screens print receipts and labels on: a ZPL printer reached on the serial port named by
+    /// the setting PRINTER_PORT (an environment variable: e.g. COM5: on the device, /dev/rfcomm0, or the printer
+    /// stand-in's port). Printing is offered only when a port is set; with no port, or none answering, connecting fails.
     /// </summary>
     public static class WtPrinterCommand
     {
-        private static IWtPrinterCommand m_Printer = new WtPrinterCommandNoPrinter();
+        private static Stream m_Port;
 
-        public static bool AllowMobilePrinting { get; set; }
+        /// <summary>
+        /// Gets whether the screens offer printing (a printer port is set).
+        /// </summary>
+        public static bool AllowMobilePrinting
+        {
+            get { return !String.IsNullOrEmpty(Environment.GetEnvironmentVariable("PRINTER_PORT")); }
+        }
 
+        /// <summary>
+        /// Opens the printer's port; the printer id, 0 when none could be connected.
+        /// </summary>
         public static int ConnectPrinter()
         {
-            return m_Printer.ConnectPrinter();
+            try
+            {
+                m_Port = new FileStream(Environment.GetEnvironmentVariable("PRINTER_PORT"), FileMode.Open, FileAccess.Write);
+                return 1;
+            }
+            catch (Exception)
+            {
+                return 0;
+            }
         }
 
-        public static int DisconnectPrinter()
+        public static void DisconnectPrinter()
         {
-            return m_Printer.DisconnectPrinter();
+            m_Port.Close();
         }
 
-        public static int PrintWString(string sData, int nLen)
+        /// <summary>
+        /// Sends the first nLen characters of sData to the printer.
+        /// </summary>
+        public static void PrintWString(string sData, int nLen)
         {
-            return m_Printer.PrintWString(sData, nLen);
+            byte[] data = Encoding.ASCII.GetBytes(sData.Substring(0, nLen));
+            m_Port.Write(data, 0, data.Length);
+            m_Port.Flush();
         }
     }
 }

@@ -75,6 +75,12 @@ namespace Pelmevia.Mobile.PPC.Utility
         public static bool PendingTemp { get; set; }
 
         /// <summary>
+        /// Gets or sets whether an app update (the CAB file) was downloaded: the main menu then ends the program with
+        /// the upgrade result.
+        /// </summary>
+        public static bool UpgradeDownloaded { get; set; }
+
+        /// <summary>
         /// Gets or sets the layout of the signature capture.
         /// </summary>
         public static string SignatureLayout { get; set; }
@@ -254,13 +260,13 @@ namespace Pelmevia.Mobile.PPC.Utility
         }
 
         /// <summary>
-        /// Reads the single row of the parms table.
+        /// Reads the single row of the parms table, on a connection of its own (the background sync reads it too).
         /// </summary>
         public static WtParms RetriveParmsRecord()
         {
             WtParms parms = new WtParms();
             parms.ShouldThrowRetrieveError = false;
-            parms.Retrieve(cn, null);
+            parms.Retrieve();
             return parms;
         }
 
@@ -475,8 +481,8 @@ namespace Pelmevia.Mobile.PPC.Utility
 
         /// <summary>
         /// Shows the serial number, lot and date code fields only when the item is tracked by them, and lays
-        /// the visible fields below the anchor out one row after another from the row after the anchor (the
-        /// fields at or above the anchor stay where they are).
+        /// the visible fields out one row after another from the anchor (the place of the first field laid out;
+        /// the fields above it stay where they are).
         /// </summary>
         public static void SetTrackByFieldVisAndLoc(Point anchor, List<WtControl> ctrlList, int nFormType, WtItem item)
         {
@@ -507,17 +513,21 @@ namespace Pelmevia.Mobile.PPC.Utility
                     ctl.CtlEnabled = false;
                     continue;
                 }
-                if (!ctl.CtlEnabled && nTrackbyTypeId == 0 || ctl.ControlObj.Top <= nAnchorTop)
+                if (!ctl.CtlEnabled && nTrackbyTypeId == 0)
                 {
                     continue;
                 }
-                anchor.Y += nRowHeight;
-                anchorLabel.Y += nRowHeight;
+                if (ctl.ControlObj.Top < nAnchorTop)
+                {
+                    continue;
+                }
                 if (ctl.LabelControlObj != null)
                 {
                     anchorLabel.X = ctl.LabelControlObj.Left;
                 }
                 AnchorControl(ctl, new Point(ctl.ControlObj.Left, anchor.Y), anchorLabel);
+                anchor.Y += nRowHeight;
+                anchorLabel.Y += nRowHeight;
             }
         }
 
