@@ -769,7 +769,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
         private void RepositionControls(WtItem item)
         {
             Point startPos = panel1.Location;
-            startPos.Y = startPos.Y;
+            startPos.Y = SiteEdit.Top;
             startPos.X = ItemEdit.Location.X;
             WtPpcUtility.SetTrackByFieldVisAndLoc(startPos, ControlList, 10213, item);
         }
