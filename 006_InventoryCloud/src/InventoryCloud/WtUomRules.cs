@@ -44,7 +44,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
                     poUom.UomId = poUomResults.GetValueAsInt("uom_id", liCount);
                     poUom.UomName = poUomResults.GetValueAsString("uom_name", liCount);
                     poUom.UomAbbreviation = poUomResults.GetValueAsString("uom_abbreviation", liCount);
-                    poUom.Discrete = Convert.ToBoolean(poUomResults.GetValueAsString("uom_discrete", liCount));
+                    poUom.Discrete = poUomResults.GetValueAsBool("uom_discrete", liCount);
                     poUom.UomConversion = poUomResults.GetValueAsDecimal("uom_conversion_factor", liCount);
                     poUom.AssociatedId = poUomResults.GetValueAsInt(associatedUomId, liCount);
                     poUom.AssociatedName = poUomResults.GetValueAsString(associatedUomName, liCount);
@@ -85,12 +85,12 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
                     poUom.UomId = poUomResults.GetValueAsInt("uom_id", liCount);
                     poUom.UomName = poUomResults.GetValueAsString("uom_name", liCount);
                     poUom.UomAbbreviation = poUomResults.GetValueAsString("uom_abbreviation", liCount);
-                    poUom.Discrete = Convert.ToBoolean(poUomResults.GetValueAsString("uom_discrete", liCount));
+                    poUom.Discrete = poUomResults.GetValueAsBool("uom_discrete", liCount);
                     poUom.UomConversion = poUomResults.GetValueAsDecimal("uom_conversion_factor", liCount);
                     poUom.AssociatedId = poUomResults.GetValueAsInt(associatedUomId, liCount);
                     poUom.AssociatedName = poUomResults.GetValueAsString(associatedUomName, liCount);
                     poUom.AssociatedAbbreviation = poUomResults.GetValueAsString(associatedUomAbbreviation, liCount);
-                    poUom.AssociatedDiscrete = Convert.ToBoolean(poUomResults.GetValueAsString(associatedUomDiscrete, liCount));
+                    poUom.AssociatedDiscrete = poUomResults.GetValueAsBool(associatedUomDiscrete, liCount);
                     poUomModel.Add(poUom);
                 }
             }
