@@ -436,7 +436,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
                 order.AddKeyField("order_number");
                 order.OrderNumber = orderNumber;
                 order.AddKeyField("order_type_id");
-                order.OrderTypeId = (int)WtOrderTypeEnum.Purchase_Order;
+                order.OrderTypeId = (int)WtOrderType.Purchase;
                 if (order.Retrieve(WtPpcUtility.cn, trans))
                 {
                     return order;
@@ -542,7 +542,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
             tran.ItemId = m_Trans.ItemId;
             tran.LocationId = m_Trans.LocationId;
             tran.TransDate = System.DateTime.Now;
-            tran.TransType = (int)WtTranTypeEnum.ReceiveWithBreakDown;
+            tran.TransType = (int)IO.Swagger.Model.WtTransType.Receive;
             tran.Quantity = m_Trans.Quantity;
             tran.CustomerId = 0;
             tran.SupplierId = 0;
