@@ -1691,32 +1691,32 @@ namespace Pelmevia.Mobile.PPC.Inventory
 
       private void SiteEdit_GotFocus(object sender, EventArgs e)
       {
-         Set_gnCurrentControl((int)ShipFormControls.Site);
+         Set_gnCurrentControl((int)ShipFormControls.Location);
       }
 
       private void LocationEdit_GotFocus(object sender, EventArgs e)
       {
-         Set_gnCurrentControl((int)ShipFormControls.Location);
+         Set_gnCurrentControl((int)ShipFormControls.DateCode);
       }
 
       private void SerialNumberEdit_GotFocus(object sender, EventArgs e)
       {
-         Set_gnCurrentControl((int)ShipFormControls.DateCode);
+         Set_gnCurrentControl((int)ShipFormControls.Pallet);
       }
 
       private void LotEdit_GotFocus(object sender, EventArgs e)
       {
-         Set_gnCurrentControl((int)ShipFormControls.Pallet);
+         Set_gnCurrentControl((int)ShipFormControls.Lot);
       }
 
       private void DateCodeEdit_GotFocus(object sender, EventArgs e)
       {
-         Set_gnCurrentControl((int)ShipFormControls.Lot);
+         Set_gnCurrentControl((int)ShipFormControls.Serial);
       }
 
       private void QuantityEdit_GotFocus(object sender, EventArgs e)
       {
-         Set_gnCurrentControl((int)ShipFormControls.Serial);
+         Set_gnCurrentControl((int)ShipFormControls.Qty);
       }
 
       protected void LabelClick(object sender, EventArgs e)
