@@ -96,6 +96,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
             ExpandableMenuItem transactions = new ExpandableMenuItem(WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_TRANSACTIONS_TITLE);
             ExpandableMenuItem audit = new ExpandableMenuItem(WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_AUDIT_TITLE);
             AddEntry(transactions, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_ADJUST_INVENTORY, WtImage.Adjust, user.CanAdjust, delegate { return new AdjustForm(); });
+            AddEntry(transactions, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_SHIP_INVENTORY, WtImage.Ship, user.CanShip, delegate { return new ShipForm(); });
 
             MainMenuList.ClearItems();
             foreach (ExpandableMenuItem group in new ExpandableMenuItem[] { items, transactions, audit })
