@@ -146,3 +146,8 @@ INSERT INTO server_orders (order_id, order_type_id, order_number, order_status_i
 INSERT INTO server_order_lines (order_line_id, order_id, item_id, quantity_requested, quantity_complete, uom_id, kit_order_line_id, item_price) VALUES (4, 2, 1, 10, 0, 1, 0, 4);
 INSERT INTO server_order_lines (order_line_id, order_id, item_id, quantity_requested, quantity_complete, uom_id, kit_order_line_id, item_price) VALUES (5, 2, 4, 5, 0, 1, 0, 6);
 INSERT INTO server_order_lines (order_line_id, order_id, item_id, quantity_requested, quantity_complete, uom_id, kit_order_line_id, item_price) VALUES (6, 2, 2, 1, 0, 1, 0, 129);
+-- Pick order SO-2002 for Jones Builders: one KIT-500, its own line (kit_order_line_id = itself) and its components' lines
+INSERT INTO server_orders (order_id, order_type_id, order_number, order_status_id, order_priority_id, supplier_id, customer_id, date_due) VALUES (3, 8, 'SO-2002', 2, 1, 0, 2, '2027-01-25 00:00:00');
+INSERT INTO server_order_lines (order_line_id, order_id, item_id, quantity_requested, quantity_complete, uom_id, kit_order_line_id, item_price) VALUES (7, 3, 5, 1, 0, 1, 7, 15);
+INSERT INTO server_order_lines (order_line_id, order_id, item_id, quantity_requested, quantity_complete, uom_id, kit_order_line_id, item_price) VALUES (8, 3, 1, 2, 0, 1, 7, 0);
+INSERT INTO server_order_lines (order_line_id, order_id, item_id, quantity_requested, quantity_complete, uom_id, kit_order_line_id, item_price) VALUES (9, 3, 7, 1, 0, 1, 7, 0);
