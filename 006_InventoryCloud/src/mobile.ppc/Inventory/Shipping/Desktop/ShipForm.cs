@@ -976,9 +976,9 @@ namespace Pelmevia.Mobile.PPC.Inventory
       #region TOP LEVEL BUTTONS EVENTS
       protected override void ClickCancelButton()
       {
+         Close();
          WtShipRules.DeleteOrderInfo(0);
          MobileApi.ReplaceDb();
-         Close();
       }
 
       private void CloseButton_Click(object sender, EventArgs e)
