@@ -43,7 +43,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
                 m_tb.Add(kvp.Key.ToString(), kvp.Value);
             }
             m_OrderLineId = orderLineId;
-            m_Trans = new WtTran { LocationId = tran.LocationId, Quantity = tran.Quantity, TrackbyId = tran.TrackbyId, OtherId = tran.OtherId };
+            m_Trans = tran.Clone();
             m_Trans.OrderId = order.OrderId;
             m_Trans.ItemId = item.ItemId;
 
