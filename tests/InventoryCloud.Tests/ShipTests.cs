@@ -93,7 +93,7 @@ namespace InventoryCloud.Tests
         [Fact]
         public void AnItemNotOnTheOrderIsRefused()
         {
-            using (LoggedOnProgram program = new LoggedOnProgram())
+            using (new LoggedOnProgram())
             {
                 List<string> messages = null;
                 bool bKeptInField = false;
@@ -159,7 +159,7 @@ namespace InventoryCloud.Tests
                     }));
 
                 Assert.Equal(new[] { "The kit KIT-500 is completed.\nDo you want to commit kit? Click OK to commit kit otherwise click Cancel." }, messages);
-                Assert.Single(log.ToString().Split('\n').Where(line => line.Contains("itempickpackshiporder/pick-order -> 200")));
+                Assert.Single(log.ToString().Split('\n'), line => line.Contains("itempickpackshiporder/pick-order -> 200"));
                 Assert.Equal(98, program.OnHand(1, 1));
                 Assert.Equal(499, program.OnHand(7, 1));
                 Assert.Equal(new[] { 1d, 2d, 1d }, PickedOnServer(program, 3));
