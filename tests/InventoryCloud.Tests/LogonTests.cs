@@ -94,7 +94,7 @@ namespace InventoryCloud.Tests
                 program.Server.Query("DELETE FROM customers WHERE customer_number = 'CUST-002'");
 
                 Assert.Empty(LogOn(new Logon(), program.Server.Url, "admin", "admin"));
-                ((Thread)typeof(WtSyncRules).GetField("workerThread", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null)).Join();
+                LoggedOnProgram.JoinBackgroundSync();
 
                 Assert.Equal(firstDownload, WtConfigData.LastDownload);
                 Assert.Equal(1, Select("count(*)", "customers", "customer_number = 'CUST-777'").GetValueAsInt(0, 0));

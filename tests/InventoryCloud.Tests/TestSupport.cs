@@ -7,10 +7,12 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+
 using System.Windows.Forms;
 using IO.Swagger.Api;
 using IO.Swagger.Model;
 using Pelmevia.Mobile.PPC.Inventory;
+using Pelmevia.Mobile.PPC.Inventory.Rules;
 using Pelmevia.Mobile.PPC.Utility;
 using Xunit;
 
@@ -64,6 +66,16 @@ namespace InventoryCloud.Tests
         /// <summary>The program's folder (WtPpcUtility.AppPath): AppConfig.xml and Database\InventoryCloud.sdf.</summary>
         public string AppFolder { get; private set; }
 
+        /// <summary>Waits for the delta sync a log-on starts in the background (WtSyncRules.HiddenDownload) to end.</summary>
+        public static void JoinBackgroundSync()
+        {
+            System.Threading.Thread worker = (System.Threading.Thread)typeof(WtSyncRules).GetField("workerThread", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            if (worker != null)
+            {
+                worker.Join();
+            }
+        }
+
         /// <summary>The server's quantity on hand of an item at a location (all track-by values).</summary>
         public double OnHand(int nItemId, int nLocationId)
         {
@@ -72,6 +84,7 @@ namespace InventoryCloud.Tests
 
         public void Dispose()
         {
+            JoinBackgroundSync();
             WtPpcUtility.CloseDatabaseConnection();
             WtPpcUtility.UserLoggedOn = null;
             Server.Stop();

@@ -119,6 +119,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
             AddEntry(transactions, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_MOVE_INVENTORY, WtImage.Move, user.CanMove, delegate { return new MoveForm(); });
             AddEntry(transactions, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_ADJUST_INVENTORY, WtImage.Adjust, user.CanAdjust, delegate { return new AdjustForm(); });
             AddEntry(transactions, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_RECEIVE_INVENTORY, WtImage.Receive, user.CanReceive, delegate { return new ReceiveForm(); });
+            AddEntry(transactions, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_SHIP_INVENTORY, WtImage.Ship, user.CanShip, delegate { return new ShipForm(); });
             AddEntry(transactions, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_CHECKIN_INVENTORY, WtImage.CheckIn, user.CanCheckIn, delegate { return new CheckInForm(); });
             AddEntry(transactions, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_QUICK_CHECKIN_INVENTORY, WtImage.QuickCheckIn, user.CanCheckIn, delegate { return new CheckInForm { Quick = true }; });
             AddEntry(transactions, WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_CHECKOUT_INVENTORY, WtImage.CheckOut, user.CanCheckOut, delegate { return new CheckOutForm(); });
