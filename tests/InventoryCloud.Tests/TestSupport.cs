@@ -7,10 +7,12 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+
 using System.Windows.Forms;
 using IO.Swagger.Api;
 using IO.Swagger.Model;
 using Pelmevia.Mobile.PPC.Inventory;
+using Pelmevia.Mobile.PPC.Inventory.Rules;
 using Pelmevia.Mobile.PPC.Utility;
 using Xunit;
 
@@ -24,8 +26,8 @@ namespace InventoryCloud.Tests
     /// </summary>
     public sealed class LoggedOnProgram : IDisposable
     {
-        /// <summary>Starts the server and logs on as sUser.</summary>
-        public LoggedOnProgram(string sUser = "admin", string sPassword = "admin")
+        /// <summary>Starts the server and, unless bLogOn is false, logs on as sUser.</summary>
+        public LoggedOnProgram(string sUser = "admin", string sPassword = "admin", bool bLogOn = true)
         {
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
@@ -38,6 +40,10 @@ namespace InventoryCloud.Tests
             Directory.CreateDirectory(AppFolder);
             WtPpcUtility.AppPath = AppFolder + Path.DirectorySeparatorChar;
             WtConfigData.CreateAppConfigFileIfNeeded();
+            if (!bLogOn)
+            {
+                return;
+            }
 
             MobileApi.ServerUrl = Server.Url;
             Assert.True(MobileApi.Login(sUser, sPassword));
@@ -60,6 +66,16 @@ namespace InventoryCloud.Tests
         /// <summary>The program's folder (WtPpcUtility.AppPath): AppConfig.xml and Database\InventoryCloud.sdf.</summary>
         public string AppFolder { get; private set; }
 
+        /// <summary>Waits for the delta sync a log-on starts in the background (WtSyncRules.HiddenDownload) to end.</summary>
+        public static void JoinBackgroundSync()
+        {
+            System.Threading.Thread worker = (System.Threading.Thread)typeof(WtSyncRules).GetField("workerThread", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            if (worker != null)
+            {
+                worker.Join();
+            }
+        }
+
         /// <summary>The server's quantity on hand of an item at a location (all track-by values).</summary>
         public double OnHand(int nItemId, int nLocationId)
         {
@@ -68,6 +84,7 @@ namespace InventoryCloud.Tests
 
         public void Dispose()
         {
+            JoinBackgroundSync();
             WtPpcUtility.CloseDatabaseConnection();
             WtPpcUtility.UserLoggedOn = null;
             Server.Stop();
@@ -134,6 +151,40 @@ namespace InventoryCloud.Tests
                     {
                         texts.Add((string)text.GetValue(form));
                         form.Close();
+                    }
+                }
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+            return texts;
+        }
+
+        /// <summary>
+        /// Runs action on this thread, answering every message box it shows with the button whose text is sButton
+        /// (e.g. "Yes"); returns the texts of those message boxes in order.
+        /// </summary>
+        public static List<string> AnswerMessageBoxes(string sButton, Action action)
+        {
+            List<string> texts = new List<string>();
+            Timer timer = new Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                foreach (Form form in OpenForms())
+                {
+                    FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                    Button button = form.Controls.OfType<Button>().FirstOrDefault(b => b.Text == sButton);
+                    if (text != null && form.Visible && button != null)
+                    {
+                        texts.Add((string)text.GetValue(form));
+                        button.PerformClick();
                     }
                 }
             };

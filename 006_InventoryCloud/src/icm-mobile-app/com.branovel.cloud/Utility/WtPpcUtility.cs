@@ -75,6 +75,12 @@ namespace Pelmevia.Mobile.PPC.Utility
         public static bool PendingTemp { get; set; }
 
         /// <summary>
+        /// Gets or sets whether an app update (the CAB file) was downloaded: the main menu then ends the program with
+        /// the upgrade result.
+        /// </summary>
+        public static bool UpgradeDownloaded { get; set; }
+
+        /// <summary>
         /// Gets or sets the layout of the signature capture.
         /// </summary>
         public static string SignatureLayout { get; set; }
@@ -254,13 +260,13 @@ namespace Pelmevia.Mobile.PPC.Utility
         }
 
         /// <summary>
-        /// Reads the single row of the parms table.
+        /// Reads the single row of the parms table, on a connection of its own (the background sync reads it too).
         /// </summary>
         public static WtParms RetriveParmsRecord()
         {
             WtParms parms = new WtParms();
             parms.ShouldThrowRetrieveError = false;
-            parms.Retrieve(cn, null);
+            parms.Retrieve();
             return parms;
         }
 
@@ -475,8 +481,8 @@ namespace Pelmevia.Mobile.PPC.Utility
 
         /// <summary>
         /// Shows the serial number, lot and date code fields only when the item is tracked by them, and lays
-        /// the visible fields out one row after another from the anchor (the place of the field found there, or of
-        /// the first field); the fields before that one keep their places.
+        /// the visible fields out one row after another from the anchor (the place of the first field laid out;
+        /// the fields above it stay where they are).
         /// </summary>
         public static void SetTrackByFieldVisAndLoc(Point anchor, List<WtControl> ctrlList, int nFormType, WtItem item)
         {
@@ -490,10 +496,9 @@ namespace Pelmevia.Mobile.PPC.Utility
                 nRowHeight = ctrlList[0].ControlObj.Height + 2;
             }
             Point anchorLabel = new Point(0, anchor.Y);
-            bool bBeforeAnchor = ctrlList.Exists(c => c.ControlObj.Location == anchor);
+            int nAnchorTop = anchor.Y;
             foreach (WtControl ctl in ctrlList)
             {
-                bBeforeAnchor = bBeforeAnchor && ctl.ControlObj.Location != anchor;
                 int nTrackbyTypeId = TrackbyTypeOfField(ctl.CtlName);
                 bool bVisible = nTrackbyTypeId == 0 || (item != null && IsTrackedBy(item.ItemId, nTrackbyTypeId));
                 if (!bVisible)
@@ -508,7 +513,11 @@ namespace Pelmevia.Mobile.PPC.Utility
                     ctl.CtlEnabled = false;
                     continue;
                 }
-                if (bBeforeAnchor || (!ctl.CtlEnabled && nTrackbyTypeId == 0))
+                if (!ctl.CtlEnabled && nTrackbyTypeId == 0)
+                {
+                    continue;
+                }
+                if (ctl.ControlObj.Top < nAnchorTop)
                 {
                     continue;
                 }
