@@ -500,7 +500,7 @@ namespace Pelmevia.Mobile.PPC.Utility
             foreach (WtControl ctl in ctrlList)
             {
                 int nTrackbyTypeId = TrackbyTypeOfField(ctl.CtlName);
-                bool bVisible = nTrackbyTypeId == 0 || (item != null && IsTrackedBy(item.ItemId, nTrackbyTypeId));
+                bool bVisible = nTrackbyTypeId == 0 || Inventory.Rules.WtTrackByRules.IsTrackBy(item, (WtTrackbyTypeId)nTrackbyTypeId);
                 if (!bVisible)
                 {
                     foreach (Control c in new Control[] { ctl.ControlObj, ctl.LabelControlObj, ctl.InfoControlObj, ctl.AssociatedControlObj })
@@ -540,17 +540,6 @@ namespace Pelmevia.Mobile.PPC.Utility
                 case "DateCodeEdit":		return (int)WtTrackbyTypeId.DateCode;
                 default:					return 0;
             }
-        }
-
-        private static bool IsTrackedBy(int nItemId, int nTrackbyTypeId)
-        {
-            WtItemTrackbyType itemTrackby = new WtItemTrackbyType();
-            itemTrackby.AddKeyField(WtItemTrackbyType.cnItemId);
-            itemTrackby.AddKeyField(WtItemTrackbyType.cnTrackbyTypeId);
-            itemTrackby.ItemId = nItemId;
-            itemTrackby.TrackbyTypeId = nTrackbyTypeId;
-            itemTrackby.ShouldThrowRetrieveError = false;
-            return itemTrackby.Retrieve(cn, null);
         }
 
         #endregion
