@@ -98,6 +98,7 @@ INSERT INTO DCF_pick_list_value (DCFplv_id, DCF_id, DCF_plv_value, DCFplv_displa
 INSERT INTO DCF_pick_list_value (DCFplv_id, DCF_id, DCF_plv_value, DCFplv_display_order) VALUES (2, 1, 'Blue', 2);
 INSERT INTO DCF_value (DCF_id, DCF_value_association_id, DCF_text_value, sync_status, guid) VALUES (1, 1, 'Red', 0, 'dcv-1');
 INSERT INTO DCF_value (DCF_id, DCF_value_association_id, DCF_text_value, sync_status, guid) VALUES (2, 1, 'S-12', 0, 'dcv-2');
+INSERT INTO DCF_value (DCF_id, DCF_value_association_id, DCF_text_value, sync_status, guid) VALUES (2, 3, 'S-30', 0, 'dcv-3');
 
 -- Parameters (one row)
 INSERT INTO parms (sync_date, data_version, default_site_id, to_site_id, audit_on, allow_over_receive, allow_over_pick, decimal_place, cost_decimal_place, require_signature, max_delta_download_windows, max_query_size, perform_blind_audit, hide_cost) VALUES ('2026-01-01 00:00:00', 0, 1, 0, '1', '0', '0', 2, 2, 'no', 250, 500, 'F', 'F');

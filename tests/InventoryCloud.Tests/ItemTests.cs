@@ -82,6 +82,34 @@ namespace InventoryCloud.Tests
         }
 
         [Fact]
+        public void EditItemSwitchedToAnotherItemNumberRefusesAnUnknownOneThenLoadsAndSavesTheOneTyped()
+        {
+            using (LoggedOnProgram program = new LoggedOnProgram())
+            {
+                List<string> unknown = null;
+                List<string> loaded = null;
+                List<string> messages = null;
+                Open(WtLanguageStrings.MOBILEINVENTORY_PPC_MAIN_EDIT_ITEM_INVENTORY, form =>
+                {
+                    unknown = TestSupport.CloseMessageBoxes(() => Type(form, "ItemEdit", "NOPE-1"));
+                    messages = TestSupport.CloseMessageBoxes(() =>
+                    {
+                        Type(form, "ItemEdit", "PAINT-300");
+                        loaded = new[] { "ItemEdit", "ItemDesc", "StockingUnit" }.Select(sField => TestSupport.Field<TextBox>(form, sField).Text).ToList();
+                        loaded.Add(CustomField(form, "Shelf").Text);
+                        Type(form, "ItemDesc", "Paint, 5 gallons");
+                        TestSupport.Click(form, "OKButton_Click");
+                    });
+                }, "WIDGET-100");
+
+                Assert.Equal(new[] { "Invalid item number." }, unknown.Select(sMessage => sMessage.Trim()));
+                Assert.Equal(new[] { "PAINT-300", "Paint, 1 gallon (lots)", "Each", "S-30" }, loaded);
+                Assert.Empty(messages);
+                Assert.Equal(new[] { "Widget", "Paint, 5 gallons" }, program.Server.Query("SELECT item_description FROM item WHERE item_id IN (1, 3) ORDER BY item_id").Select(row => row.Text("item_description")));
+            }
+        }
+
+        [Fact]
         public void ARequiredCustomFieldLeftEmptyIsRefused()
         {
             Assert.Equal(new[] { "A required custom field does not have a value." }, RefusedNewItem("SCREW-900", "0.25", "Each", ""));

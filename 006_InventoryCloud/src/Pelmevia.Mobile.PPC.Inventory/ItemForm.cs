@@ -1366,12 +1366,13 @@ namespace Pelmevia.Mobile.PPC.Inventory
 
                             if (item != null)
                             {
-                                WtItemRules.GetItemFull(m_EditItem.AssetId ?? 0);
+                                ItemModel editItem = WtItemRules.GetItemFull(item.ItemId);
 
                                 // Only fixed asset items are editable
-                                if (m_EditItem.AssetTypeId == (int)WtItemType.Inventory)
+                                if (editItem.AssetTypeId == (int)WtItemType.Inventory)
                                 {
                                     OnReset();
+                                    m_EditItem = editItem;
                                     DisplayItem(m_EditItem);
                                 }
                                 else
@@ -1547,6 +1548,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
             catch (Exception ex)
             {
             }
+            RemoveDynamicFields();
             DynamicFields((int)(item.AssetTypeId ?? 0));
         }
 
