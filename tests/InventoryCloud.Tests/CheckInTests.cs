@@ -84,9 +84,10 @@ namespace InventoryCloud.Tests
                     CheckOutTests.Enter(form, "LocationEdit", "A-02");
                     CheckOutTests.Enter(form, "QuantityEdit", "3");
                     CheckOutTests.Enter(form, "ItemEdit", "BOLT-700");
+                    CheckOutTests.AssertOneRowEach(form, "AssigneeEdit", "ItemEdit", "SiteEdit", "LocationEdit", "QuantityEdit");
                     CheckOutTests.Enter(form, "LocationEdit", "A-02");
                     CheckOutTests.Enter(form, "QuantityEdit", "5");
-                    Assert.Equal(2, TestSupport.Field<ListView>(form, "ItemListView").Items.Count);
+                    Assert.Equal(new[] { "5", "3" }, CheckOutTests.Quantities(form));   // the newest row first
                     TestSupport.WhenShown<SignatureCapture>(CheckOutTests.Sign, () => TestSupport.Click(form, "CommitButton_Click"));
                     Assert.Empty(TestSupport.Field<ListView>(form, "ItemListView").Items);
                 });

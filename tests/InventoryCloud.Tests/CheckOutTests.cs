@@ -81,9 +81,10 @@ namespace InventoryCloud.Tests
                     Enter(form, "LocationEdit", "A-01");
                     Enter(form, "QuantityEdit", "3");
                     Enter(form, "ItemEdit", "BOLT-700");
+                    AssertOneRowEach(form, "AssigneeEdit", "ItemEdit", "SiteEdit", "LocationEdit", "QuantityEdit");
                     Enter(form, "LocationEdit", "A-02");
                     Enter(form, "QuantityEdit", "5");
-                    Assert.Equal(2, TestSupport.Field<ListView>(form, "ItemListView").Items.Count);
+                    Assert.Equal(new[] { "3", "5" }, Quantities(form));
                     TestSupport.WhenShown<SignatureCapture>(Sign, () => TestSupport.Click(form, "CommitButton_Click"));
                     Assert.Empty(TestSupport.Field<ListView>(form, "ItemListView").Items);
                 });
@@ -150,6 +151,19 @@ namespace InventoryCloud.Tests
             box.Focus();
             box.Text = sValue;
             TestSupport.Call(form, "ProcessKeyPress", box, new KeyPressEventArgs('\r'));
+        }
+
+        /// <summary>Asserts that the fields lie each on its own row, one below the other in the order given.</summary>
+        internal static void AssertOneRowEach(Form form, params string[] fields)
+        {
+            List<int> tops = fields.Select(sField => TestSupport.Field<Control>(form, sField).Top).ToList();
+            Assert.Equal(tops.Distinct().OrderBy(nTop => nTop), tops);
+        }
+
+        /// <summary>The quantities of the pending rows in the screen's list (its last column).</summary>
+        internal static List<string> Quantities(Form form)
+        {
+            return TestSupport.Field<ListView>(form, "ItemListView").Items.Cast<ListViewItem>().Select(row => decimal.Parse(row.SubItems[row.SubItems.Count - 1].Text).ToString("0.##")).ToList();
         }
 
         /// <summary>Taps a button of the screen.</summary>

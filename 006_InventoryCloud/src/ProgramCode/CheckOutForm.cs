@@ -2330,7 +2330,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                                 this.m_Customer.CustomerId,
                                 this.m_Supplier.SupplierId,
                                 0,
-                                m_Trans
+                                m_Trans.Clone()
                                );
 
                 if (!m_bQuick)

@@ -513,7 +513,7 @@ namespace Pelmevia.Mobile.PPC.Utility
                     ctl.CtlEnabled = false;
                     continue;
                 }
-                if (!ctl.CtlEnabled && nTrackbyTypeId == 0)
+                if (!ctl.CtlEnabled && nTrackbyTypeId == 0 && !ctl.ControlObj.Visible)
                 {
                     continue;
                 }

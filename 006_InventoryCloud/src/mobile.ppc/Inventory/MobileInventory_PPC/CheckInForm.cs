@@ -1368,7 +1368,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                                                                 m_Customer.CustomerId, 
                                                                 m_Supplier.SupplierId,
                                                                 0, 
-                                                                m_Tran); 
+                                                                m_Tran.Clone()); 
 
                 // create new checkin object consisting of tran and trackbys
 
