@@ -83,6 +83,43 @@ namespace InventoryCloud.Tests
         }
 
         [Fact]
+        public void ALookUpClosedOnAScreenIsNotLaidOutByTheFinalizerAndTheScreenCarriesOn()
+        {
+            using (new LoggedOnProgram())
+            {
+                AddForm add = new AddForm();
+                List<string> messages = null;
+                List<int> layoutThreads = new List<int>();
+                string sCustomer = null;
+                TestSupport.WhenShown<AddForm>(form =>
+                {
+                    // The look-up's New screen owns the message box it shows; nothing holds either once closed.
+                    TestSupport.WhenShown<SearchForm>(search =>
+                    {
+                        TestSupport.WhenShown<NewCustomer>(newCustomer =>
+                        {
+                            messages = TestSupport.CloseMessageBoxes(() => TestSupport.Click(newCustomer, "OKButton_Click"));
+                            TestSupport.Click(newCustomer, "CloseButton_Click");
+                            newCustomer.Layout += delegate { layoutThreads.Add(System.Threading.Thread.CurrentThread.ManagedThreadId); };
+                        }, () => TestSupport.Click(search, "NewButton_Click"));
+                        TestSupport.Click(search, "CancelButton_Click");
+                    }, () => TestSupport.Click(form, "CustomerInfoLabel_Click"));
+                    System.GC.Collect();
+                    System.GC.WaitForPendingFinalizers();
+
+                    CheckOutTests.Enter(form, "CustomerEdit", "CUST-001");
+                    sCustomer = TestSupport.Field<TextBox>(form, "CustomerEdit").Text;
+                    TestSupport.Click(form, "CloseButton_Click");
+                }, () => add.ShowDialog());
+                add.Dispose();
+
+                Assert.Equal(new[] { "Customer Number cannot be blank." }, messages);
+                Assert.Empty(layoutThreads);
+                Assert.Equal("CUST-001", sCustomer);
+            }
+        }
+
+        [Fact]
         public void ABlankCustomerNumberIsRefused()
         {
             using (new LoggedOnProgram())

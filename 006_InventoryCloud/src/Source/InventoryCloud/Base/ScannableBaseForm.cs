@@ -195,6 +195,17 @@ namespace Pelmevia.Mobile.PPC
 				System.GC.Collect(); //Collects Memory
     }
 
+    /// <summary>
+    /// A closed screen lets go of the forms it owns (its message boxes), so that their finalizers do not lay it out
+    /// off the UI thread.
+    /// </summary>
+    protected override void OnClosed(EventArgs e)
+    {
+				base.OnClosed(e);
+				foreach (Form ownedForm in OwnedForms)
+					ownedForm.Owner = null;
+    }
+
     #region Windows Form Designer generated code
     /// <summary>
     /// Required method for Designer support - do not modify
