@@ -1,4 +1,6 @@
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using System.Data.SqlServerCe;
 using Mono.Data.Sqlite;
 using Pelmevia.DataAccess.SqlCe;
@@ -88,6 +90,32 @@ namespace InventoryCloud.Tests
                 Insert(cn, trans, 1, "Main");
                 trans.Rollback();
                 Assert.Equal(0, SelectSites(cn, 0).RowCount);
+            }
+        }
+
+        [Fact]
+        public void UnderACultureWithADecimalCommaNumbersStillGoIntoTheSqlWithAPoint()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                using (SqlCeConnection cn = OpenDatabase())
+                {
+                    Insert(cn, null, 1, "Main");
+
+                    WtSqlUpdate update = new WtSqlUpdate();
+                    update.SetTableName("sites");
+                    update.AddColumnValue("qty", 3.5m);
+                    update.AddWhereCriteria("qty", "=", 2.5m);
+                    update.ExecuteSql(cn, null);
+
+                    Assert.Equal(3.5m, SelectSites(cn, 0).GetValueAsDecimal("qty", 0));
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
             }
         }
     }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Globalization;
 using System.Text;
 
 namespace Pelmevia.DataAccess.SqlCe
@@ -148,12 +149,12 @@ namespace Pelmevia.DataAccess.SqlCe
                 else if(col.objCurrentValue is System.DateTime)
                 {
                     DateTime dt = Convert.ToDateTime(col.objCurrentValue);
-                    string sDateTime = dt.ToString("MM/dd/yyyy HH:mm:ss").Replace('.',':');
+                    string sDateTime = dt.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture).Replace('.',':');
                     sbSql.Append(FixQuotes(sDateTime));
                 }
 				else
 				{
-					sbSql.Append(FixQuotes(col.objCurrentValue.ToString()));
+					sbSql.Append(FixQuotes(Convert.ToString(col.objCurrentValue, CultureInfo.InvariantCulture)));
 				}
 
                 if(col.nDataType == WtTableObject.DbStringType)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Globalization;
 using System.Text;
 
 namespace Pelmevia.DataAccess.SqlCe
@@ -115,7 +116,7 @@ namespace Pelmevia.DataAccess.SqlCe
                 }
                 else
                 {
-					sbSql.Append(FixQuotes(parm.Value.ToString()));
+					sbSql.Append(FixQuotes(Convert.ToString(parm.Value, CultureInfo.InvariantCulture)));
 				}
 				
                 if(parm.AddQuotes)

@@ -189,7 +189,7 @@ namespace Pelmevia.DataAccess.SqlCe
 		public void AddWhereCriteria(string strColumnName, string strOperator, decimal dValue) 
 		{ 
 			SetToUsCulture();
-			AddWhereCriteria(strColumnName, strOperator, dValue.ToString(), NO_QUOTES);
+			AddWhereCriteria(strColumnName, strOperator, dValue.ToString(CultureInfo.InvariantCulture), NO_QUOTES);
 			ResetCulture();
 		}
 		public void AddWhereCriteria(string strColumnName, string strOperator, System.DateTime dValue) 
