@@ -111,8 +111,9 @@ namespace Pelmevia.DataAccess.SqlCe
                 if(parm.Value.GetType().FullName.Equals("System.Byte[]"))
                 {
                     byte[] bytArray = (byte[])parm.Value;
-                    for(int loop = 0; loop < bytArray.GetUpperBound(0); loop++)
-                        sbSql.Append(bytArray[loop]);
+                    sbSql.Append("0x");
+                    for(int loop = 0; loop < bytArray.Length; loop++)
+                        sbSql.Append(bytArray[loop].ToString("X2"));
                 }
                 else
                 {
