@@ -400,7 +400,7 @@ namespace Pelmevia.DataAccess.SqlCe
 
                 if(col.bIsDirty)
                 {
-                    if(col.nDataType == DbDateType)
+                    if(col.nDataType == DbDateType && col.objCurrentValue is DateTime)
                     {
                         DateTime dt = (DateTime)col.objCurrentValue;
                         //
