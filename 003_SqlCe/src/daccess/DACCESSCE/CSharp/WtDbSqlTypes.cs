@@ -353,7 +353,7 @@ namespace Pelmevia.DataAccess.SqlCe
 			}
 			finally
 			{
-				if (sqlConn != null)
+				if (sqlConn != null && sqlTran == null)
 				{
 					if (sqlConn.State == System.Data.ConnectionState.Open)
 						sqlConn.ChangeDatabase("master");
