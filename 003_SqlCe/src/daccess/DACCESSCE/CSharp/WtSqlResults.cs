@@ -44,7 +44,8 @@ namespace Pelmevia.DataAccess.SqlCe
 				for (int i = 0; i < sqlReader.FieldCount; i++)
 				{
 					m_alColumns.Add(sqlReader.GetName(i));
-					m_htColumns.Add(sqlReader.GetName(i), i);
+					if (!m_htColumns.ContainsKey(sqlReader.GetName(i)))
+						m_htColumns.Add(sqlReader.GetName(i), i);
 				}
 
 				//
