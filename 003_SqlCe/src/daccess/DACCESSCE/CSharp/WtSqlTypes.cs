@@ -181,11 +181,11 @@ namespace Pelmevia.DataAccess.SqlCe
 		public void AddWhereCriteria(string strColumnName, string strOperator, int nValue) 
 				{ AddWhereCriteria(strColumnName, strOperator, nValue.ToString(), NO_QUOTES); }
 		public void AddWhereCriteria(string strColumnName, string strOperator, double dblValue) 
-				{ AddWhereCriteria(strColumnName, strOperator, dblValue.ToString(), NO_QUOTES); }
+				{ AddWhereCriteria(strColumnName, strOperator, dblValue.ToString(CultureInfo.InvariantCulture), NO_QUOTES); }
 		public void AddWhereCriteria(string strColumnName, string strOperator, long lValue) 
 				{ AddWhereCriteria(strColumnName, strOperator, lValue.ToString(), NO_QUOTES); }
 		public void AddWhereCriteria(string strColumnName, string strOperator, float fValue) 
-				{ AddWhereCriteria(strColumnName, strOperator, fValue.ToString(), NO_QUOTES); }
+				{ AddWhereCriteria(strColumnName, strOperator, fValue.ToString(CultureInfo.InvariantCulture), NO_QUOTES); }
 		public void AddWhereCriteria(string strColumnName, string strOperator, decimal dValue) 
 		{ 
 			SetToUsCulture();
@@ -200,7 +200,7 @@ namespace Pelmevia.DataAccess.SqlCe
 			//
 			if (System.Globalization.CultureInfo.CurrentCulture.LCID != 1033)
 			{
-				sValue = dValue.ToString("MM/dd/yyyy HH:mm:ss");
+				sValue = dValue.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture);
 				sValue = sValue.Replace('.', ':');
 			}
 			AddWhereCriteria(strColumnName, strOperator, sValue, ADD_QUOTES);
