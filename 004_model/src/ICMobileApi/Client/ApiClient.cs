@@ -80,7 +80,7 @@ namespace IO.Swagger.Client
             // add query parameter, if any
             foreach (var param in queryParams)
             {
-                request.AddParameter(param.Key, param.Value, ParameterType.GetOrPost);
+                request.AddParameter(param.Key, param.Value, ParameterType.QueryString);
             }
 
             // add form parameter, if any
