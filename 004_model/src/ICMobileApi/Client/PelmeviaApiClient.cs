@@ -118,7 +118,9 @@ namespace IO.Swagger.Client
             // I believe if the return code is 401, that means the token has expired, in which case on retry we should get a new token
             if (IfExpiredTokenMakeCallAgain(response))
             {
-                response = (IRestResponse)_CallApi(path, method, queryParams, postBody, headerParams, formParams, fileParams, authSettings);
+                request.Parameters.RemoveAll(p => p.Type == ParameterType.HttpHeader && p.Name == "Authorization");
+                request.AddHeader("Authorization", DefaultHeader["Authorization"]);
+                response = RestClient.Execute(request);
             }
 
             response = CheckForPelmeviaResultError(response);
