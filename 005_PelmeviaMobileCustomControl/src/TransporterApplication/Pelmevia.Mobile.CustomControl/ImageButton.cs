@@ -111,6 +111,12 @@ namespace Pelmevia.Mobile.CustomControl
 
                 g.DrawImage(imageToDraw, rectImage, 0, 0, imageToDraw.Width, imageToDraw.Height, GraphicsUnit.Pixel, attr);
                 ShowNotificationNumber(g, rectImage);
+                attr.Dispose();
+                if (imageToDraw != bitmap)
+                {
+                    imageToDraw.Dispose();
+                }
+                bitmap.Dispose();
             }
             if (m_bPushed)
             {
@@ -207,8 +213,10 @@ namespace Pelmevia.Mobile.CustomControl
 
         private Color BackgroundImageColor(Image image)
         {
-            Bitmap bitmap = new Bitmap(image);
-            return bitmap.GetPixel(0, 0);
+            using (Bitmap bitmap = new Bitmap(image))
+            {
+                return bitmap.GetPixel(0, 0);
+            }
         }
 
         protected Bitmap MakeGrayscale(Bitmap original)
