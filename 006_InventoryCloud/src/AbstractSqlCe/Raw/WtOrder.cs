@@ -30,6 +30,7 @@ namespace Pelmevia.Generated
             AddField(cnOrderNumber, 0, false);
             AddField(cnOrderPriorityId, 1, false);
             AddField(cnDateDue, 3, false);
+            AddField(cnSupplierId, 1, false);
         }
 
         #region Getters and Setters
