@@ -150,10 +150,10 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
 
             PickPackShipOrderModel order = (PickPackShipOrderModel)orderObj;
 
-            DeleteOrderInfo(order.OrderId ?? 0);
-
             try
             {
+                DeleteOrderRows(order.OrderId ?? 0, deleteInfoTrans);
+
                 WtSqlInsert insert = new WtSqlInsert();
                 insert.SetTableName("orders");
                 insert.AddColumnValue("date_due", order.DateDue ?? new DateTime(1900, 1, 1));
@@ -194,6 +194,25 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
             return bRtn;
         }
 
+        internal static void DeleteOrderRows(int id, SqlCeTransaction trans)
+        {
+            WtSqlDelete deleteOL = new WtSqlDelete();
+            deleteOL.SetTableName("order_line");
+            if (id != 0)
+            {
+                deleteOL.AddWhereCriteria("order_id=" + id);
+            }
+            deleteOL.ExecuteSql(WtPpcUtility.cn, trans);
+
+            WtSqlDelete delete = new WtSqlDelete();
+            delete.SetTableName("orders");
+            if (id != 0)
+            {
+                delete.AddWhereCriteria("order_id=" + id);
+            }
+            delete.ExecuteSql(WtPpcUtility.cn, trans);
+        }
+
         public static bool DeleteOrderInfo(int id)
         {
             bool bRtn = false;
@@ -202,21 +221,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
 
             try
             {
-                WtSqlDelete deleteOL = new WtSqlDelete();
-                deleteOL.SetTableName("order_line");
-                if (id != 0)
-                {
-                    deleteOL.AddWhereCriteria("order_id=" + id);
-                }
-                deleteOL.ExecuteSql(WtPpcUtility.cn, deleteInfoTrans);
-
-                WtSqlDelete delete = new WtSqlDelete();
-                delete.SetTableName("orders");
-                if (id != 0)
-                {
-                    delete.AddWhereCriteria("order_id=" + id);
-                }
-                delete.ExecuteSql(WtPpcUtility.cn, deleteInfoTrans);
+                DeleteOrderRows(id, deleteInfoTrans);
 
                 deleteInfoTrans.Commit();
             }

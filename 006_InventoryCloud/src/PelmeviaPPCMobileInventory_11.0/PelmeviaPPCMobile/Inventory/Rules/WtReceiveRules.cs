@@ -101,11 +101,11 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
             bool retValue = false;
             SqlCeTransaction trans = WtPpcUtility.cn.BeginTransaction();
             IO.Swagger.Model.PurchaseOrderModel order = (IO.Swagger.Model.PurchaseOrderModel)orderObj;
-            //Delete the order if it is already in the db
-            DeleteOrderInfo(order.OrderId.HasValue ? order.OrderId.Value : 0);
 
             try
             {
+                //Delete the order if it is already in the db
+                WtShipRules.DeleteOrderRows(order.OrderId.HasValue ? order.OrderId.Value : 0, trans);
                 WtSqlInsert insertOrders = new WtSqlInsert();
                 insertOrders.SetTableName("orders");
                 if (order.DateDue.HasValue)
