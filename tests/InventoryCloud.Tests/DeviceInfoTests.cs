@@ -37,5 +37,31 @@ namespace InventoryCloud.Tests
                 Environment.SetEnvironmentVariable("COREDLL_DEVICE_ID", sDeviceId);
             }
         }
+
+        [Fact]
+        public void ADeviceThatCannotTellItsIdStillShowsTheBatteryFigures()
+        {
+            string sBattery = Environment.GetEnvironmentVariable("COREDLL_BATTERY");
+            string sDeviceId = Environment.GetEnvironmentVariable("COREDLL_DEVICE_ID");
+            Environment.SetEnvironmentVariable("COREDLL_BATTERY", "87,42");
+            Environment.SetEnvironmentVariable("COREDLL_DEVICE_ID", null);
+            try
+            {
+                string sText = null;
+                TestSupport.WhenShown<DeviceInfo>(form =>
+                {
+                    sText = TestSupport.Field<Label>(form, "DeviceInfoLabel").Text;
+                    TestSupport.Click(form, "OKButton_Click");
+                }, () => new DeviceInfo().ShowDialog());
+
+                Assert.Contains("Battery Life:  87%", sText);
+                Assert.DoesNotContain("Device Platform", sText);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("COREDLL_BATTERY", sBattery);
+                Environment.SetEnvironmentVariable("COREDLL_DEVICE_ID", sDeviceId);
+            }
+        }
     }
 }

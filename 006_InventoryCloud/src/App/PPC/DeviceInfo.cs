@@ -143,7 +143,15 @@ namespace Pelmevia.Mobile.PPC
             
             string strTerminal = string.Empty;
             string strSerial = string.Empty;
-            bool bTerminard = DecodeHardwareProductID(ref strTerminal, ref strSerial);
+            bool bTerminard = false;
+            try
+            {
+                bTerminard = DecodeHardwareProductID(ref strTerminal, ref strSerial);
+            }
+            catch (Exception)
+            {
+                bTerminard = false;
+            }
             if (bTerminard)
             {
                 text += "\n\n";
