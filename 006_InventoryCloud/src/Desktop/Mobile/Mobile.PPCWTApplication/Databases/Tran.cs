@@ -120,6 +120,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
                 sql.AddSelectColumn("trans_date");
                 sql.AddSelectColumn("trans_type");
                 sql.AddSelectColumn("user_id");
+                sql.AddSelectColumn("due_date");
 
 
                 WtSqlResults results = sql.ExecuteSql(WtPpcUtility.cn, trans);
