@@ -289,7 +289,7 @@ namespace Pelmevia.Generated
         {
             get
             {
-                return ((DateTime?)GetFieldValueAsDateTime(cnDueDate));
+                return GetFieldValueAsNullableDateTime(cnDueDate);
             }
             set
             {
