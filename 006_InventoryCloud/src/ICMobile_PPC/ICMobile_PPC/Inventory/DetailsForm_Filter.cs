@@ -748,10 +748,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                     }
 
                     //disable inventory button if kit item
-                    if (m_Item.ItemTypeId == (int)WtItemType.Kit)
-                    {
-                        InventoryButton.Visible = false;
-                    }
+                    InventoryButton.Visible = m_Item == null || m_Item.ItemTypeId != (int)WtItemType.Kit;
                 }
                 catch (Exception)
                 {
