@@ -1356,7 +1356,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                 ItemEdit.Text = frm.SelectedValue;
                 ItemEdit.Focus();
                 bCancelled = false;
-                ItemEdit_Validating(null, null);
+                ItemEdit_Validating(null, new CancelEventArgs());
             }
             else
             {
@@ -1376,7 +1376,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                 WtReceiveRules.SaveOrderInfo(frm.SelectedTag);
                 bCancelled = false;
                 POEdit.Focus();
-                POEdit_Validating(null, null);
+                POEdit_Validating(null, new CancelEventArgs());
             }
             else
             {
@@ -1462,6 +1462,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                 POEdit_Validating(POEdit, null);
                 WtPpcUtility.DatabaseReplaced = false;
             }
+            bCancelled = false;
         }
         #endregion
 
@@ -1763,6 +1764,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                 if (receiverule.CommitReceive(trans))
                 {
                     trans.Commit();
+                    trans = null;
                     if (!ItemEdit.ReadOnly
                         && WtTrackByRules.IsTrackBy(m_Item, WtTrackbyTypeId.SerialNumber))
                     {
@@ -1800,11 +1802,13 @@ namespace Pelmevia.Mobile.PPC.Inventory
             {
                 Cursor.Current = Cursors.Default;
                 OnDisplayError(apiEx);
-                trans.Rollback();
+                if (trans != null)
+                    trans.Rollback();
             }
             catch (Exception ex)
             {
-                trans.Rollback();
+                if (trans != null)
+                    trans.Rollback();
                 OnDisplayError(ex);
             }
             finally
