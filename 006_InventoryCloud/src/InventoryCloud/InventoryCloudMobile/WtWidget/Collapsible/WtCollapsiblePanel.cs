@@ -166,6 +166,11 @@ namespace Pelmevia.Mobile.PPC.Inventory
                     m_HeightExpanded = WtExpandableHeight;
                 }
             }
+            else if (m_HeightExpanded == 0)
+            {
+                // the panel is already expanded, keep its visible height
+                m_HeightExpanded = this.Size.Height;
+            }
             this.Size = new Size(this.Width, m_HeightExpanded);
             m_panelState = WtCollapsiblePanelState.Expanded;
             this.Invalidate();
