@@ -298,7 +298,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
             {
                 SiteEdit.Text = sch.SelectedValue;
                 bPickerReturned = false;
-                SiteEdit_Validating(null, null);
+                SiteEdit_Validating(null, new CancelEventArgs());
             }
 
             SiteEdit.Focus();
@@ -314,7 +314,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
             {
                 LocationEdit.Text = sch.SelectedValue;
                 this.bPickerReturned = false;
-                LocationEdit_Validating(null, null);
+                LocationEdit_Validating(null, new CancelEventArgs());
             }
 
             LocationEdit.Focus();
