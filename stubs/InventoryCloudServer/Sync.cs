@@ -188,13 +188,10 @@ namespace InventoryCloudServer
                         : new MobileCustomerModel { CustomerId = nKey1, CustomerNumber = row.Text("customer_number"), CompanyName = row.Text("company_name"), CustomerFirstName = row.Text("customer_first_name"), CustomerLastName = row.Text("customer_last_name"), SyncStatus = nStatus });
                     break;
                 case "employees":
-                    // MobileEmployeeModel has no SyncStatus (WtSyncRules decides a delete from the device's own
-                    // row), so only present employees are sent: a deleted one would be inserted again.
                     row = bDeleted ? null : m_store.QueryRow("SELECT * FROM employees WHERE employee_id = @p0", nKey1);
-                    if (row != null)
-                    {
-                        changes.Employees.Add(new MobileEmployeeModel { EmployeeId = nKey1, EmployeeNumber = row.Text("employee_number"), FirstName = row.Text("employee_first_name"), LastName = row.Text("employee_last_name") });
-                    }
+                    changes.Employees.Add(row == null
+                        ? new MobileEmployeeModel { EmployeeId = nKey1, SyncStatus = 3 }
+                        : new MobileEmployeeModel { EmployeeId = nKey1, EmployeeNumber = row.Text("employee_number"), FirstName = row.Text("employee_first_name"), LastName = row.Text("employee_last_name"), SyncStatus = nStatus });
                     break;
                 case "suppliers":
                     row = bDeleted ? null : m_store.QueryRow("SELECT * FROM suppliers WHERE supplier_id = @p0", nKey1);

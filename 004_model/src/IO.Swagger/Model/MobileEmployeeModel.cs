@@ -34,6 +34,12 @@ namespace IO.Swagger.Model
         public string LastName { get; set; }
 
         /// <summary>
+        /// Gets or Sets SyncStatus
+        /// </summary>
+        [JsonProperty(PropertyName = "SyncStatus")]
+        public int? SyncStatus { get; set; }
+
+        /// <summary>
         /// Returns the string presentation of the object
         /// </summary>
         /// <returns>String presentation of the object</returns>
@@ -45,6 +51,7 @@ namespace IO.Swagger.Model
             sb.Append("  EmployeeNumber: ").Append(EmployeeNumber).Append("\n");
             sb.Append("  FirstName: ").Append(FirstName).Append("\n");
             sb.Append("  LastName: ").Append(LastName).Append("\n");
+            sb.Append("  SyncStatus: ").Append(SyncStatus).Append("\n");
             sb.Append("}\n");
             return sb.ToString();
         }

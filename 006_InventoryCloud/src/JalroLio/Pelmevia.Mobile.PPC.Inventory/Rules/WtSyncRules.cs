@@ -234,7 +234,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
               thisEmployee.AddKeyField( "employee_id" );
               thisEmployee.EmployeeId = employee.EmployeeId ?? 0;
 
-              if( thisEmployee.SyncStatus == (int)WtSyncStatus.Delete )
+              if( employee.SyncStatus == (int)WtSyncStatus.Delete )
               {
                 // Delete, but check if we have it in the DB first.
                 if( thisEmployee.Retrieve() )
@@ -866,6 +866,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
       catch( Exception ex )
       {
         PelmeviaLogger.Log( WtLogLevel.error, ex.Message );
+        return false;
       }
 #endregion
 
@@ -1015,7 +1016,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
         }
 
         Stream stream = api.BatchGetWindowsMobileAppCabFile();
-        using( var dest = File.OpenWrite( sDownloadFilePath ) )
+        using( var dest = File.Create( sDownloadFilePath ) )
         {
           var buffer = new byte[ 4096 ];
           int bytesWritten;
@@ -1027,6 +1028,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
             if( m_bCancelProgress )
             {
               stream.Close();
+              ShowCancelledStatusOnDialog();
               return;
             }
 
