@@ -112,6 +112,12 @@ namespace Pelmevia.Mobile.PPC.Inventory
                 }
                 #endregion
 
+                if (!bKeepRunning)
+                {
+                    // don't proceed
+                    return;
+                }
+
                 Pelmevia.Mobile.PPC.Logon oLogon = new Pelmevia.Mobile.PPC.Logon();
 
 				if (oLogon.ShowDialog() == DialogResult.OK)
