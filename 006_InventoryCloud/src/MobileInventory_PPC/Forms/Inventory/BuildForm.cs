@@ -296,7 +296,10 @@ namespace Pelmevia.Mobile.PPC.Inventory
                                 BoMInfo.Visible = true;
 							}
 							else
-							{ bResult = false; }
+							{
+								m_Item = new Generated.WtItem();
+								bResult = false;
+							}
 						}
 						else if (multipleFound)
 						{
@@ -1010,7 +1013,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 		private void LocationInfoLabel_Click(object sender, EventArgs e)
 		{
             ac = true;
-            var fm = new SearchForm(m_Site.SiteId, LocationEdit.Text.Trim(), WtObjectType.Location);
+            var fm = new SearchForm(m_Site == null ? 0 : m_Site.SiteId, LocationEdit.Text.Trim(), WtObjectType.Location);
             if (fm.ShowDialog() == DialogResult.OK)
             {
                 LocationEdit.Text = fm.SelectedValue;
