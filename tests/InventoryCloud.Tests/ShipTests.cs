@@ -91,6 +91,28 @@ namespace InventoryCloud.Tests
         }
 
         [Fact]
+        public void TheOrderItemSearchFindsAnItemOnTheOrderByItsSerialNumber()
+        {
+            using (new LoggedOnProgram())
+            {
+                List<string> items = null;
+                Drive(() => new ShipForm().ShowDialog(),
+                    On<SearchForm>(search => Choose(search, "SO-2001", "SO-2001")),
+                    On<SearchForm>(search =>
+                    {
+                        search.ItemSearchType = (int)SearchForm.ItemSearchTypeEnum.SerialNumber;
+                        TestSupport.Field<TextBox>(search, "FindEdit").Text = "DRL-00002";
+                        TestSupport.Click(search, "FindButton_Click");
+                        items = TestSupport.Rows(TestSupport.Field<ListView>(search, "SearchListView"));
+                        TestSupport.Click(search, "CancelButton_Click");
+                    }),
+                    On<ShipForm>(form => TestSupport.CloseMessageBoxes(() => TestSupport.Click(form, "CloseButton_Click"))));
+
+                Assert.Equal(new[] { "DRILL-200" }, items);
+            }
+        }
+
+        [Fact]
         public void AnItemNotOnTheOrderIsRefused()
         {
             using (new LoggedOnProgram())

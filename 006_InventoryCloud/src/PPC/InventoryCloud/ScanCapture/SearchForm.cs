@@ -1967,7 +1967,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                         wtSelect.AddSelectColumn("item_description");
                         wtSelect.AddSelectColumn("item_alter_number");
                         wtSelect.AddSelectColumn("trackby_type_id");
-                        wtSelect.AddWhereCriteria("order_line.item_id=item.item_number");
+                        wtSelect.AddWhereCriteria("order_line.item_id=item.item_id");
                         wtSelect.AddWhereCriteria("order_line.item_id=trackbys.item_id");
                         wtSelect.AddWhereCriteria("order_line.order_id=orders.order_id");
                         wtSelect.AddWhereCriteria("trackbys.trackby_value LIKE '%" + PreprocessFindText(FindEdit.Text) + "%'");
