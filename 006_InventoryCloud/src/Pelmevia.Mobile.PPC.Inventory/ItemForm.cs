@@ -1134,6 +1134,13 @@ namespace Pelmevia.Mobile.PPC.Inventory
                         objErrorControl = StockingUnit;
                         return false;
                     }
+
+                    if (m_InventoryFormType != WtFormType.EditItem && (m_Uom == null || m_Uom.UomId == 0))
+                    {
+                        sRequiredCheck = sRequiredCheck + "\n" + WtLanguageStrings.MOBILEINVENTORY_PPC_UOM_NOTVALID;
+                        objErrorControl = StockingUnit;
+                        return false;
+                    }
                 }
             }
 
@@ -1357,10 +1364,10 @@ namespace Pelmevia.Mobile.PPC.Inventory
                 // Load EditItem info
                 if (m_InventoryFormType == WtFormType.EditItem && !bLabelInfoClicked)
                 {
-                    if (m_EditItem != null)
+                    if (m_EditItem != null || ItemEdit.Text.Trim() != string.Empty)
                     {
                         if (ItemEdit.Text.Trim() != string.Empty &&
-                            ItemEdit.Text.Trim() != m_EditItem.AssetTag)
+                            (m_EditItem == null || ItemEdit.Text.Trim() != m_EditItem.AssetTag))
                         {
                             WtItem item = WtItemRules.ItemExist(ItemEdit.Text.Trim());
 
@@ -1771,7 +1778,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 
             string sOldValue = dcfRules.GetSavedValues(m_EditItem?.AssetId ?? 0, refItem.DCFId, refItem.DCFDataType);
 
-            if (!m_bLoading && !sOldValue.Equals(((TextBox)sender).Text) && m_InventoryFormType == WtFormType.EditItem)
+            if (!m_bLoading && !sOldValue.Equals(((TextBox)sender).Text) && m_InventoryFormType == WtFormType.EditItem && m_EditItem != null)
             {
                 if (m_EditItem.CustomFields.Any(x => x.DcfId == refItem.DCFId))
                 {
