@@ -88,6 +88,11 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
                 WtLocation updateLoc = new WtLocation();
                 updateLoc.AddKeyField("location_code");
                 updateLoc.LocationCode = recLoc.LocationCode;
+                if (recLoc.SiteId > 0)
+                {
+                    updateLoc.AddKeyField("site_id");
+                    updateLoc.SiteId = recLoc.SiteId;
+                }
                 if (updateLoc.Retrieve(WtPpcUtility.cn, null))
                 {
                     updateLoc.LocationCode = recLoc.LocationCode;
