@@ -350,6 +350,10 @@ namespace Pelmevia.Mobile.PPC.Inventory
 				commit_trans.Rollback();
 				OnDisplayError(ex);
 			}
+			finally
+			{
+				commit_trans.Dispose();
+			}
         }
 
 		#endregion
