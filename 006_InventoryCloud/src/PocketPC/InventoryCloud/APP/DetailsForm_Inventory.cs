@@ -259,7 +259,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                         if (m_bItemFilter == true)
                         {
                             // This means we queried for the item on ALL LOCATIONS, so we can add them to the list in 1 row per location
-                            if (dictInventory.ContainsKey("L" + iim.LocationId.Value) == true)
+                            if (dictInventory.ContainsKey("L" + (iim.LocationId ?? 0)) == true)
                             {
                                 // Defaulting these null values in the above if loop since we don't have any previous
                                 // results before this will noy create null value exceptions later
@@ -274,7 +274,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                                     }
                                 }
                             }
-                            else if (dictInventory.ContainsKey("C" + iim.ContainerId.Value) == true)
+                            else if (iim.ContainerId.HasValue == true && dictInventory.ContainsKey("C" + iim.ContainerId.Value) == true)
                             {
                                 // get the container information as well, but it will only be a single line to uniquely identify in the list.
                                 dictInventory["C" + iim.ContainerId.Value].dQuantity += iim.TotalQty ?? 0;
@@ -294,7 +294,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                                 // Add a 2 dimensional dictionary for trackbles, if happens to be a trackby item
                                 string itemType = ((iim.LocationId ?? 0) > 0) ? "L" : "C";
 
-                                dictInventory.Add(itemType + iim.LocationId.Value, new SimpleInventory()
+                                dictInventory.Add(itemType + (itemType == "L" ? iim.LocationId.Value : (iim.ContainerId ?? 0)), new SimpleInventory()
                                 {
                                     ItemId = iim.AssetId ?? 0,
                                     LocationId = iim.LocationId ?? 0,
@@ -397,18 +397,26 @@ namespace Pelmevia.Mobile.PPC.Inventory
         {
             List<ItemInventoryModel> trackbles = new List<ItemInventoryModel>();
 
-            if (m_selectedInventory.HasTrackby == true)
+            try
             {
-                // Search for the trackbles when the asset has trackbles.
-                m_search.ItemId = m_selectedInventory.ItemId;
-                m_search.LocationId = m_selectedInventory.LocationId;
+                if (m_selectedInventory.HasTrackby == true)
+                {
+                    // Search for the trackbles when the asset has trackbles.
+                    m_search.ItemId = m_selectedInventory.ItemId;
+                    m_search.LocationId = m_selectedInventory.LocationId;
 
-                trackbles = WtItemRules.SearchInventory(m_search).ToList();
+                    trackbles = WtItemRules.SearchInventory(m_search).ToList();
+                }
+                else
+                {
+                    // Search for inventory when the trackbles are not present
+                    trackbles = WtItemRules.SearchInventory(m_search).ToList();
+                }
             }
-            else
+            catch (Exception exc)
             {
-                // Search for inventory when the trackbles are not present
-                trackbles = WtItemRules.SearchInventory(m_search).ToList();
+                WtMobileUtility.HandleException(exc.Message, WtLanguageStrings.MOBILEINVENTORY_PPC_ERROR_TITLE);
+                return;
             }
 
             DetailsForm_Trackby frm = new DetailsForm_Trackby(trackbles);
