@@ -259,7 +259,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
                     kitTemp.Insert(WtPpcUtility.cn, trans);
                 }
             }
-            catch (Exception){}
+            catch (Exception){ throw; }
         }
 
         /*
