@@ -992,6 +992,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                 if (supplierID < 0)
                 {
                     Cursor.Current = Cursors.Default;
+                    sqlTran.Rollback();
                     bOkClicked = false;
                     return;
                 }
@@ -1003,6 +1004,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                 if (customerID < 0)
                 {
                     Cursor.Current = Cursors.Default;
+                    sqlTran.Rollback();
                     bOkClicked = false;
                     return;
                 }
