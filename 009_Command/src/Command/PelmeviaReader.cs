@@ -84,6 +84,17 @@ namespace Pelmevia.Mobile.Utility
                                 case FieldControls.Delimiter:
                                     opts.Delimiter = txt.Text;
                                     break;
+                                case FieldControls.Position:
+                                    int pos;
+                                    if (TryParse(txt.Text, out pos))
+                                    {
+                                        opts.Position = pos;
+                                    }
+                                    else
+                                    {
+                                        opts.Position = null;
+                                    }
+                                    break;
                                 case FieldControls.Length:
                                     int len;
                                     if (TryParse(txt.Text, out len))
@@ -255,7 +266,7 @@ namespace Pelmevia.Mobile.Utility
         string FindValue(ref string somedata, FieldOptions option, List<FieldOptions> allOptions)
         {
             string valueFound = "";
-            if (somedata.Contains(option.Delimiter))
+            if (option.Delimiter != null && somedata.Contains(option.Delimiter))
             {
                 int startPos = somedata.IndexOf(option.Delimiter) + option.Delimiter.Length;
                 int length = somedata.Length;
@@ -263,7 +274,7 @@ namespace Pelmevia.Mobile.Utility
                 // If there's a length, let's just use it.
                 if (option.Length != null)
                 {
-                    length = option.Length??0;
+                    length = (option.Length??0) - 1;
                 }
                 else
                 {
@@ -273,7 +284,7 @@ namespace Pelmevia.Mobile.Utility
                     foreach (FieldOptions opt in allOptions)
                     {
                         // Make sure we don't pick up this delimiter
-                        if (opt.Delimiter != option.Delimiter)
+                        if (opt.Delimiter != null && opt.Delimiter != option.Delimiter)
                         {
                             // but if we're farther down the string and before the last found delimiter,
                             // set the last found delimiter to this place in the data. Because we want
@@ -304,11 +315,11 @@ namespace Pelmevia.Mobile.Utility
                 // There is a position but no delimiter, so we'll find it by position
                 int startPos = option.Position ?? 0;
                 int length = somedata.Length;
-                int indexOfDelim = somedata.Length - 1;
+                int indexOfDelim = somedata.Length;
                 // If there's a length, let's just use it.
                 if (option.Length != null)
                 {
-                    length = option.Length??0;
+                    length = (option.Length??0) - 1;
                 }
                 else
                 {
@@ -331,7 +342,7 @@ namespace Pelmevia.Mobile.Utility
                     }
                     // now we have the closest other delimiter, set the length of
                     // this field to where the next field starts.
-                    length = indexOfDelim - startPos;
+                    length = (indexOfDelim - startPos) - 1;
                 }
 
                 // Set the value we're going to return to add the prefix
