@@ -131,6 +131,30 @@ namespace InventoryCloud.Tests
             }
         }
 
+        [Fact]
+        public void ASitePickedFromTheLookUpAfterAnUnknownItemIsTakenAndTheScreenCarriesOn()
+        {
+            using (new LoggedOnProgram())
+            {
+                string sSite = null;
+                List<string> messages = Run(new CheckOutForm { Quick = true }, form =>
+                {
+                    Enter(form, "ItemEdit", "NOPE-1");
+                    TestSupport.WhenShown<SearchForm>(search =>
+                    {
+                        ListView list = TestSupport.Field<ListView>(search, "SearchListView");
+                        list.Items[TestSupport.Rows(list).IndexOf("Main Warehouse")].Selected = true;
+                        TestSupport.Click(search, "OKButton_Click");
+                    }, () => TestSupport.Click(form, "SiteInfoLabel_Click"));
+                    sSite = TestSupport.Field<TextBox>(form, "SiteEdit").Text;
+                    Enter(form, "ItemEdit", "WIDGET-100");   // closing validates the site again, with the item
+                });
+
+                Assert.Equal("Main Warehouse", sSite);
+                Assert.Equal("Item not found.", messages[0]);
+            }
+        }
+
         /// <summary>
         /// Opens the screen as the main menu does, runs act on it while it is shown, then closes it; returns the
         /// texts of the message boxes shown meanwhile.

@@ -2826,7 +2826,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                 ItemEdit.Text = searchForm.SelectedValue;
                 ItemEdit.Focus();
                 bItemInfoClicked = false;
-                ItemEdit_Validating(null, null);
+                ItemEdit_Validating(null, new System.ComponentModel.CancelEventArgs());
                 if (!string.IsNullOrEmpty(itemObj.SerialNumber))
                 {
                     this.SerialNumberEdit.Text = itemObj.SerialNumber;
@@ -2872,7 +2872,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
             {
                 SiteEdit.Text = searchForm.SelectedValue;
                 bSiteInfoClicked = false;
-                SiteEdit_Validating(null, null);
+                SiteEdit_Validating(null, new System.ComponentModel.CancelEventArgs());
             }
             SiteEdit.Focus();
             bSiteInfoClicked = false;
@@ -2924,7 +2924,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 
                 LocationEdit.Text = searchForm.SelectedValue;
                 bLocInfoClicked = false;
-                LocationEdit_Validating(null, null);
+                LocationEdit_Validating(null, new System.ComponentModel.CancelEventArgs());
             }
             LocationEdit.Focus();
             bLocInfoClicked = false;

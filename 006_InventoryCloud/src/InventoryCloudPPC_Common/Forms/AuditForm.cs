@@ -1485,7 +1485,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
         ItemEdit.Text = dlg.SelectedValue;
         ItemEdit.Focus(); //for validation trigger
         bInfoClicked = false;
-        ItemEdit_Validating(null, null);
+        ItemEdit_Validating(null, new System.ComponentModel.CancelEventArgs());
 
         if (!String.IsNullOrEmpty(item.SerialNumber))            
         {
@@ -1519,7 +1519,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
         //*** Set value in edit field ***
         SiteEdit.Text = dlg.SelectedValue;
         bInfoClicked = false;
-        SiteEdit_Validating(null, null);
+        SiteEdit_Validating(null, new System.ComponentModel.CancelEventArgs());
       }
 
       SiteEdit.Focus();
@@ -1537,7 +1537,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
         //*** Set value in edit field ***
         LocationEdit.Text = dlg.SelectedValue;
         bInfoClicked = false;
-        LocationEdit_Validating(null, null);
+        LocationEdit_Validating(null, new System.ComponentModel.CancelEventArgs());
       }
       LocationEdit.Focus();
       bInfoClicked = false;
@@ -1648,7 +1648,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
         //*** Set value in edit field ***
         AuditWindowEdit.Text = dlg.SelectedValue;
         bInfoClicked = false;
-        AuditWindowEdit_Validating(null, null);
+        AuditWindowEdit_Validating(null, new System.ComponentModel.CancelEventArgs());
       }
       AuditWindowEdit.Focus();
       bInfoClicked = false;

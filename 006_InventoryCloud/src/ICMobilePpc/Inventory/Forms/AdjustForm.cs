@@ -1854,7 +1854,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 				ItemEdit.Focus();
 
 				ac = false;
-				ItemEdit_Validating(null, null); 
+				ItemEdit_Validating(null, new System.ComponentModel.CancelEventArgs()); 
 
 				if (!string.IsNullOrEmpty(selectedItem.SerialNumber))
 				{
@@ -1883,7 +1883,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 				//Set selection back to site
 				SiteEdit.Text = frmSearch.SelectedValue;
 				ac = false;
-				SiteEdit_Validating(null, null);
+				SiteEdit_Validating(null, new System.ComponentModel.CancelEventArgs());
 			}
 
 			SiteEdit.Focus();
@@ -1904,7 +1904,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 				//Set selection back to location
 				LocationEdit.Text = frmSearch.SelectedValue;
 				ac = false;
-				LocationEdit_Validating(null, null);
+				LocationEdit_Validating(null, new System.ComponentModel.CancelEventArgs());
 			}
 
 			LocationEdit.Focus();

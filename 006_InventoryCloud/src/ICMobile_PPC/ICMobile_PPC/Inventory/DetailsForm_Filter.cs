@@ -353,7 +353,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                 this.ItemEdit.Text = form.SelectedValue;
                 this.ItemEdit.Focus();
                 bInfoClicked = false;
-                ItemEdit_Validating(null, null);
+                ItemEdit_Validating(null, new CancelEventArgs());
                 if (!string.IsNullOrEmpty(item.SerialNumber))
                 {
                     //populate serial #

@@ -1004,7 +1004,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
             {
                 SiteEdit.Text = fm.SelectedValue;
                 ac = false;
-                SiteEdit_Validating(null, null);
+                SiteEdit_Validating(null, new CancelEventArgs());
             }
             SiteEdit.Focus();
             ac = false;
@@ -1018,7 +1018,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
             {
                 LocationEdit.Text = fm.SelectedValue;
                 ac = false;
-                LocationEdit_Validating(null, null);
+                LocationEdit_Validating(null, new CancelEventArgs());
             }
             LocationEdit.Focus();
             ac = false;

@@ -1318,7 +1318,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 				this.ItemEdit.Text = _sf.SelectedValue;
 				this.ItemEdit.Focus();
 				ac = false;
-				ItemEdit_Validating(null, null);
+				ItemEdit_Validating(null, new System.ComponentModel.CancelEventArgs());
 				if (!String.IsNullOrEmpty(tmp.SerialNumber))
 				{
 					this.SerialNumberEdit.Text = tmp.SerialNumber;
@@ -1370,7 +1370,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 			{
 				this.FromSiteEdit.Text = _sf.SelectedValue;
 				ac = false;
-				FromSiteEdit_Validating(null, null);
+				FromSiteEdit_Validating(null, new System.ComponentModel.CancelEventArgs());
 			}
 
 			this.FromSiteEdit.Focus();
@@ -1384,7 +1384,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 			{
 				this.ToSiteEdit.Text = _sf.SelectedValue;
 				ac = false;
-				ToSiteEdit_Validating(null, null);
+				ToSiteEdit_Validating(null, new System.ComponentModel.CancelEventArgs());
 			}
 
 			this.ToSiteEdit.Focus();
@@ -1434,7 +1434,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 				}
 				this.FromLocationEdit.Text = _sf.SelectedValue;
 				ac = false;
-				FromLocationEdit_Validating(null, null);
+				FromLocationEdit_Validating(null, new System.ComponentModel.CancelEventArgs());
 			}
 
 			this.FromLocationEdit.Focus();
@@ -1484,7 +1484,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 				}
 				this.ToLocationEdit.Text = _sf.SelectedValue;
 				ac = false;
-				ToLocationEdit_Validating(null, null);
+				ToLocationEdit_Validating(null, new System.ComponentModel.CancelEventArgs());
 			}
 			this.ToLocationEdit.Focus();
 			ac = false;

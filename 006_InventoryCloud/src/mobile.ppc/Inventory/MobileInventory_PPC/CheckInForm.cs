@@ -2208,7 +2208,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
             {
                 SiteEdit.Text = searchForm.SelectedValue;
                 bSiteInfoClicked = false;
-                SiteEdit_Validating(null, null);
+                SiteEdit_Validating(null, new CancelEventArgs());
             }
             SiteEdit.Focus();
             bSiteInfoClicked = false;
@@ -2255,7 +2255,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                 }
                 LocationEdit.Text = searchForm.SelectedValue;
                 bLocInfoClicked = false;
-                LocationEdit_Validating(null, null);
+                LocationEdit_Validating(null, new CancelEventArgs());
             }
             LocationEdit.Focus();
             bLocInfoClicked = false;
@@ -2272,7 +2272,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                 ItemEdit.Text = searchForm.SelectedValue;
                 ItemEdit.Focus();
                 bItemInfoClicked = false;
-                ItemEdit_Validating(null, null);
+                ItemEdit_Validating(null, new CancelEventArgs());
                 if (!string.IsNullOrEmpty(model.SerialNumber))
                 {
                     SerialNumberEdit.Text = model.SerialNumber; // we have trackby info, place placeholder to force correct form logic

@@ -1393,13 +1393,13 @@ namespace Pelmevia.Mobile.PPC.Inventory
             {
                 SiteEdit.Text = frm.SelectedValue;
                 bCancelled = false;
-                SiteEdit_Validating(null, null);
+                SiteEdit_Validating(null, new CancelEventArgs());
             }
 
             //if true, database has been replaced and need to clear all remaining fields.
             if (WtPpcUtility.DatabaseReplaced)
             {
-                POEdit_Validating(POEdit, null);
+                POEdit_Validating(POEdit, new CancelEventArgs());
                 WtPpcUtility.DatabaseReplaced = false;
             }
 
@@ -1453,13 +1453,13 @@ namespace Pelmevia.Mobile.PPC.Inventory
                 
                 LocationEdit.Text = frm.SelectedValue;
                 bCancelled = false;
-                LocationEdit_Validating(null, null);
+                LocationEdit_Validating(null, new CancelEventArgs());
             }
 
             //if true, database has been replaced and need to clear all remaining fields.
             if (WtPpcUtility.DatabaseReplaced)
             {
-                POEdit_Validating(POEdit, null);
+                POEdit_Validating(POEdit, new CancelEventArgs());
                 WtPpcUtility.DatabaseReplaced = false;
             }
             bCancelled = false;

@@ -1391,7 +1391,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
          ItemEdit.Focus();
          ac = false;
 
-         ItemEdit_Validating(null, null);
+         ItemEdit_Validating(null, new CancelEventArgs());
       }
       #endregion
 
@@ -1840,7 +1840,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                   ItemEdit.Text = frmChild.SelectedValue;
                   ItemEdit.Focus();
                   ac = false;
-                  ItemEdit_Validating(null, null);
+                  ItemEdit_Validating(null, new CancelEventArgs());
                }
                else
                {
@@ -1877,7 +1877,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
          OrderEdit.Focus();
          ac = false;
 
-         OrderEdit_Validating(null, null);
+         OrderEdit_Validating(null, new CancelEventArgs());
       }
 
       protected void KitItemInfoLabel_Click(object sender, EventArgs e)
@@ -1916,12 +1916,12 @@ namespace Pelmevia.Mobile.PPC.Inventory
             SiteEdit.Text = frmChild.SelectedValue;
             ac = false;
 
-            SiteEdit_Validating(null, null);
+            SiteEdit_Validating(null, new CancelEventArgs());
          }
 
          if (WtPpcUtility.DatabaseReplaced)
          {
-            OrderEdit_Validating(OrderEdit, null);
+            OrderEdit_Validating(OrderEdit, new CancelEventArgs());
             WtPpcUtility.DatabaseReplaced = false;
          }
          SiteEdit.Focus();
@@ -1966,11 +1966,11 @@ namespace Pelmevia.Mobile.PPC.Inventory
             LocationEdit.Text = frmChild.SelectedValue;
             ac = false;
 
-            LocationEdit_Validating(null, null);
+            LocationEdit_Validating(null, new CancelEventArgs());
          }
          if (WtPpcUtility.DatabaseReplaced)
          {
-            OrderEdit_Validating(OrderEdit, null);
+            OrderEdit_Validating(OrderEdit, new CancelEventArgs());
             WtPpcUtility.DatabaseReplaced = false;
          }
          LocationEdit.Focus();
