@@ -1341,7 +1341,6 @@ namespace Pelmevia.Mobile.PPC.Inventory
             }
             m_Trans = new WtTran();
             tabControl.SelectedIndex = 0;
-            // #49874
             gnCurrentControl = -1;
             SetFocusOnNextAvailControl();
         }
@@ -1569,7 +1568,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 
         public void CaptureSignature()
         {
-            // #49819 Force Out the Label highligh
+            // Force Out the Label highligh
             gnCurrentControl = -1;
 
             if (bStartedSession)
@@ -2378,7 +2377,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                     MobileApi.ReplaceDb();
                 }
 
-                // #49130 Update information after success
+                // Update information after success
                 DueDateOption_SelectionIndexChanged(this.DueDateTypeCombo, null);
             }
             catch (System.Exception ex)
@@ -2492,7 +2491,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                     AdvancedEnd();
                     MobileApi.ReplaceDb();
                 }
-                // #49873 Scannable form is closed in OnSubmit
+                // Scannable form is closed in OnSubmit
                 OnSubmit();
             }
             catch (ApiException exc)
