@@ -1311,7 +1311,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
         {
             bool bSuccess = true;
 
-            if (!ac)
+            if (!bInfoLabelClicked)
             {
                 if (ItemEdit.Text.Trim().Length > 0)
                 {
@@ -1590,7 +1590,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
             {
                 if (LocationEdit.Text.Length > 0)
                 {
-                    if (!ac)
+                    if (!bInfoLabelClicked)
                     {
                         // It's desired to validate null location
                         WtTrackby locTrackByQty = null;
@@ -1636,7 +1636,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
             {
                 if (SiteEdit.Text.Length > 0)
                 {
-                    if (!ac)
+                    if (!bInfoLabelClicked)
                     {
                         m_Site = WtSiteRules.SiteExists(SiteEdit.Text.Trim(), true);
                         if (m_Site != null)
@@ -1813,7 +1813,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 
         protected void ItemInfoLabel_Click(object sender, System.EventArgs e)
         {
-            ac = true;
+            bInfoLabelClicked = true;
 
             SearchForm searchForm = new SearchForm(ItemEdit.Text.Trim(), WtObjectType.Item, WtFormType.Add);
 
@@ -1822,7 +1822,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                 ItemEdit.Text = searchForm.SelectedValue;
                 ItemEdit.Focus();
 
-                ac = false;
+                bInfoLabelClicked = false;
                 ItemEdit_Validating(null, null);
                 return;
             }
@@ -1830,12 +1830,12 @@ namespace Pelmevia.Mobile.PPC.Inventory
             ItemEdit.Focus();
             ItemEdit.SelectAll();
 
-            ac = false;
+            bInfoLabelClicked = false;
         }
 
         protected void SiteInfoLabel_Click(object sender, System.EventArgs e)
         {
-            ac = true;
+            bInfoLabelClicked = true;
 
             SearchForm searchForm = new SearchForm(SiteEdit.Text.Trim(), WtObjectType.Site);
 
@@ -1843,18 +1843,18 @@ namespace Pelmevia.Mobile.PPC.Inventory
             {
                 SiteEdit.Text = searchForm.SelectedValue;
 
-                ac = false;
+                bInfoLabelClicked = false;
                 SiteEdit_Validating(null, null);
             }
 
             SiteEdit.Focus();
 
-            ac = false;
+            bInfoLabelClicked = false;
         }
 
         protected void LocationInfoLabel_Click(object sender, System.EventArgs e)
         {
-            ac = true;
+            bInfoLabelClicked = true;
 
             // Construct the search filter for the current item and its track-bys
             InventorySearch model = new InventorySearch();
@@ -1902,18 +1902,18 @@ namespace Pelmevia.Mobile.PPC.Inventory
                 }
                 LocationEdit.Text = searchForm.SelectedValue;
 
-                ac = false;
+                bInfoLabelClicked = false;
                 LocationEdit_Validating(null, null);
             }
 
             LocationEdit.Focus();
 
-            ac = false;
+            bInfoLabelClicked = false;
         }
 
         protected void SupplierInfoLabel_Click(object sender, System.EventArgs e)
         {
-            ac = true;
+            bInfoLabelClicked = true;
 
             SearchForm searchForm = new SearchForm(SupplierEdit.Text.Trim(), WtObjectType.Supplier);
 
@@ -1924,12 +1924,12 @@ namespace Pelmevia.Mobile.PPC.Inventory
 
             SupplierEdit.Focus();
 
-            ac = false;
+            bInfoLabelClicked = false;
         }
 
         protected void CustomerInfoLabel_Click(object sender, System.EventArgs e)
         {
-            ac = true;
+            bInfoLabelClicked = true;
 
             SearchForm searchForm = new SearchForm(CustomerEdit.Text.Trim(), WtObjectType.Customer);
 
@@ -1940,7 +1940,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 
             CustomerEdit.Focus();
 
-            ac = false;
+            bInfoLabelClicked = false;
         }
 
         protected void ItemEdit_GotFocus(object sender, EventArgs e)

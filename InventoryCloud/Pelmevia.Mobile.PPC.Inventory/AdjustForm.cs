@@ -1252,7 +1252,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 			}
 
             #region find item by Item Number
-            if (!ac && ItemEdit.Text.Trim().Length > 0)
+            if (!bInfoLabelClicked && ItemEdit.Text.Trim().Length > 0)
             {
 				try
 				{
@@ -1620,7 +1620,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 		{
 			try
 			{
-				if(SiteEdit.Text.Length>0 && !ac)
+				if(SiteEdit.Text.Length>0 && !bInfoLabelClicked)
 				{
 					m_Site = WtSiteRules.SiteExists(SiteEdit.Text.Trim(), true);					
 					if(m_Site != null && m_Site.SiteId != 0)
@@ -1684,7 +1684,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
             try
             {
                 WtTrackby tTrackby = null;
-                if (LocationEdit.Text.Length > 0 && !ac)
+                if (LocationEdit.Text.Length > 0 && !bInfoLabelClicked)
                 {
                     m_Location = WtLocationRules.LocationExists(m_Site.SiteId, LocationEdit.Text.Trim(), ref tTrackby);
                     if (m_Location != null && m_Location.LocationId != 0)
@@ -1802,7 +1802,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 		{
 			try
 			{
-				if(ReasonEdit.Text.Length>0 && !ac && !ComputationInfoLabel.Focused)
+				if(ReasonEdit.Text.Length>0 && !bInfoLabelClicked && !ComputationInfoLabel.Focused)
 				{
 					m_reason = WtAdjustRules.ReasonExists(ReasonEdit.Text, ((WtAdjustType)ComputationInfoLabel.SelectedItem).id);
 					if(m_reason != null && m_reason.ReasonId != 0)
@@ -1842,7 +1842,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 		/// <param name="e">EventArgs</param>
 		protected void ItemInfoLabel_Click(object sender, System.EventArgs e)
 		{
-			ac = true;
+			bInfoLabelClicked = true;
 			SearchForm frmSearch = new SearchForm(ItemEdit.Text.Trim(), WtObjectType.Item, WtFormType.Adjust);
             if (frmSearch.ShowDialog() == DialogResult.OK)
 			{
@@ -1853,7 +1853,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 				ItemEdit.Text = frmSearch.SelectedValue;
 				ItemEdit.Focus();
 
-				ac = false;
+				bInfoLabelClicked = false;
 				ItemEdit_Validating(null, new System.ComponentModel.CancelEventArgs()); 
 
 				if (!string.IsNullOrEmpty(selectedItem.SerialNumber))
@@ -1865,7 +1865,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 			{
 				ItemEdit.Focus();
 				ItemEdit.SelectAll();
-				ac = false;
+				bInfoLabelClicked = false;
 			}
 		}
 
@@ -1876,18 +1876,18 @@ namespace Pelmevia.Mobile.PPC.Inventory
 		/// <param name="e">EventArgs</param>
 		protected void SiteInfoLabel_Click(object sender, System.EventArgs e)
 		{
-			ac = true;
+			bInfoLabelClicked = true;
 			SearchForm frmSearch = new SearchForm(SiteEdit.Text.Trim(), WtObjectType.Site);
 			if(frmSearch.ShowDialog() == DialogResult.OK)
 			{
 				//Set selection back to site
 				SiteEdit.Text = frmSearch.SelectedValue;
-				ac = false;
+				bInfoLabelClicked = false;
 				SiteEdit_Validating(null, new System.ComponentModel.CancelEventArgs());
 			}
 
 			SiteEdit.Focus();
-			ac = false;
+			bInfoLabelClicked = false;
 		}
 
 		/// <summary>
@@ -1897,18 +1897,18 @@ namespace Pelmevia.Mobile.PPC.Inventory
 		/// <param name="e">EventArgs</param>
 		protected void LocationInfoLabel_Click(object sender, System.EventArgs e)
 		{
-			ac = true;
+			bInfoLabelClicked = true;
 			SearchForm frmSearch = new SearchForm(m_Site.SiteId, LocationEdit.Text.Trim(), WtObjectType.Location);
 			if(frmSearch.ShowDialog() == DialogResult.OK)
 			{
 				//Set selection back to location
 				LocationEdit.Text = frmSearch.SelectedValue;
-				ac = false;
+				bInfoLabelClicked = false;
 				LocationEdit_Validating(null, new System.ComponentModel.CancelEventArgs());
 			}
 
 			LocationEdit.Focus();
-			ac = false;
+			bInfoLabelClicked = false;
 
 		}
 
@@ -1919,7 +1919,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 		/// <param name="e">EventArgs</param>
 		protected void ReasonInfoLabel_Click(object sender, System.EventArgs e)
 		{
-			ac = true;
+			bInfoLabelClicked = true;
 			SearchForm frmSearch = new SearchForm(((WtAdjustType)ComputationInfoLabel.SelectedItem).id, ReasonEdit.Text.Trim(), WtObjectType.Adjust_Reason);
 			if(frmSearch.ShowDialog() == DialogResult.OK)
 			{
@@ -1927,7 +1927,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 				ReasonEdit.Text = frmSearch.SelectedValue;
 			}
 			ReasonEdit.Focus();
-			ac = false;
+			bInfoLabelClicked = false;
 		}
 
 
@@ -1939,7 +1939,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 		/// <param name="e">EventArgs</param>
 		protected void SerialNumberInfoLabel_Click(object sender, System.EventArgs e)
 		{
-			ac = true;
+			bInfoLabelClicked = true;
 			SearchForm frmSearch = new SearchForm(
 				SerialNumberEdit.Text.Trim(), WtObjectType.Trackby, SearchForm.TrackbySearchType.Available,
 				m_Item.ItemId, m_Location.LocationId, 0, 0, 0, WtTrackbyTypeId.SerialNumber, m_TrackbyValueList);
@@ -1957,7 +1957,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 				}
 			}
 			SerialNumberEdit.Focus();
-			ac = false;
+			bInfoLabelClicked = false;
 		}
 		/// <summary>
 		/// Procedure to open expiration date search form
@@ -1966,7 +1966,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 		/// <param name="e">EventArgs</param>
 		protected void DateCodeInfoLabel_Click(object sender, System.EventArgs e)
 		{
-			ac = true;
+			bInfoLabelClicked = true;
 			SearchForm frmSearch = new SearchForm(
 				DateCodeEdit.Text.Trim(), WtObjectType.Trackby,
 				SearchForm.TrackbySearchType.Available, 
@@ -2004,7 +2004,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 				}
 			}
 			DateCodeEdit.Focus();
-			ac = false;
+			bInfoLabelClicked = false;
 		}
 		/// <summary>
 		/// Procedure to open lot search form
@@ -2013,7 +2013,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 		/// <param name="e">EventArgs</param>
 		protected void LotInfoLabel_Click(object sender, System.EventArgs e)
 		{
-			ac = true;
+			bInfoLabelClicked = true;
 			SearchForm frmSearch = new SearchForm(
 				LotEdit.Text.Trim(), WtObjectType.Trackby,
 				SearchForm.TrackbySearchType.Available, 
@@ -2034,7 +2034,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 				}
 			}
 			LotEdit.Focus();
-			ac = false;
+			bInfoLabelClicked = false;
 		}
 
 		#endregion

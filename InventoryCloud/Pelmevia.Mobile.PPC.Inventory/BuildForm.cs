@@ -273,7 +273,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 		protected bool OnItemRefresh(CancelEventArgs e)
 		{
 			var bResult = true;
-			if (!ac)
+			if (!bInfoLabelClicked)
 			{
 				if (ItemEdit.Text.Trim().Length > 0)
 				{
@@ -656,8 +656,8 @@ namespace Pelmevia.Mobile.PPC.Inventory
 				m_Trans.TransCost = Convert.ToDecimal(CostEdit.Text);
 
 				//send request to backend
-				var rog = new WtBuildRules(m_Trans, m_Item.ItemId, lotAttributes);
-				m_BomErrors = rog.CommitBuild(trans);
+				var buildRule = new WtBuildRules(m_Trans, m_Item.ItemId, lotAttributes);
+				m_BomErrors = buildRule.CommitBuild(trans);
 				if (m_BomErrors.Count() == 0)
 				{
 					trans.Commit();
@@ -757,7 +757,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 		{
 			try
 			{
-                if (SiteEdit.Text.Length > 0 && !ac)
+                if (SiteEdit.Text.Length > 0 && !bInfoLabelClicked)
 				{
                     m_Site = WtSiteRules.SiteExists(SiteEdit.Text.Trim(), true);
 					if (m_Site != null && m_Site.SiteId != 0)
@@ -802,7 +802,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 			{
 				WtTrackby loctrackby = null;
 
-				if (LocationEdit.Text.Length > 0 && !ac)
+				if (LocationEdit.Text.Length > 0 && !bInfoLabelClicked)
 				{
 					
 					m_Location = WtLocationRules.LocationExists(m_Site.SiteId, LocationEdit.Text.Trim(), ref loctrackby);
@@ -979,49 +979,49 @@ namespace Pelmevia.Mobile.PPC.Inventory
 
 		private void ItemInfoLabel_Click(object sender, EventArgs e)
 		{
-			ac = true;
+			bInfoLabelClicked = true;
 			var fm = new SearchForm(ItemEdit.Text.Trim(), WtObjectType.Item, WtFormType.Build);
             if (fm.ShowDialog() == DialogResult.OK)
             {
                 ItemEdit.Text = fm.SelectedValue;
                 ItemEdit.Focus();
-                ac = false;
+                bInfoLabelClicked = false;
                 ItemEdit_Validating(null, null);
             }
             else
             {
                 ItemEdit.Focus();
                 ItemEdit.SelectAll();
-                ac = false;
+                bInfoLabelClicked = false;
             }
 		}
 
 		private void SiteInfoLabel_Click(object sender, EventArgs e)
 		{
-            ac = true;
+            bInfoLabelClicked = true;
             var fm = new SearchForm(SiteEdit.Text.Trim(), WtObjectType.Site);
             if (fm.ShowDialog() == DialogResult.OK)
             {
                 SiteEdit.Text = fm.SelectedValue;
-                ac = false;
+                bInfoLabelClicked = false;
                 SiteEdit_Validating(null, new CancelEventArgs());
             }
             SiteEdit.Focus();
-            ac = false;
+            bInfoLabelClicked = false;
 		}
 
 		private void LocationInfoLabel_Click(object sender, EventArgs e)
 		{
-            ac = true;
+            bInfoLabelClicked = true;
             var fm = new SearchForm(m_Site == null ? 0 : m_Site.SiteId, LocationEdit.Text.Trim(), WtObjectType.Location);
             if (fm.ShowDialog() == DialogResult.OK)
             {
                 LocationEdit.Text = fm.SelectedValue;
-                ac = false;
+                bInfoLabelClicked = false;
                 LocationEdit_Validating(null, new CancelEventArgs());
             }
             LocationEdit.Focus();
-            ac = false;
+            bInfoLabelClicked = false;
 		}
 			
 		#endregion

@@ -1103,7 +1103,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 		protected bool OnItemRefresh(System.ComponentModel.CancelEventArgs e)
 		{
 			bool _bValid = true;
-			if (!ac && this.ItemEdit.Text.Trim().Length > 0)
+			if (!bInfoLabelClicked && this.ItemEdit.Text.Trim().Length > 0)
 			{
 				try
 				{
@@ -1309,7 +1309,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 		}
 		protected void ItemInfoLabel_Click(object sender, EventArgs e)
 		{
-			ac = true;
+			bInfoLabelClicked = true;
 			SearchForm _sf = new SearchForm(this.ItemEdit.Text.Trim(), WtObjectType.Item, WtFormType.Move);
 			if (_sf.ShowDialog() == DialogResult.OK)
 			{
@@ -1317,7 +1317,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 				WtItemRules.InsertTempItemInfo(tmp);
 				this.ItemEdit.Text = _sf.SelectedValue;
 				this.ItemEdit.Focus();
-				ac = false;
+				bInfoLabelClicked = false;
 				ItemEdit_Validating(null, new System.ComponentModel.CancelEventArgs());
 				if (!String.IsNullOrEmpty(tmp.SerialNumber))
 				{
@@ -1328,13 +1328,13 @@ namespace Pelmevia.Mobile.PPC.Inventory
 			{
 				this.ItemEdit.Focus();
 				this.ItemEdit.SelectAll();
-				ac = false;
+				bInfoLabelClicked = false;
 			}
 		}
 		// don't use parent, since need trackby
 		protected void FromSiteInfoLabel_Click(object sender, EventArgs e)
 		{
-			ac = true;
+			bInfoLabelClicked = true;
 			InventorySearch _search = new InventorySearch();
 			_search.Trackby = new Dictionary<string, string>();
 			if (this.m_Item != null)
@@ -1369,30 +1369,30 @@ namespace Pelmevia.Mobile.PPC.Inventory
 			if (_sf.ShowDialog() == DialogResult.OK)
 			{
 				this.FromSiteEdit.Text = _sf.SelectedValue;
-				ac = false;
+				bInfoLabelClicked = false;
 				FromSiteEdit_Validating(null, new System.ComponentModel.CancelEventArgs());
 			}
 
 			this.FromSiteEdit.Focus();
-			ac = false;
+			bInfoLabelClicked = false;
 		}
 		protected void ToSiteInfoLabel_Click(object sender, EventArgs e)
 		{
-			ac = true;
+			bInfoLabelClicked = true;
 			SearchForm _sf = new SearchForm(this.ToSiteEdit.Text.Trim(), WtObjectType.Site);
 			if (_sf.ShowDialog() == DialogResult.OK)
 			{
 				this.ToSiteEdit.Text = _sf.SelectedValue;
-				ac = false;
+				bInfoLabelClicked = false;
 				ToSiteEdit_Validating(null, new System.ComponentModel.CancelEventArgs());
 			}
 
 			this.ToSiteEdit.Focus();
-			ac = false;
+			bInfoLabelClicked = false;
 		}
 		protected void FromLocationInfoLabel_Click(object sender, EventArgs e)
 		{
-			ac = true;
+			bInfoLabelClicked = true;
 			InventorySearch _search = new InventorySearch();
 			_search.Trackby = new Dictionary<string, string>();
 			if (this.m_Item != null)
@@ -1433,16 +1433,16 @@ namespace Pelmevia.Mobile.PPC.Inventory
 					this.FromSiteEdit.Text = ((WtSite)_sf.SelectedTag).SiteName;
 				}
 				this.FromLocationEdit.Text = _sf.SelectedValue;
-				ac = false;
+				bInfoLabelClicked = false;
 				FromLocationEdit_Validating(null, new System.ComponentModel.CancelEventArgs());
 			}
 
 			this.FromLocationEdit.Focus();
-			ac = false;
+			bInfoLabelClicked = false;
 		}
 		protected void ToLocationInfoLabel_Click(object sender, EventArgs e)
 		{
-			ac = true;
+			bInfoLabelClicked = true;
 			InventorySearch _search = new InventorySearch();
 			_search.Trackby = new Dictionary<string, string>();
 			if (this.m_Item != null)
@@ -1483,15 +1483,15 @@ namespace Pelmevia.Mobile.PPC.Inventory
 					this.ToSiteEdit.Text = ((WtSite)_sf.SelectedTag).SiteName;
 				}
 				this.ToLocationEdit.Text = _sf.SelectedValue;
-				ac = false;
+				bInfoLabelClicked = false;
 				ToLocationEdit_Validating(null, new System.ComponentModel.CancelEventArgs());
 			}
 			this.ToLocationEdit.Focus();
-			ac = false;
+			bInfoLabelClicked = false;
 		}
 		protected void SerialNumberInfoLabel_Click(object sender, EventArgs e)
 		{
-			ac = true;
+			bInfoLabelClicked = true;
 			SearchForm _sf = new SearchForm(this.SerialNumberEdit.Text.Trim(), WtObjectType.Trackby, SearchForm.TrackbySearchType.Available, m_Item.ItemId,
 				m_Location.LocationId, 0, 0, 0, WtTrackbyTypeId.SerialNumber, m_TrackbyValueList);
 			if (_sf.ShowDialog() == DialogResult.OK)
@@ -1503,11 +1503,11 @@ namespace Pelmevia.Mobile.PPC.Inventory
 					m_TrackbyValueList.Add((int)WtTrackbyTypeId.SerialNumber, _sf.SelectedValue);
 			}
 			this.SerialNumberEdit.Focus();
-			ac = false;
+			bInfoLabelClicked = false;
 		}
 		protected void DateCodeInfoLabel_Click(object sender, EventArgs e)
 		{
-			ac = true;
+			bInfoLabelClicked = true;
 			SearchForm _sf = new SearchForm(this.DateCodeEdit.Text.Trim(), WtObjectType.Trackby, SearchForm.TrackbySearchType.Available, m_Item.ItemId,
 				m_Location.LocationId, 0, 0, 0, WtTrackbyTypeId.DateCode, m_TrackbyValueList);
 			if (_sf.ShowDialog() == DialogResult.OK)
@@ -1531,11 +1531,11 @@ namespace Pelmevia.Mobile.PPC.Inventory
 					m_TrackbyValueList.Add((int)WtTrackbyTypeId.DateCode, sTrackbyValue);
 			}
 			this.DateCodeEdit.Focus();
-			ac = false;
+			bInfoLabelClicked = false;
 		}
 		protected void LotInfoLabel_Click(object sender, EventArgs e)
 		{
-			ac = true;
+			bInfoLabelClicked = true;
 			SearchForm _sf = new SearchForm(this.LotEdit.Text.Trim(), WtObjectType.Trackby, SearchForm.TrackbySearchType.Available, m_Item.ItemId,
 				m_Location.LocationId, 0, 0, 0, WtTrackbyTypeId.Lot, m_TrackbyValueList);
 			if (_sf.ShowDialog() == DialogResult.OK)
@@ -1547,7 +1547,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 					m_TrackbyValueList.Add((int)WtTrackbyTypeId.Lot, _sf.SelectedValue);
 			}
 			this.LotEdit.Focus();
-			ac = false;
+			bInfoLabelClicked = false;
 		}
 		#endregion events
 
@@ -1651,7 +1651,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 		{
 			try
 			{
-				if (this.FromSiteEdit.Text.Length > 0 && !ac)
+				if (this.FromSiteEdit.Text.Length > 0 && !bInfoLabelClicked)
 				{
 					m_Site = WtSiteRules.SiteExists(this.FromSiteEdit.Text.Trim(), true);
 					if (m_Site != null && m_Site.SiteId != 0)
@@ -1708,7 +1708,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 			try
 			{
 				WtTrackby _trackby = null;
-				if (this.FromLocationEdit.Text.Length > 0 && !ac)
+				if (this.FromLocationEdit.Text.Length > 0 && !bInfoLabelClicked)
 				{
 					m_Location = WtLocationRules.LocationExists(m_Site.SiteId, this.FromLocationEdit.Text.Trim(), ref _trackby);
 					if (m_Location != null && m_Location.LocationId != 0)
@@ -1742,7 +1742,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 		{
 			try
 			{
-				if (this.ToSiteEdit.Text.Length > 0 && !ac)
+				if (this.ToSiteEdit.Text.Length > 0 && !bInfoLabelClicked)
 				{
 					m_ToSite = WtSiteRules.SiteExists(this.ToSiteEdit.Text.Trim(), true);
 					if (m_ToSite != null && m_ToSite.SiteId != 0)
@@ -1802,7 +1802,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 			try
 			{
 				WtTrackby _trackby = null;
-				if (this.ToLocationEdit.Text.Length > 0 && !ac)
+				if (this.ToLocationEdit.Text.Length > 0 && !bInfoLabelClicked)
 				{
 					m_ToLocation = WtLocationRules.LocationExists(m_ToSite.SiteId, this.ToLocationEdit.Text.Trim(), ref _trackby);
 					if (m_ToLocation != null && m_ToLocation.LocationId != 0)

@@ -980,41 +980,41 @@ namespace Pelmevia.Mobile.PPC.Inventory
 
             protected void SiteInfoLabel_Click(object sender, EventArgs e)
             {
-                ac = true;
+                bInfoLabelClicked = true;
                 SearchForm frm = new SearchForm(SiteEdit.Text.Trim(), WtObjectType.Site);
                 if (frm.ShowDialog() == DialogResult.OK)
                 {
                     SiteEdit.Text = frm.SelectedValue;
-                    ac = false;
+                    bInfoLabelClicked = false;
                 }
                 SiteEdit.Focus();
-                ac = false;
+                bInfoLabelClicked = false;
 
             }
             protected void LocationInfoLabel_Click(object sender, EventArgs e)
             {
-                ac = true;
+                bInfoLabelClicked = true;
 
                 SearchForm frm = new SearchForm(m_Site.SiteId, LocationEdit.Text.Trim(), WtObjectType.Location);
                 if (frm.ShowDialog() == DialogResult.OK)
                 {
                     LocationEdit.Text = frm.SelectedValue;
-                    ac = false;
+                    bInfoLabelClicked = false;
                 }
 
                 LocationEdit.Focus();
-                ac = false;
+                bInfoLabelClicked = false;
             }
 
             protected void ItemInfoLabel_Click(object sender, EventArgs e)
             {
-                ac = true;
+                bInfoLabelClicked = true;
                 SearchForm frm = new SearchForm(ItemEdit.Text.Trim(), WtObjectType.Item, WtFormType.Details);
                 if (frm.ShowDialog() == DialogResult.OK)
                 {
                     ItemEdit.Text = frm.SelectedValue;
                     ItemEdit.Focus(); 
-                    ac = false;
+                    bInfoLabelClicked = false;
                     ItemEdit_Validating(ItemEdit, null);
 
                 }
@@ -1022,7 +1022,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                 {
                     ItemEdit.Focus();
                     ItemEdit.SelectAll();
-                    ac = false;
+                    bInfoLabelClicked = false;
                 }
             }
             #endregion
@@ -1031,7 +1031,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
             {
                 bool bReturn = true;
 
-                if (!ac && ItemEdit.Text.Trim().Length > 0)
+                if (!bInfoLabelClicked && ItemEdit.Text.Trim().Length > 0)
                 {
 
                     try

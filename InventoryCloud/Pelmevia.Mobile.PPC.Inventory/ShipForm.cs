@@ -335,7 +335,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
          try
          {
             if (OrderEdit.Text.Length == 0) m_Order = new WtOrder();
-            if (m_bFocusLocked || ac)
+            if (m_bFocusLocked || bInfoLabelClicked)
                return;
 
             m_bFocusLocked = true;
@@ -379,7 +379,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
          try
          {
             if (ItemEdit.Text.Length == 0) m_Item = new WtItem();
-            if (m_bFocusLocked || ac)
+            if (m_bFocusLocked || bInfoLabelClicked)
                return;
             m_bFocusLocked = true;
 
@@ -509,7 +509,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
       {
          try
          {
-            if ((SiteEdit.Text.Length > 0) && !ac)
+            if ((SiteEdit.Text.Length > 0) && !bInfoLabelClicked)
             {
                m_Site = WtSiteRules.SiteExists(SiteEdit.Text.Trim(), true);
 
@@ -557,7 +557,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
          try
          {
             WtTrackby locationTrackbyList = null;
-            if ((LocationEdit.Text.Length > 0) && !ac)
+            if ((LocationEdit.Text.Length > 0) && !bInfoLabelClicked)
             {
                string sLocation = LocationEdit.Text.Trim();
                m_Location = WtLocationRules.LocationExists(m_Site.SiteId, sLocation, ref locationTrackbyList);
@@ -639,7 +639,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
       {
          bool bResult = true;
          
-         if (ac || ItemEdit.Text.Trim().Length <= 0)
+         if (bInfoLabelClicked || ItemEdit.Text.Trim().Length <= 0)
             return bResult;
 
          try
@@ -1381,7 +1381,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
       #region BUTTONS EVENTS
       private void OnButtonKitInfo()
       {
-         ac = true;
+         bInfoLabelClicked = true;
          SearchForm frmChild = new SearchForm(ItemEdit.Text.Trim(), WtObjectType.KitInfo);
          frmChild.SqlTransaction = trans;
          if (frmChild.ShowDialog() == System.Windows.Forms.DialogResult.OK)
@@ -1389,7 +1389,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
             ItemEdit.Text = frmChild.SelectedValue;
          }
          ItemEdit.Focus();
-         ac = false;
+         bInfoLabelClicked = false;
 
          ItemEdit_Validating(null, new CancelEventArgs());
       }
@@ -1829,7 +1829,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
       {
          if (IsKitMode == false)
          {
-            ac = true;
+            bInfoLabelClicked = true;
 
             if (!OrderEdit.Text.Trim().Equals(string.Empty))
             {
@@ -1839,21 +1839,21 @@ namespace Pelmevia.Mobile.PPC.Inventory
                {
                   ItemEdit.Text = frmChild.SelectedValue;
                   ItemEdit.Focus();
-                  ac = false;
+                  bInfoLabelClicked = false;
                   ItemEdit_Validating(null, new CancelEventArgs());
                }
                else
                {
                   ItemEdit.Focus();
                   ItemEdit.SelectAll();
-                  ac = false;
+                  bInfoLabelClicked = false;
                }
             }
             else
             {
                WtMobileUtility.HandleException(WtLanguageStrings.MSG_ORDERNO_REQUIRED, WtLanguageStrings.MOBILEINVENTORY_PPC_ERROR_TITLE);
                OrderEdit.Focus();
-               ac = false;
+               bInfoLabelClicked = false;
             }
          }
          else
@@ -1864,7 +1864,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 
       protected void OrderInfoLabel_Click(object sender, EventArgs e)
       {
-         ac = true;
+         bInfoLabelClicked = true;
          SearchForm frmChild = new SearchForm(OrderEdit.Text.Trim(), WtObjectType.Order_Number);
          frmChild.IsSearchingForEdit = true;
 
@@ -1875,7 +1875,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
             WtShipRules.SaveOrderInfo(frmChild.SelectedTag);
          }
          OrderEdit.Focus();
-         ac = false;
+         bInfoLabelClicked = false;
 
          OrderEdit_Validating(null, new CancelEventArgs());
       }
@@ -1886,7 +1886,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 
       protected void SiteInfoLabel_Click(object sender, EventArgs e)
       {
-         ac = true;
+         bInfoLabelClicked = true;
 
          var criteria = new IO.Swagger.Model.InventorySearch();
          criteria.ItemId = m_Item.ItemId;
@@ -1897,8 +1897,8 @@ namespace Pelmevia.Mobile.PPC.Inventory
             string strDateCode = "";
             try
             {
-               var qq = DateTime.Parse(DateCodeEdit.Text.Trim());
-               strDateCode = qq.ToString("yyyy-MM-dd");
+               var dt = DateTime.Parse(DateCodeEdit.Text.Trim());
+               strDateCode = dt.ToString("yyyy-MM-dd");
             }
             catch (Exception)
             {
@@ -1914,7 +1914,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
          if (frmChild.ShowDialog() == System.Windows.Forms.DialogResult.OK)
          {
             SiteEdit.Text = frmChild.SelectedValue;
-            ac = false;
+            bInfoLabelClicked = false;
 
             SiteEdit_Validating(null, new CancelEventArgs());
          }
@@ -1925,12 +1925,12 @@ namespace Pelmevia.Mobile.PPC.Inventory
             WtPpcUtility.DatabaseReplaced = false;
          }
          SiteEdit.Focus();
-         ac = false;
+         bInfoLabelClicked = false;
       }
 
       protected void LocationInfoLabel_Click(object sender, EventArgs e)
       {
-         ac = true;
+         bInfoLabelClicked = true;
          var criteria = new IO.Swagger.Model.InventorySearch();
          criteria.Trackby = new Dictionary<string, string>();
          if (m_Item != null)
@@ -1942,8 +1942,8 @@ namespace Pelmevia.Mobile.PPC.Inventory
                string strDateCode = "";
                try
                {
-                  var qq = DateTime.Parse(DateCodeEdit.Text.Trim());
-                  strDateCode = qq.ToString("yyyy-MM-dd");
+                  var dt = DateTime.Parse(DateCodeEdit.Text.Trim());
+                  strDateCode = dt.ToString("yyyy-MM-dd");
                }
                catch (Exception)
                {
@@ -1964,7 +1964,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                SiteEdit.Text = ((WtSite)frmChild.SelectedTag).SiteName;
             }
             LocationEdit.Text = frmChild.SelectedValue;
-            ac = false;
+            bInfoLabelClicked = false;
 
             LocationEdit_Validating(null, new CancelEventArgs());
          }
@@ -1974,12 +1974,12 @@ namespace Pelmevia.Mobile.PPC.Inventory
             WtPpcUtility.DatabaseReplaced = false;
          }
          LocationEdit.Focus();
-         ac = false;
+         bInfoLabelClicked = false;
       }
 
       protected void SerialNumberInfoLabel_Click(object sender, EventArgs e)
       {
-         ac = true;
+         bInfoLabelClicked = true;
          SearchForm frmChild = new SearchForm(SerialNumberEdit.Text.Trim(), WtObjectType.Trackby, SearchForm.TrackbySearchType.Available, m_Item.ItemId, m_Location.LocationId, 0, 0, 0, WtTrackbyTypeId.SerialNumber, m_TrackbyValueList);
 
          if (frmChild.ShowDialog() == System.Windows.Forms.DialogResult.OK)
@@ -1992,12 +1992,12 @@ namespace Pelmevia.Mobile.PPC.Inventory
                m_TrackbyValueList.Add((int)WtTrackbyTypeId.SerialNumber, frmChild.SelectedValue);
          }
          SerialNumberEdit.Focus();
-         ac = false;
+         bInfoLabelClicked = false;
       }
 
       protected void DateCodeInfoLabel_Click(object sender, EventArgs e)
       {
-         ac = true;
+         bInfoLabelClicked = true;
          SearchForm frmChild = new SearchForm(DateCodeEdit.Text.Trim(), WtObjectType.Trackby, SearchForm.TrackbySearchType.Available, m_Item.ItemId, m_Location.LocationId, 0, 0, 0, WtTrackbyTypeId.DateCode, m_TrackbyValueList);
 
          if (frmChild.ShowDialog() == System.Windows.Forms.DialogResult.OK)
@@ -2020,12 +2020,12 @@ namespace Pelmevia.Mobile.PPC.Inventory
                m_TrackbyValueList.Add((int)WtTrackbyTypeId.DateCode, strDateCode);
          }
          DateCodeEdit.Focus();
-         ac = false;
+         bInfoLabelClicked = false;
       }
 
       protected void LotInfoLabel_Click(object sender, EventArgs e)
       {
-         ac = true;
+         bInfoLabelClicked = true;
          SearchForm frmChild = new SearchForm(LotEdit.Text.Trim(), WtObjectType.Trackby, SearchForm.TrackbySearchType.Available, m_Item.ItemId, m_Location.LocationId, 0, 0, 0, WtTrackbyTypeId.Lot, m_TrackbyValueList);
 
          if (frmChild.ShowDialog() == System.Windows.Forms.DialogResult.OK)
@@ -2038,7 +2038,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                m_TrackbyValueList.Add((int)WtTrackbyTypeId.Lot, frmChild.SelectedValue);
          }
          LotEdit.Focus();
-         ac = false;
+         bInfoLabelClicked = false;
       }
       #endregion
 

@@ -143,16 +143,16 @@ namespace Pelmevia.Mobile.PPC
             
             string strTerminal = string.Empty;
             string strSerial = string.Empty;
-            bool bTerminard = false;
+            bool bFoundTerminal = false;
             try
             {
-                bTerminard = DecodeHardwareProductID(ref strTerminal, ref strSerial);
+                bFoundTerminal = DecodeHardwareProductID(ref strTerminal, ref strSerial);
             }
             catch (Exception)
             {
-                bTerminard = false;
+                bFoundTerminal = false;
             }
-            if (bTerminard)
+            if (bFoundTerminal)
             {
                 text += "\n\n";
                 text += WtLanguageStrings.MOBILEINVENTORY_PPC_DEVICE_INFO_PLATFORM;

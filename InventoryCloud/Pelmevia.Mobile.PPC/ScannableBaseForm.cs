@@ -33,7 +33,7 @@ namespace Pelmevia.Mobile.PPC
     // These hold the position where the menu should appear
     private int m_X = 0;
     private int m_Y = 0;
-    protected bool ac = false;
+    protected bool bInfoLabelClicked = false;
 
 
     protected void SetLabelText(WtFormType fType, string sFieldCode, ref ClickableLabel ctrl, string sDefCaption)
