@@ -1296,7 +1296,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
             ResetPinning();
 
             WtPpcUtility.SetTrackByFieldVisAndLoc(LocationEdit.Location, ControlList,
-                10251, m_Item);
+                (int)WtFormType.Add, m_Item);
 
             ItemEdit.Focus();
 
@@ -1342,7 +1342,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                             if (PreCheckItemType(WtFormType.Add))
                             {
                                 WtPpcUtility.SetTrackByFieldVisAndLoc(LocationEdit.Location, ControlList,
-                                    10251, m_Item);
+                                    (int)WtFormType.Add, m_Item);
 
                                 PopulateItemQtyField();
                             }

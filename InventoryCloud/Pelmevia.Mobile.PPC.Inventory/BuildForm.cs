@@ -291,7 +291,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                             CostEdit.Text = m_Item.ItemCost.ToString("0.####");
 							if (PreCheckItemType())
 							{
-								WtPpcUtility.SetTrackByFieldVisAndLoc(LocationEdit.Location, ControlList, 10253, m_Item);
+								WtPpcUtility.SetTrackByFieldVisAndLoc(LocationEdit.Location, ControlList, (int)WtFormType.Build, m_Item);
 								PopulateItemQtyField();
                                 BoMInfo.Visible = true;
 							}
@@ -540,7 +540,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 			QuantityEdit.Text = "";
 			SetupDefaultSiteInfo();
 			ResetPinning();
-            WtPpcUtility.SetTrackByFieldVisAndLoc(LocationEdit.Location, ControlList, 10253, m_Item);
+            WtPpcUtility.SetTrackByFieldVisAndLoc(LocationEdit.Location, ControlList, (int)WtFormType.Build, m_Item);
 			ItemEdit.Focus();
 			Set_gnCurrentControl(0);
 		}

@@ -1573,7 +1573,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
             ResetPinning();
             // determine which controls to be initially displayed
             Pelmevia.Generated.WtItem trackbyRecord = new Pelmevia.Generated.WtItem();
-            WtPpcUtility.SetTrackByFieldVisAndLoc(ItemEdit.Location, ControlList, 10204, trackbyRecord);
+            WtPpcUtility.SetTrackByFieldVisAndLoc(ItemEdit.Location, ControlList, (int)WtFormType.CheckIn, trackbyRecord);
 
             SelectorButton.Enabled = true;
             LabelSelectionCombo.Enabled = true;
@@ -1717,7 +1717,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                         if (PreCheckItemType(e))
                         {
                             int activeCtrl = gnCurrentControl;
-                            WtPpcUtility.SetTrackByFieldVisAndLoc(ItemEdit.Location, ControlList, 10204, m_Item);
+                            WtPpcUtility.SetTrackByFieldVisAndLoc(ItemEdit.Location, ControlList, (int)WtFormType.CheckIn, m_Item);
                             if (!string.IsNullOrEmpty(trackbyRec.TrackbyValue) && SerialNumberEdit.Visible)
                             {
                                 // populate rest of the info

@@ -888,7 +888,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 			ResetPinning();
 
 			WtItem tmpItem = new WtItem();
-			WtPpcUtility.SetTrackByFieldVisAndLoc(this.ItemEdit.Location, ControlList, 10207, tmpItem);
+			WtPpcUtility.SetTrackByFieldVisAndLoc(this.ItemEdit.Location, ControlList, (int)WtFormType.Move, tmpItem);
 
 			// reset focus on location
 			this.ItemEdit.Focus();
@@ -1131,7 +1131,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 							int _focus = gnCurrentControl;
 
 							// validate trackby
-							WtPpcUtility.SetTrackByFieldVisAndLoc(this.ItemEdit.Location, ControlList, 10207, m_Item);
+							WtPpcUtility.SetTrackByFieldVisAndLoc(this.ItemEdit.Location, ControlList, (int)WtFormType.Move, m_Item);
 							if (!string.IsNullOrEmpty(vTrackbyType.TrackbyValue) && this.SerialNumberEdit.Visible)
 							{
 								PopulateItemTrackBys(m_Item, vTrackbyType.TrackbyValue, vTrackbyValue.TrackbyValue);

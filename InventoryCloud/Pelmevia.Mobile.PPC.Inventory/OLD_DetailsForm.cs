@@ -703,7 +703,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                     }
 
                     // enable/disable trackby fields based on scanned input
-                    WtPpcUtility.SetTrackByFieldVisAndLoc(LocationEdit.Location, ControlList, 10215, m_Item);
+                    WtPpcUtility.SetTrackByFieldVisAndLoc(LocationEdit.Location, ControlList, (int)WtFormType.Details, m_Item);
 
                     WtSite site = WtSiteRules.SiteExists(SiteEdit.Text.Trim(), true);
                     WtTrackby tb = null;
@@ -788,7 +788,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                     }
 
                     // enable/disable trackby fields based on scanned input
-                    WtPpcUtility.SetTrackByFieldVisAndLoc(LocationEdit.Location, ControlList, 10215, m_Item);
+                    WtPpcUtility.SetTrackByFieldVisAndLoc(LocationEdit.Location, ControlList, (int)WtFormType.Details, m_Item);
 
                     WtSite site = WtSiteRules.SiteExists(SiteEdit.Text.Trim(), true);
                     WtTrackby tb = null;
@@ -934,7 +934,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
 
 
                 WtItem item = new WtItem();
-                WtPpcUtility.SetTrackByFieldVisAndLoc(LocationEdit.Location, ControlList, 10215, item);
+                WtPpcUtility.SetTrackByFieldVisAndLoc(LocationEdit.Location, ControlList, (int)WtFormType.Details, item);
 
                 ItemEdit.Focus();
 
@@ -1052,7 +1052,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                             {
                                 int pos = gnCurrentControl;
 
-                                WtPpcUtility.SetTrackByFieldVisAndLoc(LocationEdit.Location, ControlList, 10215, m_Item);
+                                WtPpcUtility.SetTrackByFieldVisAndLoc(LocationEdit.Location, ControlList, (int)WtFormType.Details, m_Item);
 
                                 if (!String.IsNullOrEmpty(itemtb.TrackbyValue) && SerialNumberEdit.Visible)
                                 {

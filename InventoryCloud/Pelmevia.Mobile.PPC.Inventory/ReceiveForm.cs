@@ -771,7 +771,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
             Point startPos = panel1.Location;
             startPos.Y = SiteEdit.Top;
             startPos.X = ItemEdit.Location.X;
-            WtPpcUtility.SetTrackByFieldVisAndLoc(startPos, ControlList, 10213, item);
+            WtPpcUtility.SetTrackByFieldVisAndLoc(startPos, ControlList, (int)WtFormType.Receive, item);
         }
 
         private void SetupSearchListView()

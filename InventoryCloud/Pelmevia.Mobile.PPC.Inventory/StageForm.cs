@@ -167,7 +167,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                 (
                     RequestNumberEdit.Location,
                     ControlList,
-                    10206,
+                    (int)WtFormType.Stage,
                     recItem
                 );
             RequestNumberEdit.Focus();
@@ -894,7 +894,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
                                 (
                                     RequestNumberEdit.Location,
                                     ControlList,
-                                    10206,
+                                    (int)WtFormType.Stage,
                                     recItem
                                 );
                             PopulateItemQtyField(WtFormType.Stage, recItem, QuantityEdit);
