@@ -1,98 +1,127 @@
-using System.Data.SqlServerCe;
-using Pelmevia.DataAccess.SqlCe;
-using Pelmevia.DataAccess.SqlCe.Misc;
-using Pelmevia.Utility;
-
 namespace Pelmevia.Generated
 {
-	/// <summary>
-	/// Table object for the language_strings table.
-	/// </summary>
-	public class WtLangaugeStrings : WtTableObject
-	{
-		#region WtLangaugeStrings Fields
-			public const string dbTableName       = "language_strings";
-			
-			public const string cnMsgLabel          = "msg_label";
-			public const string cnMsgText           = "msg_text";
-		#endregion
-		
-		/// <summary>
-		/// A default constructor that calls the base classes constructor.
-		/// </summary>
-		public WtLangaugeStrings()
-		{
-			// Setup the table name for helper functions that need it.
-			SetTableName(dbTableName);
-			
-			SetIdentity(false); // We don't have an identity column to sync with database.
-			
-			// Populate the field lists.
-			AddField(cnMsgLabel, 0, false);
-			AddField(cnMsgText, 0, false); // The column name from the table
-		}
+    using Pelmevia.DataAccess.SqlCe;
 
-		public string MsgLabel
-		{
-			get { return GetFieldValueAsString(cnMsgLabel); }
-			set { SetFieldValue(cnMsgLabel, value); }
-		}
-		// Note that classes implementing the WtTableObject class are different than normal classes. Their fields must be stored in the dictionary not as members of the class. This function is responsible for abstraction of accessing those fields.
-		public string MsgText 
-		{
-			get { return GetFieldValueAsString(cnMsgText); }
-			set { SetFieldValue(cnMsgText, value); }
-		}
-		
-		/// <summary>
-		/// This method retrieves the records that correspond to the retrieve query for this object.
-		/// </summary>
-		/// <returns>An array of the retrieved objects.</returns>
-		public WtLangaugeStrings[] RetrieveArray()
-		{
-			// Execute the SQL statement and populate the results.
-			WtSqlResults sqlResults = WtDbConnectionMgr.ExecuteSql(GetRetrieveSql());
-			return PopulateArray(sqlResults);
-		}
-		
-		/// <summary>
-		/// This static helper function populates a single row of query results into a new object of this type.
-		/// </summary>
-		/// <param name="sqlResults">The results from an SQL query.</param>
-		/// <param name="nRow">The row to populate from.</param>
-		/// <returns>A populated object.</returns>
-		public static WtLangaugeStrings PopulateObject(WtSqlResults sqlResults, int nRow)
-		{
-			WtLangaugeStrings newObj = new WtLangaugeStrings();
-			newObj.Populate(sqlResults,nRow);
-			return newObj;
-		}
-		
-		/// <summary>
-		/// This static helper function populates query results into an array of this type of object.
-		/// </summary>
-		/// <param name="sqlResults">The results of an SQL query.</param>
-		/// <returns>An array of populated objects.</returns>
-		public static WtLangaugeStrings[] PopulateArray(WtSqlResults sqlResults)
-		{
-			WtLangaugeStrings[] wtObjects = new WtLangaugeStrings[sqlResults.RowCount];
-			for (int i = 0; i < sqlResults.RowCount; i++)
-			{
-				wtObjects[i] = new WtLangaugeStrings();
-				wtObjects[i].Populate(sqlResults, i);
-			}
-			return wtObjects;
-		}
-		
-		/// <summary>
-		/// This method simply calls the CopyFields(newObj) to copy one object to the other. Useful for copying this object without retrieving it from the database.
-		/// </summary>
-		/// <returns>A copy of this object.</returns>
-		public WtLangaugeStrings Clone()
-		{
-			WtLangaugeStrings newObj = new WtLangaugeStrings();
-			CopyFields(newObj);
-			return newObj;
-		}
-	}
+    public class WtLabel : WtTableObject
+    {
+        // Fields
+        public const string dbTableName = "labels";
+        public const string cnFormId = "form_id";
+        public const string cnField = "field";
+        public const string cnLabel = "label";
+        public const string cnRequired = "required";
+        public const string cnVisible = "visible";
+        public const string cnFieldLength = "field_length";
+
+        // Constructor
+        public WtLabel()
+        {
+            SetTableName(dbTableName);
+            SetIdentity(false);
+            AddField(cnFormId, DbIntType, false);
+            AddField(cnField, DbStringType, false);
+            AddField(cnLabel, DbStringType, false);
+            AddField(cnRequired, DbBoolType, false);
+            AddField(cnVisible, DbBoolType, false);
+            AddField(cnFieldLength, DbIntType, false);
+        }
+
+        public int FormId
+        {
+            get
+            {
+                return GetFieldValueAsInt(cnFormId);
+            }
+            set
+            {
+                SetFieldValue(cnFormId, value);
+            }
+        }
+        public string Field
+        {
+            get
+            {
+                return GetFieldValueAsString(cnField);
+            }
+            set
+            {
+                SetFieldValue(cnField, value);
+            }
+        }
+        public string Label
+        {
+            get
+            {
+                return GetFieldValueAsString(cnLabel);
+            }
+            set
+            {
+                SetFieldValue(cnLabel, value);
+            }
+        }
+        public bool Required
+        {
+            get
+            {
+                return GetFieldValueAsBool(cnRequired);
+            }
+            set
+            {
+                SetFieldValue(cnRequired, value);
+            }
+        }
+        public bool Visible
+        {
+            get
+            {
+                return GetFieldValueAsBool(cnVisible);
+            }
+            set
+            {
+                SetFieldValue(cnVisible, value);
+            }
+        }
+        public int FieldLength
+        {
+            get
+            {
+                return GetFieldValueAsInt(cnFieldLength);
+            }
+            set
+            {
+                SetFieldValue(cnFieldLength, value);
+            }
+        }
+
+        // Methods
+        public WtLabel[] RetrieveArray()
+        {
+            WtSqlResults sqlResults = WtDbConnectionMgr.ExecuteSql(GetRetrieveSql());
+            return (PopulateArray(sqlResults));
+        }
+
+        // Static methods
+        public static WtLabel PopulateObject(WtSqlResults sqlResults, int nRow)
+        {
+            WtLabel itemMasterObject = new WtLabel();
+            itemMasterObject.Populate(sqlResults, nRow);
+            return (itemMasterObject);
+        }
+        public static WtLabel[] PopulateArray(WtSqlResults sqlResults)
+        {
+            WtLabel[] itemMasterArray = new WtLabel[sqlResults.RowCount];
+            for (int nIndex = 0; nIndex < sqlResults.RowCount; ++nIndex)
+            {
+                itemMasterArray[nIndex] = new WtLabel();
+                itemMasterArray[nIndex].Populate(sqlResults, nIndex);
+            }
+            return (itemMasterArray);
+        }
+        public WtLabel Clone()
+        {
+            WtLabel newObj = new WtLabel();
+            CopyFields(newObj);
+            return (newObj);
+        }
+    }
 }
