@@ -100,7 +100,7 @@ namespace InventoryCloud.Tests
                     On<SearchForm>(search => Choose(search, "SO-2001", "SO-2001")),
                     On<SearchForm>(search =>
                     {
-                        search.ItemSearchType = (int)SearchForm.ItemSearchTypeEnum.SerialNumber;
+                        TestSupport.Field<ComboBox>(search, "comboBoxSearchItem").SelectedIndex = (int)SearchForm.ItemSearchTypeEnum.All;
                         TestSupport.Field<TextBox>(search, "FindEdit").Text = "DRL-00002";
                         TestSupport.Click(search, "FindButton_Click");
                         items = TestSupport.Rows(TestSupport.Field<ListView>(search, "SearchListView"));
