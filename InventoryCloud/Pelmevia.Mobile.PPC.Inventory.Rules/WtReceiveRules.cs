@@ -150,20 +150,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
             SqlCeTransaction trans = WtPpcUtility.cn.BeginTransaction();
             try
             {
-                WtSqlDelete delOrderLine = new WtSqlDelete();
-                delOrderLine.SetTableName("order_line");
-                if (id != 0)
-                {
-                    delOrderLine.AddWhereCriteria("order_id=" + id);
-                }
-                delOrderLine.ExecuteSql(WtPpcUtility.cn, trans);
-                WtSqlDelete delOrder = new WtSqlDelete();
-                delOrder.SetTableName("orders");
-                if (id != 0)
-                {
-                    delOrder.AddWhereCriteria("order_id=" + id);
-                }
-                delOrder.ExecuteSql(WtPpcUtility.cn, trans);
+                WtShipRules.DeleteOrderRows(id, trans);
                 trans.Commit();
             }
             catch (Exception)
