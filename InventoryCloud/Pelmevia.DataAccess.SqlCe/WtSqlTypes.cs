@@ -201,7 +201,6 @@ namespace Pelmevia.DataAccess.SqlCe
 			if (System.Globalization.CultureInfo.CurrentCulture.LCID != 1033)
 			{
 				sValue = dValue.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture);
-				sValue = sValue.Replace('.', ':');
 			}
 			AddWhereCriteria(strColumnName, strOperator, sValue, ADD_QUOTES);
 		}

@@ -34,7 +34,7 @@ namespace Pelmevia.DataAccess.SqlCe
                 if(col.objCurrentValue is System.DateTime)
                 {
                     DateTime dt = Convert.ToDateTime(col.objCurrentValue);
-                    string sDateTime = dt.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture).Replace('.',':');
+                    string sDateTime = dt.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture);
                     sbSql.Append(FixQuotes(sDateTime));
                 }
                 else
