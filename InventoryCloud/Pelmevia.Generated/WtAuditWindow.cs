@@ -55,9 +55,9 @@ namespace Pelmevia.Generated
                set               { SetFieldValue( cnAuditWindowEndDate, value );               }
           }
           //    Retrieve functions
-          public WtSite[] RetrieveArray()
+          public WtAuditWindow[] RetrieveArray()
           {
-               return WtSite.PopulateArray( WtDbConnectionMgr.ExecuteSql( GetRetrieveSql() ));
+               return WtAuditWindow.PopulateArray( WtDbConnectionMgr.ExecuteSql( GetRetrieveSql() ));
           }
           public static WtAuditWindow PopulateObject( WtSqlResults sqlResults, Int32 nRow )
           {
