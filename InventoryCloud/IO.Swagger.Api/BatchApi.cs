@@ -145,8 +145,9 @@ namespace IO.Swagger.Api
             return (PelmeviaFileMeta) ApiClient.Deserialize(response.Content, typeof(PelmeviaFileMeta), response.Headers);
         }
 
+        /// <param name="signature">signature</param>
         /// <returns>void</returns>
-        public void BatchUploadSignature()
+        public void BatchUploadSignature(byte[] signature)
         {
             var path = "/mobile-api/ic/batch/upload-signature";
             path = path.Replace("{format}", "json");
@@ -157,12 +158,14 @@ namespace IO.Swagger.Api
             var fileParams = new Dictionary<String, FileParameter>();
             String postBody = null;
 
+            postBody = ApiClient.Serialize(signature); // http body (model) parameter
+
 
             // authentication setting, if any
             String[] authSettings = new String[] {  };
 
             // make the HTTP request
-            IRestResponse response = (IRestResponse) ApiClient.CallApi(path, Method.GET, queryParams, postBody, headerParams, formParams, fileParams, authSettings);
+            IRestResponse response = (IRestResponse) ApiClient.CallApi(path, Method.POST, queryParams, postBody, headerParams, formParams, fileParams, authSettings);
 
             if (((int)response.StatusCode) >= 400)
                 throw new ApiException ((int)response.StatusCode, "Error calling BatchUploadSignature: " + response.Content, response.Content);

@@ -41,7 +41,7 @@ namespace Pelmevia.Mobile.PPC.Inventory.Rules
             {
                 nSignatureId = 0;
                 BatchApi api = new BatchApi(MobileApi.ApiClient);
-                api.BatchUploadSignature();
+                api.BatchUploadSignature(imgBytes);
 
                 return true;
             }

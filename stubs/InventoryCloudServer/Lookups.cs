@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using IO.Swagger.Model;
+using Newtonsoft.Json;
 
 namespace InventoryCloudServer
 {
@@ -242,10 +243,11 @@ namespace InventoryCloudServer
             return Reply<PelmeviaResultOfInt32>(0);
         }
 
-        /// <summary>Signature upload: the call carries no signature, so nothing is stored.</summary>
+        /// <summary>Signature upload: stores the image the call carries (a base64 JSON string).</summary>
         [ServerPath("batch/upload-signature")]
         object UploadSignature(Call call)
         {
+            StoreSignature(JsonConvert.DeserializeObject<string>(call.Body));
             return Reply<PelmeviaResultOfString>(null);
         }
     }

@@ -106,6 +106,18 @@ namespace InventoryCloud.Tests
         }
 
         [Fact]
+        public void AnUploadedSignatureIsStoredOnTheServer()
+        {
+            using (LoggedOnProgram program = new LoggedOnProgram())
+            {
+                int nSignatureId;
+                Assert.True(new Pelmevia.Mobile.PPC.Inventory.Rules.WtSignatureRules(1).InsertSignature(new byte[] { 1, 2, 3 }, null, out nSignatureId));
+
+                Assert.Equal(new byte[] { 1, 2, 3 }, (byte[])program.Server.Query("SELECT signature FROM signature")[0]["signature"]);
+            }
+        }
+
+        [Fact]
         public void AnUnknownCustomerIsRefused()
         {
             using (new LoggedOnProgram())
