@@ -849,6 +849,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
         {
             bInfoClicked = true;
 
+            m_Site = WtSiteRules.SiteExists(this.FromSiteEdit.Text.Trim(), true) ?? new WtSite();
             SearchForm recSearch = new SearchForm(m_Site.SiteId, this.FromLocationEdit.Text.Trim(), WtObjectType.Location);
             if (recSearch.ShowDialog() == DialogResult.OK)
             {
@@ -862,6 +863,7 @@ namespace Pelmevia.Mobile.PPC.Inventory
         {
             bInfoClicked = true;
 
+            m_ToSite = WtSiteRules.SiteExists(this.ToSiteEdit.Text.Trim(), true) ?? new WtSite();
             SearchForm recSearch = new SearchForm(m_ToSite.SiteId, this.ToLocationEdit.Text.Trim(), WtObjectType.Location);
             if (recSearch.ShowDialog() == DialogResult.OK)
             {

@@ -1,0 +1,45 @@
+using System.Collections.Generic;
+using System.Windows.Forms;
+using Pelmevia.Mobile.PPC.Inventory;
+using Xunit;
+
+namespace InventoryCloud.Tests
+{
+    /// <summary>
+    /// Stage (StageForm) against the server stand-in, the program logged on as admin. Main Warehouse (site 1, the
+    /// default) holds and RECEIVING; North Store (site 2) holds N-01 and N-02.
+    /// </summary>
+    public class StageTests
+    {
+        [Fact]
+        public void TheLocationLookUpsListTheLocationsOfTheSitesInTheFromAndToSiteFields()
+        {
+            using (new LoggedOnProgram())
+            {
+                List<string> fromLocations = null, toLocations = null;
+                CheckOutTests.Run(new StageForm(), form =>
+                {
+                    TestSupport.Field<TextBox>(form, "FromSiteEdit").Text = "North Store";
+                    fromLocations = Listed(form, "FromLocationInfoLabel_Click");
+                    TestSupport.Field<TextBox>(form, "ToSiteEdit").Text = "North Store";
+                    toLocations = Listed(form, "ToLocationInfoLabel_Click");
+                });
+
+                Assert.Equal(new[] { "N-01", "N-02" }, fromLocations);
+                Assert.Equal(new[] { "N-01", "N-02" }, toLocations);
+            }
+        }
+
+        /// <summary>The rows the location look-up that the info button opens lists, then cancelled.</summary>
+        static List<string> Listed(StageForm form, string sInfoHandler)
+        {
+            List<string> listed = null;
+            TestSupport.WhenShown<SearchForm>(search =>
+            {
+                listed = TestSupport.Rows(TestSupport.Field<ListView>(search, "SearchListView"));
+                TestSupport.Click(search, "CancelButton_Click");
+            }, () => TestSupport.Click(form, sInfoHandler));
+            return listed;
+        }
+    }
+}
