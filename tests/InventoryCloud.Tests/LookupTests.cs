@@ -206,12 +206,18 @@ namespace InventoryCloud.Tests
         /// <summary>The rows a search screen lists once opened (it searches on opening), then cancelled.</summary>
         static List<string> Search(SearchForm search)
         {
+            return Listed(() => search.ShowDialog());
+        }
+
+        /// <summary>The rows the search screen that open shows lists once opened, then cancelled.</summary>
+        internal static List<string> Listed(System.Action open)
+        {
             List<string> listed = null;
             TestSupport.WhenShown<SearchForm>(form =>
             {
                 listed = TestSupport.Rows(TestSupport.Field<ListView>(form, "SearchListView"));
                 TestSupport.Click(form, "CancelButton_Click");
-            }, () => search.ShowDialog());
+            }, open);
             return listed;
         }
     }

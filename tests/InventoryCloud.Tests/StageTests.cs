@@ -20,26 +20,14 @@ namespace InventoryCloud.Tests
                 CheckOutTests.Run(new StageForm(), form =>
                 {
                     TestSupport.Field<TextBox>(form, "FromSiteEdit").Text = "North Store";
-                    fromLocations = Listed(form, "FromLocationInfoLabel_Click");
+                    fromLocations = LookupTests.Listed(() => TestSupport.Click(form, "FromLocationInfoLabel_Click"));
                     TestSupport.Field<TextBox>(form, "ToSiteEdit").Text = "North Store";
-                    toLocations = Listed(form, "ToLocationInfoLabel_Click");
+                    toLocations = LookupTests.Listed(() => TestSupport.Click(form, "ToLocationInfoLabel_Click"));
                 });
 
                 Assert.Equal(new[] { "N-01", "N-02" }, fromLocations);
                 Assert.Equal(new[] { "N-01", "N-02" }, toLocations);
             }
-        }
-
-        /// <summary>The rows the location look-up that the info button opens lists, then cancelled.</summary>
-        static List<string> Listed(StageForm form, string sInfoHandler)
-        {
-            List<string> listed = null;
-            TestSupport.WhenShown<SearchForm>(search =>
-            {
-                listed = TestSupport.Rows(TestSupport.Field<ListView>(search, "SearchListView"));
-                TestSupport.Click(search, "CancelButton_Click");
-            }, () => TestSupport.Click(form, sInfoHandler));
-            return listed;
         }
     }
 }
